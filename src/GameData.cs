@@ -1430,4 +1430,21 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
         return newList;
     }
+
+    /// <summary>
+    /// シーンID（CurrentScenesId / PreviousScenesId に入る値。SceneNumber と同じ値）
+    /// </summary>
+    public enum SCENES_LIST
+    {
+        DEFAULT_MEMBER_SCENE = SceneNumber.DEFAULTMEMBER_NO,
+        TUTORIAL_1_SCENE = SceneNumber.TUTORIAL_NO,
+    }
+
+    /// <summary>
+    /// シーンID（イベントシーン。SceneNumber.EVENT_NO と同じ値）
+    /// </summary>
+    public enum ScenesName
+    {
+        Event = SceneNumber.EVENT_NO,
+    }
 }

@@ -987,4 +987,9 @@ public class GameDataDisplay {
 		Fielder,Pitcher,Defence,BattingOrder
 	}
 
+	//表示モード（DisplayTypeの値。Member は Fielder と同じ 0）
+	public enum DisplayMode{
+		Member = 0
+	}
+
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DB;
 using UnityEngine.UI;
 #pragma warning disable 169
 
@@ -861,7 +860,7 @@ public class Main2Controller : MonoBehaviour {
 
 				int serialId = member.SerialId;
 
-				DB.MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(serialId);
+				MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(serialId);
 
 
 				memberImage.sprite = Resources.Load<Sprite> (AppData.MEMBER_PICTURE_FILE_ROOT + memberEntity.PictureId);

@@ -1,0 +1,35 @@
+/// <summary>
+/// One row of m_good_match: the bonuses of a synergy between members. The class name is spelled as the game uses it.
+/// Filled by DbData; each property holds the column of the same name in snake_case.
+/// </summary>
+public class GoodMatchEntitiy
+{
+    public GoodMatchEntitiy()
+    {
+    }
+
+    // Properties ------------------------------
+    public int GoodMatchId { get; set; }
+    public string Name { get; set; }
+    public string Effect { get; set; }
+    public int TriggerPercentage { get; set; }
+    public int TopGroup { get; set; }
+    public int MiddleGroup { get; set; }
+    public int LastGroup { get; set; }
+    public int GrowthSpeed { get; set; }
+    public int RotRate { get; set; }
+    public int LuckPoint { get; set; }
+    public int Meet { get; set; }
+    public int Power { get; set; }
+    public int Run { get; set; }
+    public int Throw { get; set; }
+    public int Defensive { get; set; }
+    public int Speed { get; set; }
+    public int Control { get; set; }
+    public int Stamina { get; set; }
+    public int Slider { get; set; }
+    public int Curve { get; set; }
+    public int Fork { get; set; }
+    public int Sinker { get; set; }
+    public int Shoot { get; set; }
+}

@@ -1,0 +1,403 @@
+// Stands in for Unity's host (the player): it loads scenes, runs frames and takes the user's taps
+// as typed commands, one a line:
+//   tap Method [arg] | tap Component.Method [arg] | press path | click | type path text
+//   wait seconds | show | scene name | quit
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Runs the game from S0_Logo and carries out commands; everything is printed through Debug.Log.
+/// </summary>
+public class Player
+{
+    // Settling after an action stops after this much game time (10 s of 0.02 s frames).
+    private const int SettleFrameCap = 500;
+
+    private bool quit;
+
+    /// <summary>Resets the engine and uses persistentPath as Application.persistentDataPath.</summary>
+    public Player(string persistentPath)
+    {
+        Engine.Reset();
+        Application.persistentDataPath = Path.GetFullPath(persistentPath);
+        Directory.CreateDirectory(Application.persistentDataPath);
+    }
+
+    /// <summary>True after quit (the command or Application.Quit).</summary>
+    public bool HasQuit { get { return quit || Engine.QuitRequested; } }
+
+    /// <summary>Loads S0_Logo and runs one frame.</summary>
+    public void Start()
+    {
+        Engine.LoadSceneNow("S0_Logo");
+        Engine.Frame();
+    }
+
+    /// <summary>Runs one command and returns what was printed during it.</summary>
+    public string Do(string commandLine)
+    {
+        TextWriter original = Debug.Out;
+        StringWriter captured = new StringWriter();
+        Debug.Out = new TeeWriter(original, captured);
+        try
+        {
+            Run((commandLine ?? "").Trim());
+        }
+        catch (Exception e)
+        {
+            Engine.ReportException(e);
+        }
+        finally
+        {
+            Debug.Out = original;
+        }
+        return captured.ToString();
+    }
+
+    /// <summary>Saves PlayerPrefs.</summary>
+    public void Quit()
+    {
+        PlayerPrefs.Save();
+    }
+
+    /// <summary>
+    /// Plays from standard input; the save folder is GAME_PERSISTENT_PATH, else ./save.
+    /// </summary>
+    public static void Main(string[] args)
+    {
+        Console.OutputEncoding = new UTF8Encoding(false);
+        string path = Environment.GetEnvironmentVariable("GAME_PERSISTENT_PATH");
+        Player player = new Player(string.IsNullOrEmpty(path) ? Path.Combine(Directory.GetCurrentDirectory(), "save") : path);
+        player.Start();
+        using (StreamReader input = new StreamReader(Console.OpenStandardInput(), new UTF8Encoding(false)))
+        {
+            string line;
+            while (!player.HasQuit && (line = input.ReadLine()) != null)
+            {
+                if (line.Trim().Length > 0)
+                {
+                    Debug.Log("> " + line);
+                    player.Do(line);
+                }
+            }
+        }
+        player.Quit();
+    }
+
+    private void Run(string line)
+    {
+        int space = line.IndexOf(' ');
+        string command = space < 0 ? line : line.Substring(0, space);
+        string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+        switch (command)
+        {
+            case "tap":
+                Tap(rest);
+                break;
+            case "press":
+                Press(rest);
+                break;
+            case "click":
+                Input.held = true;
+                Engine.Frame();
+                Input.held = false;
+                Engine.Frame();
+                Settle();
+                break;
+            case "type":
+                TypeText(rest);
+                break;
+            case "wait":
+                float seconds;
+                if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                {
+                    Debug.LogError("wait needs seconds");
+                    break;
+                }
+                for (int i = (int)Math.Ceiling(seconds / 0.02f - 1e-4); 0 < i && !HasQuit; i--)
+                {
+                    Engine.Frame();
+                }
+                break;
+            case "show":
+                Show();
+                break;
+            case "scene":
+                SceneManager.LoadScene(rest);
+                Settle();
+                break;
+            case "quit":
+                Quit();
+                quit = true;
+                break;
+            default:
+                Debug.LogError("unknown command: " + line);
+                break;
+        }
+    }
+
+    // Runs at least 2 frames, then on while a scene load waits, a fade runs or a new component
+    // waits for its Start (at most 10 s).
+    private void Settle()
+    {
+        for (int i = 0; i < SettleFrameCap && !HasQuit && (i < 2 || Engine.ScenePending || Engine.StartPending || Fading()); i++)
+        {
+            Engine.Frame();
+        }
+    }
+
+    private static bool Fading()
+    {
+        Type fadeType = typeof(Player).Assembly.GetType("FadeFilter");
+        PropertyInfo idle = fadeType == null ? null : fadeType.GetProperty("IsIdle");
+        return idle != null && UnityEngine.Object.FindObjectsOfType(fadeType).Any(f => !(bool)idle.GetValue(f));
+    }
+
+    // tap [Component.]Method [arg]: calls the handler on an active component of the scene (the
+    // scene's own objects before the kept ones).
+    private void Tap(string rest)
+    {
+        int space = rest.IndexOf(' ');
+        string target = space < 0 ? rest : rest.Substring(0, space);
+        string arg = space < 0 ? null : rest.Substring(space + 1).Trim();
+        int dot = target.LastIndexOf('.');
+        string typeName = dot < 0 ? null : target.Substring(0, dot);
+        string method = target.Substring(dot + 1);
+        foreach (GameObject root in Engine.SceneRootsFirst())
+        {
+            foreach (GameObject go in Engine.Tree(root).Where(g => g.activeInHierarchy).ToList())
+            {
+                foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+                {
+                    if (typeName != null && mb.GetType().Name != typeName)
+                    {
+                        continue;
+                    }
+                    MethodInfo mi = Handler(mb.GetType(), method, arg != null);
+                    if (mi == null)
+                    {
+                        continue;
+                    }
+                    object[] args = null;
+                    if (mi.GetParameters().Length == 1)
+                    {
+                        object value;
+                        if (!TryConvert(arg, mi.GetParameters()[0].ParameterType, out value))
+                        {
+                            Debug.LogError("tap " + target + ": needs a " + mi.GetParameters()[0].ParameterType.Name + " argument");
+                            return;
+                        }
+                        args = new[] { value };
+                    }
+                    Debug.Log("tap " + mb.GetType().Name + "." + method);
+                    Engine.Run(mi, mb, args);
+                    Settle();
+                    return;
+                }
+            }
+        }
+        Debug.LogError("tap " + target + ": no active component has a public method " + method);
+    }
+
+    // A public instance method of the game (not the engine) with 0 or 1 parameter, preferring the
+    // arity the command gives.
+    private static MethodInfo Handler(Type type, string name, bool hasArg)
+    {
+        MethodInfo[] methods = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
+            .Where(m => m.Name == name && m.GetParameters().Length <= 1 && !m.IsGenericMethodDefinition
+                && (m.DeclaringType.Namespace == null || !m.DeclaringType.Namespace.StartsWith("UnityEngine")))
+            .ToArray();
+        return methods.FirstOrDefault(m => m.GetParameters().Length == (hasArg ? 1 : 0)) ?? methods.FirstOrDefault();
+    }
+
+    private static bool TryConvert(string text, Type type, out object value)
+    {
+        value = null;
+        if (text == null)
+        {
+            return false;
+        }
+        try
+        {
+            if (type == typeof(string))
+            {
+                value = text;
+            }
+            else if (type == typeof(bool))
+            {
+                value = text == "1" || (text != "0" && bool.Parse(text));
+            }
+            else if (type.IsEnum)
+            {
+                value = Enum.Parse(type, text, true);
+            }
+            else
+            {
+                value = Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+            }
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    // press path: the listeners the code added (Button.onClick, EventTrigger PointerClick).
+    private void Press(string path)
+    {
+        Transform found = Engine.FindPath(null, path, false);
+        if (found == null)
+        {
+            Debug.LogError("press " + path + ": no active object there");
+            return;
+        }
+        GameObject go = found.gameObject;
+        Debug.Log("press " + path);
+        Button button = (Button)go.Existing(typeof(Button));
+        if (button != null && (!button.interactable || !button.enabled))
+        {
+            Debug.Log("press " + path + ": the button is disabled");
+            return;
+        }
+        bool fired = false;
+        if (button != null && button.onClick.ListenerCount > 0)
+        {
+            fired = true;
+            Guard(() => button.onClick.Invoke());
+        }
+        EventTrigger trigger = (EventTrigger)go.Existing(typeof(EventTrigger));
+        if (trigger != null)
+        {
+            foreach (EventTrigger.Entry entry in trigger.triggers.Where(e => e.eventID == EventTriggerType.PointerClick).ToList())
+            {
+                fired = true;
+                Guard(() => entry.callback.Invoke(new PointerEventData()));
+            }
+        }
+        if (!fired)
+        {
+            Debug.LogError("press " + path + ": no listeners");
+        }
+        Settle();
+    }
+
+    // type path text: fills the InputField and ends the edit.
+    private void TypeText(string rest)
+    {
+        int space = rest.IndexOf(' ');
+        string path = space < 0 ? rest : rest.Substring(0, space);
+        string text = space < 0 ? "" : rest.Substring(space + 1);
+        Transform found = Engine.FindPath(null, path, false);
+        if (found == null)
+        {
+            Debug.LogError("type " + path + ": no active object there");
+            return;
+        }
+        InputField field = found.gameObject.GetComponent<InputField>();
+        if (!field.interactable || !field.enabled)
+        {
+            Debug.LogError("type " + path + ": the input is disabled");
+            return;
+        }
+        Debug.Log("type " + path);
+        Guard(() =>
+        {
+            field.text = text;
+            field.onEndEdit.Invoke(text);
+        });
+        Settle();
+    }
+
+    // show: every active Text, Image, Button and InputField by path, in hierarchy order.
+    private static void Show()
+    {
+        Debug.Log("[screen] " + Engine.SceneName);
+        foreach (GameObject root in Engine.SceneRootsFirst())
+        {
+            foreach (GameObject go in Engine.Tree(root).Where(g => g.activeInHierarchy))
+            {
+                string path = Engine.PathOf(go);
+                foreach (Behaviour c in go.GetComponents<Behaviour>().Where(b => b.enabled))
+                {
+                    if (c is Text)
+                    {
+                        Debug.Log(path + ": " + ((Text)c).text.Replace("\r", "").Replace("\n", "\\n"));
+                    }
+                    else if (c is Image)
+                    {
+                        Sprite sprite = ((Image)c).sprite;
+                        Debug.Log(path + ": " + (sprite == null ? "none" : sprite.name));
+                    }
+                    else if (c is Button)
+                    {
+                        Debug.Log(path + ": [button] " + (((Button)c).interactable ? "interactable" : "disabled"));
+                    }
+                    else if (c is InputField)
+                    {
+                        Debug.Log(path + ": [input] " + ((InputField)c).text);
+                    }
+                }
+            }
+        }
+    }
+
+    private static void Guard(Action action)
+    {
+        try
+        {
+            action();
+        }
+        catch (Exception e)
+        {
+            Engine.ReportException(e);
+        }
+    }
+
+    /// <summary>Writes to two writers (the console and the capture of Do).</summary>
+    private sealed class TeeWriter : TextWriter
+    {
+        private readonly TextWriter first;
+        private readonly TextWriter second;
+
+        public TeeWriter(TextWriter first, TextWriter second)
+        {
+            this.first = first;
+            this.second = second;
+        }
+
+        public override Encoding Encoding { get { return first.Encoding; } }
+
+        public override void Write(char value)
+        {
+            first.Write(value);
+            second.Write(value);
+        }
+
+        public override void Write(string value)
+        {
+            first.Write(value);
+            second.Write(value);
+        }
+
+        public override void WriteLine(string value)
+        {
+            first.WriteLine(value);
+            second.WriteLine(value);
+        }
+
+        public override void Flush()
+        {
+            first.Flush();
+            second.Flush();
+        }
+    }
+}

@@ -1,0 +1,272 @@
+// Stands in for Unity's uGUI (UnityEngine.UI), UnityEvent (UnityEngine.Events) and EventTrigger
+// (UnityEngine.EventSystems): components that hold what the code sets and the listeners it adds.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Events;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    /// <summary>Base of the events; Instantiate gives copies fresh, listener-free events.</summary>
+    public abstract class UnityEventBase
+    {
+    }
+
+    /// <summary>A list of listeners called in order by Invoke.</summary>
+    public class UnityEvent : UnityEventBase
+    {
+        private readonly List<UnityAction> calls = new List<UnityAction>();
+
+        public void AddListener(UnityAction call) { calls.Add(call); }
+        public void RemoveListener(UnityAction call) { calls.Remove(call); }
+        public void RemoveAllListeners() { calls.Clear(); }
+
+        internal int ListenerCount { get { return calls.Count; } }
+
+        public void Invoke()
+        {
+            foreach (UnityAction call in calls.ToArray())
+            {
+                call();
+            }
+        }
+    }
+
+    /// <summary>A list of one-argument listeners called in order by Invoke.</summary>
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        private readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call) { calls.Add(call); }
+        public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
+        public void RemoveAllListeners() { calls.Clear(); }
+
+        internal int ListenerCount { get { return calls.Count; } }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (UnityAction<T0> call in calls.ToArray())
+            {
+                call(arg0);
+            }
+        }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public enum EventTriggerType
+    {
+        PointerEnter = 0,
+        PointerExit = 1,
+        PointerDown = 2,
+        PointerUp = 3,
+        PointerClick = 4,
+        Drag = 5,
+        Drop = 6,
+        Scroll = 7,
+        UpdateSelected = 8,
+        Select = 9,
+        Deselect = 10,
+        Move = 11,
+        InitializePotentialDrag = 12,
+        BeginDrag = 13,
+        EndDrag = 14,
+        Submit = 15,
+        Cancel = 16
+    }
+
+    public class BaseEventData
+    {
+    }
+
+    public class PointerEventData : BaseEventData
+    {
+        public Vector2 position;
+    }
+
+    /// <summary>Listeners per pointer event; delegates (the first uGUI name) and triggers are one list.</summary>
+    public class EventTrigger : MonoBehaviour
+    {
+        public class TriggerEvent : UnityEvent<BaseEventData>
+        {
+        }
+
+        public class Entry
+        {
+            public EventTriggerType eventID = EventTriggerType.PointerClick;
+            public TriggerEvent callback = new TriggerEvent();
+        }
+
+        private List<Entry> entries = new List<Entry>();
+
+        public List<Entry> triggers
+        {
+            get { return entries; }
+            set { entries = value; }
+        }
+
+        public List<Entry> delegates
+        {
+            get { return entries; }
+            set { entries = value; }
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    /// <summary>Something drawn: colour and rect.</summary>
+    public abstract class Graphic : MonoBehaviour
+    {
+        public Color color = Color.white;
+
+        public RectTransform rectTransform { get { return (RectTransform)transform; } }
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+        public float fillAmount = 1f;
+    }
+
+    public class Text : Graphic
+    {
+        private string content = "";
+
+        public string text
+        {
+            get { return content; }
+            set { content = value ?? ""; }
+        }
+
+        public FontStyle fontStyle = FontStyle.Normal;
+        public int fontSize = 14;
+    }
+
+    /// <summary>A control that can be made non-interactable.</summary>
+    public class Selectable : MonoBehaviour
+    {
+        public bool interactable = true;
+    }
+
+    public class Button : Selectable
+    {
+        public class ButtonClickedEvent : UnityEvent
+        {
+        }
+
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+    }
+
+    public class InputField : Selectable
+    {
+        public class SubmitEvent : UnityEvent<string>
+        {
+        }
+
+        public class OnChangeEvent : UnityEvent<string>
+        {
+        }
+
+        private string content = "";
+
+        public SubmitEvent onEndEdit = new SubmitEvent();
+        public OnChangeEvent onValueChanged = new OnChangeEvent();
+
+        /// <summary>Setting a different text calls onValueChanged.</summary>
+        public string text
+        {
+            get { return content; }
+            set
+            {
+                string next = value ?? "";
+                if (next != content)
+                {
+                    content = next;
+                    onValueChanged.Invoke(next);
+                }
+            }
+        }
+    }
+
+    public class Scrollbar : Selectable
+    {
+        public class ScrollEvent : UnityEvent<float>
+        {
+        }
+
+        private float position;
+
+        public ScrollEvent onValueChanged = new ScrollEvent();
+        public float size = 0.2f;
+
+        public float value
+        {
+            get { return position; }
+            set
+            {
+                float next = Mathf.Clamp01(value);
+                if (next != position)
+                {
+                    position = next;
+                    onValueChanged.Invoke(next);
+                }
+            }
+        }
+    }
+
+    public class Slider : Selectable
+    {
+        public class SliderEvent : UnityEvent<float>
+        {
+        }
+
+        private float current;
+
+        public SliderEvent onValueChanged = new SliderEvent();
+        public float minValue = 0f;
+        public float maxValue = 1f;
+
+        public float value
+        {
+            get { return current; }
+            set
+            {
+                float next = Mathf.Clamp(value, minValue, maxValue);
+                if (next != current)
+                {
+                    current = next;
+                    onValueChanged.Invoke(next);
+                }
+            }
+        }
+    }
+
+    public class Toggle : Selectable
+    {
+        public class ToggleEvent : UnityEvent<bool>
+        {
+        }
+
+        private bool on = true;
+
+        public ToggleEvent onValueChanged = new ToggleEvent();
+
+        public bool isOn
+        {
+            get { return on; }
+            set
+            {
+                if (value != on)
+                {
+                    on = value;
+                    onValueChanged.Invoke(value);
+                }
+            }
+        }
+    }
+}
