@@ -317,7 +317,8 @@ public class Player
         Settle();
     }
 
-    // show: every active Text, Image, Button and InputField by path, in hierarchy order.
+    // show: every active Text, Image, Button and InputField by path, in hierarchy order; an empty
+    // object that holds none of them (a panel of the scene) by its path alone.
     private static void Show()
     {
         Debug.Log("[screen] " + Engine.SceneName);
@@ -326,6 +327,10 @@ public class Player
             foreach (GameObject go in Engine.Tree(root).Where(g => g.activeInHierarchy))
             {
                 string path = Engine.PathOf(go);
+                if (go.transform.childCount == 0 && go.transform.parent != null && go.GetComponents<Behaviour>().Length == 0)
+                {
+                    Debug.Log(path);
+                }
                 foreach (Behaviour c in go.GetComponents<Behaviour>().Where(b => b.enabled))
                 {
                     if (c is Text)

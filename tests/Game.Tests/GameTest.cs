@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using Xunit;
+
+// The engine stand-in is one static world: the games of the tests must not run at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the player at S0_Logo in a fresh persistent folder, as a user starts the program, and
+/// sends it the player's commands.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly string Folder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+    protected Player Player;
+
+    protected GameTest()
+    {
+        Restart();
+    }
+
+    protected static GameData GD { get { return GameData.Instance; } }
+
+    /// <summary>Runs the commands in order and returns what they printed.</summary>
+    protected string Do(params string[] commands)
+    {
+        string printed = "";
+        foreach (string command in commands)
+        {
+            printed += Player.Do(command);
+        }
+        return printed;
+    }
+
+    /// <summary>Quits (saving) and starts the program again on the same folder.</summary>
+    protected void Restart()
+    {
+        if (Player != null)
+        {
+            Player.Quit();
+        }
+        Player = new Player(Folder);
+        Player.Start();
+    }
+
+    public void Dispose()
+    {
+        Player.Quit();
+        try { Directory.Delete(Folder, true); } catch (IOException) { }
+    }
+}

@@ -1,0 +1,31 @@
+using Xunit;
+
+public class StartTests : GameTest
+{
+    [Fact]
+    public void LogoMovesOnToTitleWithTermsOnAFirstStart()
+    {
+        string screen = Do("wait 3", "show");
+
+        Assert.Contains("[screen] Title", screen);
+        Assert.Contains("Canvas/PolicyPanel", screen);
+        Assert.Contains("Canvas/ContinueButton: [button] disabled", screen);
+        Assert.Equal(200, SingletonMonoBehaviour<DbData>.Instance.MemberList.Count);
+    }
+
+    [Fact]
+    public void ClickOnLogoMovesOnWithoutWaiting()
+    {
+        Assert.Contains("[scene] Title", Do("click"));
+    }
+
+    [Fact]
+    public void SecondStartFindsTheSave()
+    {
+        Do("wait 3", "tap OnClick_AgreeButton");
+        Restart();
+
+        Assert.DoesNotContain("Canvas/PolicyPanel", Do("wait 3", "show"));
+        Assert.True(GD.ConsentPolicy);
+    }
+}
