@@ -358,6 +358,39 @@ INSERT INTO m_member (serial_id, member_id, type_id, attribute_id, name, name2, 
 (199, 40, 4, 4, '選手40', 'Player 40', 1, 10, 30, 30, 30, 30, 80, 30, 40, 70, 40, 105, 10, 100, 41, 54, 67, 80, 93, 106, 44, 57, 70, 83, 96, 109, 36, 49, 62, 75, 88, 101, 39, 52, 65, 78, 91, 104, 42, 55, 68, 81, 94, 107, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, NULL, 101, 0, 4, 'member_040', '冷静で口数が少ない。'),
 (200, 40, 5, 4, '選手40', 'Player 40', 1, 10, 30, 30, 30, 30, 80, 30, 40, 70, 40, 110, 10, 100, 42, 55, 68, 81, 94, 107, 45, 58, 71, 84, 97, 110, 37, 50, 63, 76, 89, 102, 40, 53, 66, 79, 92, 105, 43, 56, 69, 82, 95, 108, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, NULL, 101, 0, 4, 'member_040', '冷静で口数が少ない。');
 
+-- Later members 41..200 (serial ids 201..1000), built from their ids by the same rules as members 27..40,
+-- star_member 0, unlock_turn spread over turns 21..101, stage values rising by 13 (ball speed by 5) per stage.
+INSERT INTO m_member (serial_id, member_id, type_id, attribute_id, name, name2, dominant_arm, pitcher, catcher, first, second, third, short, outfielder, top_group, middle_group, last_group, growth_speed, rot_rate, luck_point, meet0, meet1, meet2, meet3, meet4, meet5, power0, power1, power2, power3, power4, power5, run0, run1, run2, run3, run4, run5, throw0, throw1, throw2, throw3, throw4, throw5, defensive0, defensive1, defensive2, defensive3, defensive4, defensive5, speed0, speed1, speed2, speed3, speed4, speed5, control0, control1, control2, control3, control4, control5, stamina0, stamina1, stamina2, stamina3, stamina4, stamina5, slider0, slider1, slider2, slider3, slider4, slider5, curve0, curve1, curve2, curve3, curve4, curve5, fork0, fork1, fork2, fork3, fork4, fork5, sinker0, sinker1, sinker2, sinker3, sinker4, sinker5, shoot0, shoot1, shoot2, shoot3, shoot4, shoot5, skill_list, unlock_turn, star_member, price, picture_id, personality)
+WITH RECURSIVE ids(m) AS (SELECT 41 UNION ALL SELECT m + 1 FROM ids WHERE m < 200),
+types(v) AS (VALUES (0), (1), (2), (3), (4)),
+base(m, v, p, u, b) AS (SELECT m, v, m % 3 = 0, 21 + (m - 41) * 80 / 159, 30 + (21 + (m - 41) * 80 / 159) / 10 FROM ids, types),
+-- stage 0 of each stat; off(i) = (7m + 3i) % 11 - 7 + v; pitching stats 0 for fielders, fork/sinker/shoot only for some pitchers
+s(m, v, p, u, a0, a1, a2, a3, a4, sp, c0, c1, c2, c3, c4, c5, c6) AS (SELECT m, v, p, u,
+  b - 10 * p + (7 * m) % 11 - 7 + v, b - 10 * p + (7 * m + 3) % 11 - 7 + v, b - 10 * p + (7 * m + 6) % 11 - 7 + v,
+  b - 10 * p + (7 * m + 9) % 11 - 7 + v, b - 10 * p + (7 * m + 12) % 11 - 7 + v, p * (118 + v),
+  p * (b + (7 * m + 18) % 11 - 7 + v), p * (b + (7 * m + 21) % 11 - 7 + v), p * (b + (7 * m + 24) % 11 - 7 + v),
+  p * (b + (7 * m + 27) % 11 - 7 + v), p * (m % 2 = 0) * (b - 5 + (7 * m + 30) % 11 - 7 + v),
+  p * (m % 5 = 0) * (b - 5 + (7 * m + 33) % 11 - 7 + v), p * (m % 7 = 0) * (b - 5 + (7 * m + 36) % 11 - 7 + v) FROM base)
+SELECT (m - 1) * 5 + v + 1, m, v + 1, (m - 1) % 6 + 1, printf('選手%02d', m), printf('Player %02d', m), m % 4 + 1,
+  CASE WHEN p THEN 80 ELSE 10 END, CASE WHEN p THEN 20 WHEN m % 6 = 0 THEN 80 ELSE 30 END,
+  CASE WHEN p THEN 20 WHEN m % 6 = 1 THEN 80 ELSE 30 END, CASE WHEN p THEN 20 WHEN m % 6 = 2 THEN 80 ELSE 30 END,
+  CASE WHEN p THEN 20 WHEN m % 6 = 3 THEN 80 ELSE 30 END, CASE WHEN p THEN 20 WHEN m % 6 = 4 THEN 80 ELSE 30 END,
+  CASE WHEN p THEN 20 WHEN m % 6 = 5 THEN 80 ELSE 30 END, CASE WHEN p THEN 20 ELSE 40 END,
+  CASE WHEN p THEN 20 WHEN m % 3 = 1 THEN 70 ELSE 40 END, CASE WHEN p THEN 60 WHEN m % 3 = 2 THEN 70 ELSE 40 END,
+  90 + 5 * v, 10, 100,
+  a0, a0 + 13, a0 + 26, a0 + 39, a0 + 52, a0 + 65, a1, a1 + 13, a1 + 26, a1 + 39, a1 + 52, a1 + 65,
+  a2, a2 + 13, a2 + 26, a2 + 39, a2 + 52, a2 + 65, a3, a3 + 13, a3 + 26, a3 + 39, a3 + 52, a3 + 65,
+  a4, a4 + 13, a4 + 26, a4 + 39, a4 + 52, a4 + 65, sp, sp + 5 * p, sp + 10 * p, sp + 15 * p, sp + 20 * p, sp + 25 * p,
+  c0, c0 + 13 * p, c0 + 26 * p, c0 + 39 * p, c0 + 52 * p, c0 + 65 * p, c1, c1 + 13 * p, c1 + 26 * p, c1 + 39 * p, c1 + 52 * p, c1 + 65 * p,
+  c2, c2 + 13 * p, c2 + 26 * p, c2 + 39 * p, c2 + 52 * p, c2 + 65 * p, c3, c3 + 13 * p, c3 + 26 * p, c3 + 39 * p, c3 + 52 * p, c3 + 65 * p,
+  c4, c4 + 13 * (c4 > 0), c4 + 26 * (c4 > 0), c4 + 39 * (c4 > 0), c4 + 52 * (c4 > 0), c4 + 65 * (c4 > 0),
+  c5, c5 + 13 * (c5 > 0), c5 + 26 * (c5 > 0), c5 + 39 * (c5 > 0), c5 + 52 * (c5 > 0), c5 + 65 * (c5 > 0),
+  c6, c6 + 13 * (c6 > 0), c6 + 26 * (c6 > 0), c6 + 39 * (c6 > 0), c6 + 52 * (c6 > 0), c6 + 65 * (c6 > 0),
+  NULL, u, 0, CASE WHEN u <= 48 THEN 2 WHEN u <= 96 THEN 3 ELSE 4 END, printf('member_%03d', m),
+  CASE m % 6 WHEN 0 THEN '明るく元気な性格。' WHEN 1 THEN 'まじめで努力家。' WHEN 2 THEN 'マイペースでおっとりしている。'
+    WHEN 3 THEN '負けず嫌いで熱くなりやすい。' WHEN 4 THEN '冷静で口数が少ない。' ELSE 'お調子者だが仲間思い。' END
+FROM s ORDER BY m, v;
+
 INSERT INTO m_coach (serial_id, name, name2, skill_id, unlock_turn, price, picture_id, personality) VALUES
 (1, '監督A', 'Coach A', 1, 0, 1, 'coach_1', 'おだやかで面倒見がよい。'),
 (2, '監督B', 'Coach B', 2, 8, 2, 'coach_2', '厳しいが情に厚い。'),
@@ -848,7 +881,8 @@ INSERT INTO m_event (serial_id, happen_turn, enemy_team_id, message, picture_id)
 
 INSERT INTO m_event (serial_id, happen_turn, enemy_team_id, message, picture_id) VALUES
 (51, 117, NULL, 'ボーナスとしてBONUSPOINTポイントとチケットBONUSTICKET枚を獲得しました。', 'ending_4'),
-(52, 117, NULL, '次の挑戦にPOINTポイントを持ち越します。', 'ending_5');
+(52, 117, NULL, '次の挑戦にPOINTポイントを持ち越します。', 'ending_5'),
+(53, 110, NULL, '最後の夏の大会が始まる。初戦の相手は星野高校だ。', 'event_110_1');
 
 INSERT INTO m_training (serial_id, training_id, name, training_level, meet, power, run, throw, defence, speed, controll, stamina, breaking_ball, meet_degree, power_degree, run_degree, throw_degree, defence_degree, speed_degree, controll_degree, stamina_degree, breaking_ball_degree) VALUES
 (1, 1, '打撃', 1, 3, 3, 2, 0, 0, 0, 0, 0, 0, 1, 1, 1, 0, 0, 0, 0, 0, 0),

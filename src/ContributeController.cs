@@ -170,9 +170,8 @@ public class ContributeController : MonoBehaviour
     {
         resultList = new List<string>();
         int i = 0;
-        // TrainingLevelList is modified by index inside the loop; this works because level is
-        // copied before the increment and the list itself never changes size.
-        foreach (var level in SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList)
+        // TrainingLevelList is modified by index inside the loop, so the loop runs over a copy.
+        foreach (var level in new List<int>(SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList))
         {
             // Only facilities below 6 are raised, and each by a single step, so a purchase never
             // pushes a level past 6.

@@ -1271,7 +1271,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
         // count is the index of the current element. Each slot is replaced in place, so list order
         // and length stay the same.
         int count = 0;
-        foreach(MemberData m in SingletonMonoBehaviour<GameData>.Instance.FielderList)
+        foreach(MemberData m in new List<MemberData>(SingletonMonoBehaviour<GameData>.Instance.FielderList))
         {
             MemberEntity c = getMember(m.SerialId);
             // The entity is looked up again by serial id so the rebuilt MemberData picks up the
@@ -1290,7 +1290,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
         }
         // The index is reset so the pitcher list is rebuilt from its first slot.
         count = 0;
-        foreach(MemberData m in SingletonMonoBehaviour<GameData>.Instance.PitcherList)
+        foreach(MemberData m in new List<MemberData>(SingletonMonoBehaviour<GameData>.Instance.PitcherList))
         {
             MemberEntity c = getMember(m.SerialId);
             // Same Grade-1 construction as for fielders. Grade is set back to m.Grade below.
@@ -1301,7 +1301,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
         }
         // The index is reset so the first sub list is rebuilt from its first slot.
         count = 0;
-        foreach(MemberData m in SingletonMonoBehaviour<GameData>.Instance.SubMember1List)
+        foreach(MemberData m in new List<MemberData>(SingletonMonoBehaviour<GameData>.Instance.SubMember1List))
         {
             MemberEntity c = getMember(m.SerialId);
             // Same Grade-1 construction as for fielders. Grade is set back to m.Grade below.

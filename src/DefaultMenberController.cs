@@ -499,7 +499,7 @@ public class DefaultMenberController : MonoBehaviour {
 		}
 
 		// サブメンバー
-		for (int i=1; i < 4; i++) {
+		for (int i=1; i < 6; i++) {
 			gameObject = GameObject.Find ("Canvas/MemberField/Member/Sub/SubStatus/" + i.ToString());
 			if (gameObject != null ) {
 				button = gameObject.GetComponent<Button>();

@@ -531,7 +531,7 @@ public class DeleteMemberController : MonoBehaviour
     /// </summary>
     public void OnClick_BattingAbilityButton()
     {
-        this.SetMember(2);
+        this.SetMember(3);
     }
 
     /// <summary>
@@ -539,7 +539,7 @@ public class DeleteMemberController : MonoBehaviour
     /// </summary>
     public void OnClick_DefensceAbilityButton()
     {
-        this.SetMember(3);
+        this.SetMember(2);
     }
 
 

@@ -385,6 +385,18 @@ public class DispController : MonoBehaviour{
     }
 
     /// <summary>
+    /// 表示中のタブを選択状態にする
+    /// The screens draw their stored display type on arrival while the scene starts with the
+    /// fielder tab selected; their Start marks the stored one (0:守備能力 1:投手能力 2:守備適性 3:打順).
+    /// </summary>
+    public void SetDispImage(int dispType) {
+        this.ResetDispImage(string.Empty);
+        GameObject[] buttons = { FielderButton, PitcherButton, DefenceButton, BattingOrderButton };
+        Sprite[] selected = { FielderImage1, PitcherImage1, DefenceImage1, BattingImage1 };
+        GameObjectUtil.GetImageComponent(buttons[dispType]).sprite = selected[dispType];
+    }
+
+    /// <summary>
     ///  打順表示変更画面表示用ボタンタップ時
     /// </summary>
     public void OnClick_BattingOrderChangeButton() {

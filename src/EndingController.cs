@@ -178,6 +178,7 @@ public class EndingController : MonoBehaviour
         {
             lastScore = SingletonMonoBehaviour<GameData>.Instance.Debug_LastScoreNum;
         }
+        SetGameCenterScore(lastScore);
 
         string teamEvaluation = string.Empty;
         // Each grade covers its lower bound up to the next grade's lower bound. For example, 10000

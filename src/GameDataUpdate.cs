@@ -260,8 +260,9 @@ public class GameDataUpdate
 
     /// <summary>
     /// 調子調整
-    /// Each own member may move one step towards rotten (0 fresh → 1 half-rotten → 2 rotten) with
-    /// the member's rot_rate in percent; every change is added to RotInfomationList for Main.
+    /// A half-rotten member (Rot 1, which a match's "errors" outcome causes) rots (Rot 2) with the
+    /// member's rot_rate in percent; every change is added to RotInfomationList for Main. Fresh
+    /// members stay fresh here, so rot stays rare enough for training to keep the team growing.
     /// </summary>
     public void SetRot()
     {
@@ -482,8 +483,8 @@ public class GameDataUpdate
 
         foreach (MemberData memberData in memberList)
         {
-            // くさり切りはこれ以上進まない
-            if (2 <= memberData.Rot)
+            // くさりかけの選手だけが進む
+            if (memberData.Rot != 1)
             {
                 continue;
             }
@@ -491,15 +492,8 @@ public class GameDataUpdate
             MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(memberData.SerialId);
             if (Random.Range(0, 100) < memberEntity.RotRate)
             {
-                memberData.Rot++;
-                if (memberData.Rot == 1)
-                {
-                    gameData.RotInfomationList.Add(memberEntity.Name + "がくさりかけになりました。");
-                }
-                else
-                {
-                    gameData.RotInfomationList.Add(memberEntity.Name + "がくさってしまいました。");
-                }
+                memberData.Rot = 2;
+                gameData.RotInfomationList.Add(memberEntity.Name + "がくさってしまいました。");
             }
         }
     }

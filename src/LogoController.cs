@@ -22,6 +22,7 @@ public class LogoController : MonoBehaviour
 
     void Start()
     {
+        GameCenterUtil.Authentication();
     }
 
     void Update()

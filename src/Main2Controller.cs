@@ -169,6 +169,8 @@ public class Main2Controller : MonoBehaviour {
 		disp.SetTurnAndPoint();
 		disp.SetTeamPower(0);
 		disp.SetDefaultAbilityImage(FielderAbilityImage, PitcherAbilityImage, SubAbilityImage, BenchAbilityImage);
+		// 表示中のタブ
+		FindObjectOfType<DispController>().SetDispImage(SingletonMonoBehaviour<GameData>.Instance.DisplayType);
 		disp.SetMember(SingletonMonoBehaviour<GameData>.Instance.DisplayType, 0);
 		
 		if(SingletonMonoBehaviour<GameData>.Instance.DisplayPattern == 0){
@@ -960,6 +962,11 @@ public class Main2Controller : MonoBehaviour {
 			Setinteractable(3,true);
 			SetButtonInteractable(false);
 		}
+		// The sort may change the list sizes: every row is unlocked and the empty ones locked again.
+		for(int i=0; i<4; i++){
+			Setinteractable(i,true);
+		}
+		SetButtonInteractable(false);
 		//ローテ
 		SetRotImage();
 		//総合力の更新

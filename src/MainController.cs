@@ -177,6 +177,8 @@ public class MainController : MonoBehaviour
         disp.SetTurnAndPoint();
         disp.SetTeamPower(0);
         disp.SetDefaultAbilityImage(FielderAbilityImage, PitcherAbilityImage, SubAbilityImage, BenchAbilityImage);
+        // 表示中のタブ
+        FindObjectOfType<DispController>().SetDispImage(SingletonMonoBehaviour<GameData>.Instance.DisplayType);
         disp.SetMember(SingletonMonoBehaviour<GameData>.Instance.DisplayType, 0);
         // Sort settings are applied only when DisplayPattern is 0; the same check follows every
         // redraw in this class.
@@ -1782,6 +1784,15 @@ public class MainController : MonoBehaviour
             DeleteAllEventTriggers();
             AttachEventTriggers();
         }
+        // The sort may change the list sizes: every row is unlocked, the empty ones locked again
+        // and the click triggers rebuilt for the new sizes.
+        for (int i = 0; i < 4; i++)
+        {
+            Setinteractable(i, true);
+        }
+        SetButtonInteractable(false);
+        DeleteAllEventTriggers();
+        AttachEventTriggers();
         // The rot icons and team power are refreshed because the roster lists may have changed
         // while the panel was open.
         SetRotImage();

@@ -767,7 +767,7 @@ public class MatchController : MonoBehaviour {
 		List<int> lottery = new List<int>(100);
 
 		// 回数
-		int lotteryLoopNum = 9;
+		int lotteryLoopNum = 10;
 		// 0点
 		int lotteryNum_0 = 0;
 		// 1点
@@ -1426,7 +1426,7 @@ public class MatchController : MonoBehaviour {
 			int num = 0;
 			foreach (MemberData data in memberList) {
 				// 選手スキルリスト
-				List<MemberSkillEntity> memberSkillList = SingletonMonoBehaviour<DbData>.Instance.getMemberSkills(data.SerialId);
+				List<MemberSkillEntity> memberSkillList = SingletonMonoBehaviour<DbData>.Instance.getMemberSkills(SingletonMonoBehaviour<DbData>.Instance.getMember(data.SerialId).MemberId);
 				if (0 < memberSkillList.Count) {
 					foreach (MemberSkillEntity any in memberSkillList) {
 						// 抽選
@@ -1491,7 +1491,7 @@ public class MatchController : MonoBehaviour {
 						defTeamSkillCorrectValue	+= (tmp.Defensive-100) / 100f;
 						spdTeamSkillCorrectValue	+= (tmp.Speed-100) / 100f;
 						conTeamSkillCorrectValue	+= (tmp.Control-100) / 100f;
-						staTeamSkillCorrectValue	+= (tmp.Meet-100) / 100f;
+						staTeamSkillCorrectValue	+= (tmp.Stamina-100) / 100f;
 						sliTeamSkillCorrectValue	+= (tmp.Slider-100) / 100f;
 						curTeamSkillCorrectValue	+= (tmp.Curve-100) / 100f;
 						forTeamSkillCorrectValue	+= (tmp.Fork-100) / 100f;
@@ -1524,7 +1524,7 @@ public class MatchController : MonoBehaviour {
 						defTeamSkillCorrectValue    += (tmp.Defensive - 100) / 100f;
 						spdTeamSkillCorrectValue    += (tmp.Speed - 100) / 100f;
 						conTeamSkillCorrectValue    += (tmp.Control - 100) / 100f;
-						staTeamSkillCorrectValue    += (tmp.Meet - 100) / 100f;
+						staTeamSkillCorrectValue    += (tmp.Stamina - 100) / 100f;
 						sliTeamSkillCorrectValue    += (tmp.Slider - 100) / 100f;
 						curTeamSkillCorrectValue    += (tmp.Curve - 100) / 100f;
 						forTeamSkillCorrectValue    += (tmp.Fork - 100) / 100f;

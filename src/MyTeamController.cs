@@ -82,6 +82,8 @@ public class MyTeamController : MonoBehaviour {
         disp.SetMember(SingletonMonoBehaviour<GameData>.Instance.MyTeamSceneDisplayType, 1);
         // 能力値のヘッダ画像設定
         SetAbilityImage(SingletonMonoBehaviour<GameData>.Instance.MyTeamSceneDisplayType);
+        // 表示中のタブ
+        FindObjectOfType<DispController>().SetDispImage(SingletonMonoBehaviour<GameData>.Instance.MyTeamSceneDisplayType);
 
         // インタラクト設定
         SetButtonInteractable(false);

@@ -1108,7 +1108,7 @@ public class ScoutController : MonoBehaviour {
                 // 指定行の生徒情報を削除
                 SingletonMonoBehaviour<GameData>.Instance.ScoutList.Remove(SingletonMonoBehaviour<GameData>.Instance.ScoutList[scoutTargetRow - 1]);
                 // 指定行の生徒情報を削除
-                SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.Remove(SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList[scoutTargetRow - 1]);
+                SingletonMonoBehaviour<GameData>.Instance.ScoutMemberElapsedTurnList.RemoveAt(scoutTargetRow - 1);
                 break;
         }
 
@@ -1268,6 +1268,8 @@ public class ScoutController : MonoBehaviour {
         }
         // 勧誘タイプを初期化
         ScoutType = -1;
+        // バックボタン押下状態を初期化
+        backType = 0;
     }
 
     // ちゅうせんボタン押下

@@ -36,8 +36,8 @@ namespace Soomla.Store
         public static event Action<int> OnUnexpectedStoreError;
 
         /// <summary>
-        /// Calls the OnMarketPurchase handlers. Used only by SoomlaStore.BuyMarketItem for a
-        /// purchase a test has marked as paid.
+        /// Calls the OnMarketPurchase handlers. Used only for a purchase a test has marked as paid
+        /// (SoomlaStore.BuyMarketItem, answered on the next frame).
         /// </summary>
         internal static void RaiseMarketPurchase(PurchasableVirtualItem item, string payload, Dictionary<string, string> extra)
         {
@@ -68,7 +68,8 @@ namespace Soomla.Store
         /// <summary>
         /// Starts a purchase of productId. The answer is always "not paid": OnMarketPurchase is not
         /// raised and nothing is granted, unless a test has called PayNextPurchaseForTest just
-        /// before, in which case this one purchase raises OnMarketPurchase for productId.
+        /// before, in which case this one purchase raises OnMarketPurchase for productId on the
+        /// next frame, as the market answers after the call.
         /// </summary>
         public static void BuyMarketItem(string productId, string payload)
         {
@@ -80,7 +81,10 @@ namespace Soomla.Store
 
             payNextPurchase = false;
             Debug.Log("[store] purchase of " + productId + " paid (test)");
-            StoreEvents.RaiseMarketPurchase(new PurchasableVirtualItem(productId), payload, new Dictionary<string, string>());
+            // The market answers later, not inside this call: the event comes on the next frame.
+            GameObject answer = new GameObject("SoomlaStorePurchase");
+            UnityEngine.Object.DontDestroyOnLoad(answer);
+            answer.AddComponent<MarketPurchaseAnswer>().Set(productId, payload);
         }
 
         /// <summary>
@@ -90,6 +94,28 @@ namespace Soomla.Store
         public static void PayNextPurchaseForTest()
         {
             payNextPurchase = true;
+        }
+    }
+
+    /// <summary>
+    /// The market's later answer to one paid purchase: raises OnMarketPurchase on its first frame,
+    /// then removes itself.
+    /// </summary>
+    internal class MarketPurchaseAnswer : MonoBehaviour
+    {
+        private string productId;
+        private string payload;
+
+        public void Set(string productId, string payload)
+        {
+            this.productId = productId;
+            this.payload = payload;
+        }
+
+        void Update()
+        {
+            Destroy(gameObject);
+            StoreEvents.RaiseMarketPurchase(new PurchasableVirtualItem(productId), payload, new Dictionary<string, string>());
         }
     }
 }

@@ -157,6 +157,12 @@ public static class SceneTable
             s.At("confirmText", "Canvas/ConfirmObj/confirmText");
             s.At("MainButton", "Canvas/BottomButtons/MainButton");
             s.At("BackButton", "Canvas/BottomButtons/BackButton");
+            // The star tab, the draw and the result panels hold their own parts.
+            Under(s, "Canvas/Scout/StarMember/", "LotteryTicketText", "CollectCountTextObj", "StartLotteryButton_TiketObj", "StartLotteryButton_MoneyObj");
+            Under(s, "Canvas/LotteryObj/", "LotteryImageObj", "LotteryAcceptButtonObj");
+            s.At("LotteryImage", "Canvas/LotteryObj/LotteryImageObj");
+            Under(s, "Canvas/ResultObj/", "ResultCharaImageObj", "ResultTextObj", "CollectCountObj", "CommentObj");
+            s.At("CollectCountTextObj_Result", "Canvas/ResultObj/CollectCountObj/CollectCountTextObj_Result");
             // The display tabs compare their sprite with Equals: the fielder tab starts selected.
             const string tabs = "Canvas/Scout/SwitchDispButtons2/";
             s.Img(tabs + "FielderButton", "FielderImage1");

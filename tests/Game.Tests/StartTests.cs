@@ -10,7 +10,7 @@ public class StartTests : GameTest
         Assert.Contains("[screen] Title", screen);
         Assert.Contains("Canvas/PolicyPanel", screen);
         Assert.Contains("Canvas/ContinueButton: [button] disabled", screen);
-        Assert.Equal(200, SingletonMonoBehaviour<DbData>.Instance.MemberList.Count);
+        Assert.Equal(1000, SingletonMonoBehaviour<DbData>.Instance.MemberList.Count);
     }
 
     [Fact]
