@@ -32,6 +32,15 @@ public abstract class GameTest : IDisposable
         return printed;
     }
 
+    /// <summary>A new game as a user starts it: agree to the terms, New game, skip the opening, the
+    /// first fielder as the ace, no tutorial → Main at turn 1.</summary>
+    protected void NewGameToMain()
+    {
+        string printed = Do("wait 3", "tap OnClick_AgreeButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton",
+            "tap OnClick_StartButton", "tap OnClick_FieldMemberRow 1", "tap OnClick_YesButton", "tap OnClick_TutorialNo");
+        Assert.Contains("[scene] Main", printed);
+    }
+
     /// <summary>Quits (saving) and starts the program again on the same folder.</summary>
     protected void Restart()
     {

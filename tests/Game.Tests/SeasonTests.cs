@@ -15,7 +15,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void TrainingShowsDrillsThenTheStoppedBarGivesPointsAndGains()
     {
-        NewGame();
+        NewGameToMain();
         // Back leaves without spending the turn.
         Do("tap OnClick_TrainingButton", "tap OnClick_BackButton");
         Assert.Equal("Main", Engine.SceneName);
@@ -59,7 +59,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void TurnTwentyEventShowsItsTextThenTheThirdYearsLeave()
     {
-        NewGame();
+        NewGameToMain();
         ContinueAt(20);
         List<int> positions = GD.FielderList.Select(m => m.Position).ToList();
         int thirdYears = AllMembers().Count(m => m.Grade == 3);
@@ -83,7 +83,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void RandomEventChangesPointsOrStatsThenTheTurnAdvances()
     {
-        NewGame();
+        NewGameToMain();
         Do("tap OnClick_TrainingButton", "tap OnClick_TrainingA1Button", "tap OnClick_TrainingA2Button");
         StopBarOutside();
         int point = GD.Point;
@@ -106,7 +106,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void AutumnFinalIsPlayedThenTheNewSchoolYearEventFollows()
     {
-        NewGame();
+        NewGameToMain();
         // Won the autumn semi-final (turn 47), so the turn-48 final is played.
         GD.EventResult[5] = true;
         ContinueAt(48);
@@ -158,7 +158,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void DeleteMemberCutsOneMemberPerOverflowEntry()
     {
-        NewGame();
+        NewGameToMain();
         // A full bench and two more members waiting for a place.
         List<MemberData> extra = GD.ChoseMemberList.Take(12).Select(id => new MemberData(Db.getMember(id), 0)).ToList();
         GD.SubMember2List = extra.Take(10).ToList();
@@ -200,7 +200,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void NewSchoolYearPromotesAddsAprilMembersAndOpensScouting()
     {
-        NewGame();
+        NewGameToMain();
         // The autumn final is not played (semi-final lost); nine on the bench.
         GD.SubMember2List = GD.ChoseMemberList.Where(id => Db.getMember(id).UnlockTurn > 60).Take(9)
             .Select(id => new MemberData(Db.getMember(id), 0)).ToList();
@@ -245,7 +245,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void DraftSendsAThirdYearToMyTeamThenTheEnding()
     {
-        NewGame();
+        NewGameToMain();
         ContinueAt(116, 14);
         Assert.Equal("Draft", Engine.SceneName);
         // An empty bench slot is not a pick; No closes the question.
@@ -268,7 +268,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void DraftOverwritesADuplicateOrCutsWhenMyTeamBenchIsFull()
     {
-        NewGame();
+        NewGameToMain();
         MemberData third = AllMembers().First(m => m.Grade == 3);
         MemberEntity entity = Db.getMember(third.SerialId);
         // The same player (another of its rows) already in My Team at short.
@@ -305,7 +305,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void EndingScoresGradesRewardsAndCarriesOverToTitle()
     {
-        NewGame();
+        NewGameToMain();
         // A strong team (power 800+: titles 4-6 and +0.2), two practice wins (+0.2), base 10000.
         SetAllStats(999);
         GD.LastScoreBalseValue = 10000;
@@ -350,7 +350,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void TournamentWinOpensTheNextRoundAndALossInTheLastSummerEndsTheSeason()
     {
-        NewGame();
+        NewGameToMain();
         SetAllStats(999);
         ContinueAt(14);
         Train();
@@ -381,7 +381,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void MatchStaminaCorrectionComesFromTheStaffsStamina()
     {
-        NewGame();
+        NewGameToMain();
         ContinueAt(9);
         Train();
         Assert.Equal("Match", Engine.SceneName);
@@ -395,7 +395,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void AStrongTeamCanScoreNineRunsInAnInning()
     {
-        NewGame();
+        NewGameToMain();
         SetAllStats(999);
         ContinueAt(9);
         Train();
@@ -412,7 +412,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void ConditionOnlyWorsensForTheHalfRottenAndRottenMembersStopGrowing()
     {
-        NewGame();
+        NewGameToMain();
         GD.FielderList[0].Rot = 2;
         for (int i = 1; i < 5; i++)
         {
@@ -438,7 +438,7 @@ public class SeasonTests : GameTest
     [Fact]
     public void GivingUpAGameDropsItsPointsButKeepsTickets()
     {
-        NewGame();
+        NewGameToMain();
         GD.Point = 500;
         GD.Ticket = 2;
         ContinueAt(30);
@@ -451,14 +451,6 @@ public class SeasonTests : GameTest
     }
 
     // ------------------------------------------------------------------------------------------
-
-    /// <summary>Title → New game → Opening → DefaultMember (ace from the first fielder row) → Main.</summary>
-    private void NewGame()
-    {
-        Do("wait 3", "tap OnClick_AgreeButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton",
-           "tap OnClick_StartButton", "tap OnClick_FieldMemberRow 1", "tap OnClick_YesButton", "tap OnClick_TutorialNo");
-        Assert.Equal("Main", Engine.SceneName);
-    }
 
     /// <summary>Saves the game as it stands in memory at the given turn and scene, restarts and continues.</summary>
     private string ContinueAt(int turn, int sceneId = 4)

@@ -14,13 +14,6 @@ public class ShopTests : GameTest
 
     static DbData Db { get { return SingletonMonoBehaviour<DbData>.Instance; } }
 
-    /// <summary>Title → New game → Opening → DefaultMember (pick, accept, no tutorial) → Main.</summary>
-    void NewGameToMain()
-    {
-        Do("wait 3", "tap OnClick_NewGameButton", "tap OnClick_SkipButton", "tap OnClick_StartButton",
-            "tap OnClick_FieldMemberRow 1", "tap OnClick_YesButton", "tap OnClick_TutorialNo");
-    }
-
     /// <summary>Saves what the test wrote into GameData, restarts and continues to Main.</summary>
     void SaveAndContinue()
     {

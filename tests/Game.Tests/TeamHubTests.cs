@@ -22,7 +22,7 @@ public class TeamHubTests : GameTest
     [Fact]
     public void MainShowsTheWeekPointsTeamAndAPressedMembersDetails()
     {
-        NewGameToMain();
+        NewGameToMainSeeded();
         string screen = Do("show");
 
         Assert.Equal("1", Value(screen, "Year"));
@@ -57,7 +57,7 @@ public class TeamHubTests : GameTest
     [Fact]
     public void MainTabsAndGradeToggleRedrawTheTableAndAreKeptOnReturn()
     {
-        NewGameToMain();
+        NewGameToMainSeeded();
 
         string pitcher = Do("tap DispController.OnClick_PitcherAbilityButton 0", "show");
         Assert.Equal(1, GD.DisplayType);
@@ -95,7 +95,7 @@ public class TeamHubTests : GameTest
     [Fact]
     public void MainNoticesPanelListsTheNewsAndClosesAfterItsDelay()
     {
-        NewGameToMain();
+        NewGameToMainSeeded();
         // What a turn's end leaves for Main (memory only, as the turn code leaves it).
         GD.RotInfomationList.Add("選手1がくさりかけになりました。");
         GD.NewMemberAndStaffInfomationList.Add("監督Bを勧誘できるようになりました。");
@@ -119,7 +119,7 @@ public class TeamHubTests : GameTest
     [Fact]
     public void MainMenuButtonsOpenEachScreen()
     {
-        NewGameToMain();
+        NewGameToMainSeeded();
         string[,] menu =
         {
             { "OnClick_ScoutButton", "Scout", "ScoutController.OnClick_MainButton" },
@@ -145,7 +145,7 @@ public class TeamHubTests : GameTest
     [Fact]
     public void BattingOrderAndPositionSwapsAreKeptAfterRestart()
     {
-        NewGameToMain();
+        NewGameToMainSeeded();
         MemberData f1 = GD.FielderList[0], f2 = GD.FielderList[1], f3 = GD.FielderList[2], p2 = GD.PitcherList[1];
         int f3Position = f3.Position, f4Position = GD.FielderList[3].Position, f5Position = GD.FielderList[4].Position;
 
@@ -184,7 +184,7 @@ public class TeamHubTests : GameTest
     [Fact]
     public void AutoSortRebuildsTheTeamOnlyAfterItsConfirm()
     {
-        NewGameToMain();
+        NewGameToMainSeeded();
         string[] before = Team();
 
         string cancelled = Do("tap MainController.OnClick_AutoSortButton", "show");
@@ -218,7 +218,7 @@ public class TeamHubTests : GameTest
     [Fact]
     public void AutoSortThatChangesListSizesKeepsEveryMemberRowUsable()
     {
-        NewGameToMain();
+        NewGameToMainSeeded();
         // Third-years gone and one member scouted: 9 batters, 2 pitchers, 1 sub.
         GD.PitcherList.RemoveAt(2);
         GD.SubMember1List.RemoveRange(1, 4);
@@ -250,7 +250,7 @@ public class TeamHubTests : GameTest
     [Fact]
     public void CoachAndManagerChosenAmongTheRecruitedShowInMainAndAreKept()
     {
-        NewGameToMain();
+        NewGameToMainSeeded();
         GD.CoachList[2] = true;
         GD.CoachList[4] = true;
         GD.ManagerList[1] = true;
@@ -374,7 +374,7 @@ public class TeamHubTests : GameTest
     [Fact]
     public void Main2LoadedDirectlyRunsMainsJobs()
     {
-        NewGameToMain();
+        NewGameToMainSeeded();
         MemberData f1 = GD.FielderList[0], f2 = GD.FielderList[1];
         int f3Position = GD.FielderList[2].Position, f4Position = GD.FielderList[3].Position;
 
@@ -406,13 +406,10 @@ public class TeamHubTests : GameTest
 
     // ---------------------------------------------------------------- helpers
 
-    /// <summary>A new game as a user starts it: New game, skip the opening, pick the ace, no tutorial.</summary>
-    private void NewGameToMain()
+    private void NewGameToMainSeeded()
     {
         UnityEngine.Random.InitState(5);
-        string output = Do("wait 3", "tap OnClick_AgreeButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton",
-            "tap OnClick_StartButton", "tap OnClick_FieldMemberRow 1", "tap OnClick_YesButton", "tap OnClick_TutorialNo");
-        Assert.Contains("[scene] Main", output);
+        NewGameToMain();
     }
 
     /// <summary>The text after "path: " on the screen ("" for an empty text); fails when absent.</summary>
