@@ -167,6 +167,19 @@ public class OthersTests : GameTest
         Assert.False(GD.TitleCollectionList[0]);
         Assert.False(GD.TitleCollectionList[1]);
 
+        // Half of the 218 entries (109) earns the first title, and the gallery shows slot 109.
+        for (int i = 0; i < 109; i++)
+        {
+            GD.MemberCollectionList[i] = true;
+        }
+        GD.Save();
+        string gallery = Do("tap OnClick_OthersButton", "tap OnClick_CollectionButton", "show");
+        Assert.Contains("Canvas/Member/MemberField/109/Name: " + SingletonMonoBehaviour<DbData>.Instance.MemberList[108 * 5].Name, gallery);
+        Assert.DoesNotContain("[exception]", gallery);
+        Do("tap OnClick_BackButton");
+        Assert.True(GD.TitleCollectionList[0]);
+        Assert.False(GD.TitleCollectionList[1]);
+
         // Once the full-collection title is held, nothing is recounted.
         GD.TitleCollectionList[0] = true;
         GD.TitleCollectionList[2] = true;
