@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -346,8 +347,8 @@ public class GameDataUpdate
     /// <summary>
     /// 3年生の引退
     /// Third-years leave the team and the scout list. A starter or pitcher who leaves is replaced in
-    /// place (same batting slot and Position) by the first sub, then the first bench member; the
-    /// subs are then filled up from the bench.
+    /// place (same batting slot and Position) from the subs, else the bench: a pitcher (Position 0)
+    /// by the best pitcher there, any other by the first; the subs are then filled up from the bench.
     /// </summary>
     public void LeaveGrade3Members()
     {
@@ -527,7 +528,7 @@ public class GameDataUpdate
     }
 
     /// <summary>
-    /// 3年生の枠を控え→ベンチの順に補充し、補充できない枠は削除
+    /// 3年生の枠を控え→ベンチの順に補充し(投手の枠は投手能力の最も高い選手)、補充できない枠は削除
     /// (控え・ベンチの3年生は先に削除しておくこと)
     /// </summary>
     private void ReplaceGrade3Members(List<MemberData> memberList)
@@ -558,9 +559,14 @@ public class GameDataUpdate
             }
             else
             {
-                // 打順・守備位置を引き継ぐ
+                // 投手の枠(ポジション0)は投手能力の最も高い選手、他は先頭の選手
                 MemberData memberData = subList[0];
-                subList.RemoveAt(0);
+                if (memberList[i].Position == 0)
+                {
+                    memberData = subList.OrderByDescending(m => new GameDataCalculate().getPitcherTotalPower(m)).First();
+                }
+                // 打順・守備位置を引き継ぐ
+                subList.Remove(memberData);
                 memberData.Position = memberList[i].Position;
                 memberList[i] = memberData;
                 i++;

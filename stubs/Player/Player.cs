@@ -3,6 +3,7 @@
 //   tap Method [arg] | tap Component.Method [arg] | press path | click | type path text
 //   wait seconds | show | scene name | quit
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -33,6 +34,12 @@ public class Player
 
     /// <summary>True after quit (the command or Application.Quit).</summary>
     public bool HasQuit { get { return quit || Engine.QuitRequested; } }
+
+    /// <summary>
+    /// When set, `wait` also lets its time pass on the wall clock, as the host's frames would: the
+    /// program sets it; tests run frames without sleeping.
+    /// </summary>
+    public bool RealTime { get; set; }
 
     /// <summary>Loads S0_Logo and runs one frame.</summary>
     public void Start()
@@ -76,6 +83,7 @@ public class Player
         Console.OutputEncoding = new UTF8Encoding(false);
         string path = Environment.GetEnvironmentVariable("GAME_PERSISTENT_PATH");
         Player player = new Player(string.IsNullOrEmpty(path) ? Path.Combine(Directory.GetCurrentDirectory(), "save") : path);
+        player.RealTime = true;
         player.Start();
         using (StreamReader input = new StreamReader(Console.OpenStandardInput(), new UTF8Encoding(false)))
         {
@@ -125,6 +133,10 @@ public class Player
                 for (int i = (int)Math.Ceiling(seconds / 0.02f - 1e-4); 0 < i && !HasQuit; i--)
                 {
                     Engine.Frame();
+                    if (RealTime)
+                    {
+                        System.Threading.Thread.Sleep(20);
+                    }
                 }
                 break;
             case "show":
@@ -197,6 +209,11 @@ public class Player
                         }
                         args = new[] { value };
                     }
+                    if (ButtonDisabled(method))
+                    {
+                        Debug.LogError("tap " + target + ": the button is disabled");
+                        return;
+                    }
                     Debug.Log("tap " + mb.GetType().Name + "." + method);
                     Engine.Run(mi, mb, args);
                     Settle();
@@ -205,6 +222,16 @@ public class Player
             }
         }
         Debug.LogError("tap " + target + ": no active component has a public method " + method);
+    }
+
+    // A handler On…_<Name> is what the Button on the scene's object <Name> calls, where the scene has
+    // one: a user cannot press it while that button is hidden or not interactable.
+    private static bool ButtonDisabled(string method)
+    {
+        string name = method.Substring(method.IndexOf('_') + 1);
+        List<GameObject> objects = Engine.SceneRootsFirst().SelectMany(Engine.Tree)
+            .Where(g => g.name == name && g.GetComponents<Button>().Length > 0).ToList();
+        return objects.Count > 0 && !objects.Any(g => g.activeInHierarchy && g.GetComponents<Button>()[0].interactable);
     }
 
     // A public instance method of the game (not the engine) with 0 or 1 parameter, preferring the

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 // The engine stand-in is one static world: the games of the tests must not run at the same time.
@@ -39,6 +40,14 @@ public abstract class GameTest : IDisposable
         string printed = Do("wait 3", "tap OnClick_AgreeButton", "tap OnClick_NewGameButton", "tap OnClick_SkipButton",
             "tap OnClick_StartButton", "tap OnClick_FieldMemberRow 1", "tap OnClick_YesButton", "tap OnClick_TutorialNo");
         Assert.Contains("[scene] Main", printed);
+    }
+
+    /// <summary>Lets a second of wall-clock time pass, then runs frames: some screens (Match, Main's
+    /// notices) make their buttons pressable only after one real second.</summary>
+    protected void WaitOneRealSecond()
+    {
+        Thread.Sleep(1100);
+        Do("wait 0.1");
     }
 
     /// <summary>Quits (saving) and starts the program again on the same folder.</summary>

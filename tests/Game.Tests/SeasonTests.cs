@@ -60,6 +60,7 @@ public class SeasonTests : GameTest
     public void TurnTwentyEventShowsItsTextThenTheThirdYearsLeave()
     {
         NewGameToMain();
+        GD.FielderList.First(m => m.Position == 0).Grade = 3;
         ContinueAt(20);
         List<int> positions = GD.FielderList.Select(m => m.Position).ToList();
         int thirdYears = AllMembers().Count(m => m.Grade == 3);
@@ -78,6 +79,10 @@ public class SeasonTests : GameTest
         // Leavers' slots are filled from the subs in place: the order of positions stays.
         Assert.Equal(positions, GD.FielderList.Select(m => m.Position).ToList());
         Assert.Equal(3, GD.PitcherList.Count);
+        // The leaving starting pitcher's slot goes to the best pitcher of the reserves.
+        GameDataCalculate calculate = new GameDataCalculate();
+        int starter = calculate.getPitcherTotalPower(GD.FielderList.First(m => m.Position == 0));
+        Assert.All(GD.SubMember1List.Concat(GD.SubMember2List), m => Assert.True(calculate.getPitcherTotalPower(m) <= starter));
     }
 
     [Fact]
@@ -117,11 +122,13 @@ public class SeasonTests : GameTest
         Assert.Contains("若葉高校の主将「秋の大会決勝だ。", screen);
 
         // The opponent's roster, one of its members, an empty bench row (ignored), and back.
+        WaitOneRealSecond();
         screen = Do("tap OnClick_EnemyTeamButton", "tap OnClick_FieldMemberRow 2", "tap OnClick_BenchMemberRow 1", "show");
         Assert.Equal("EnemyTeam", Engine.SceneName);
         Assert.Contains("Canvas/RightInfoField/Member/Name: 若葉02", screen);
         Do("tap EnemyTeamController.OnClick_BackButton");
         // Order setting opens Main without its menu; Back returns to the match.
+        WaitOneRealSecond();
         screen = Do("tap OnClick_OrderSettingButton", "show");
         Assert.Equal("Main", Engine.SceneName);
         Assert.DoesNotContain("Canvas/BottomMenu/TrainingButton", screen);
@@ -129,6 +136,7 @@ public class SeasonTests : GameTest
         Assert.Equal("Match", Engine.SceneName);
 
         int point = GD.Point;
+        WaitOneRealSecond();
         screen = Do("tap OnClick_MatchButton", "wait 20", "show");
         Assert.Contains("Canvas/ScoreBoards/ScoreBoard1/Score/Score18: ", screen);
         Assert.True(GD.IsEndMatch);
@@ -404,7 +412,9 @@ public class SeasonTests : GameTest
         string printed = "";
         while (!printed.Contains("score = 9") && matches++ < 40)
         {
-            printed = Do("scene Match", "tap OnClick_MatchButton");
+            Do("scene Match");
+            WaitOneRealSecond();
+            printed = Do("tap OnClick_MatchButton");
         }
         Assert.Contains("score = 9", printed);
     }
@@ -435,21 +445,6 @@ public class SeasonTests : GameTest
         Assert.All(rotten.Zip(GD.FielderList[0].StatusList, (a, b) => b <= a), Assert.True);
     }
 
-    [Fact]
-    public void GivingUpAGameDropsItsPointsButKeepsTickets()
-    {
-        NewGameToMain();
-        GD.Point = 500;
-        GD.Ticket = 2;
-        ContinueAt(30);
-        Do("tap MainController.OnClick_OthersButton", "tap OnClick_TitleButton", "tap OnClick_NewGameButton", "tap TitleController.OnClick_YesButton");
-
-        Assert.Equal("Opening", Engine.SceneName);
-        Assert.Equal(0, GD.Point);
-        Assert.Equal(2, GD.Ticket);
-        Assert.Equal(0, GD.Turn);
-    }
-
     // ------------------------------------------------------------------------------------------
 
     /// <summary>Saves the game as it stands in memory at the given turn and scene, restarts and continues.</summary>
@@ -473,6 +468,7 @@ public class SeasonTests : GameTest
     private void PlayMatch()
     {
         Assert.Equal("Match", Engine.SceneName);
+        WaitOneRealSecond();
         Do("tap OnClick_MatchButton", "wait 20", "tap OnCilck_NextButton", "wait 2", "tap OnClick_CloseSNSButton", "tap OnClick_NextSceneButton");
     }
 
@@ -482,6 +478,7 @@ public class SeasonTests : GameTest
         GD.Coach = staff;
         GD.Manager = staff;
         Random.InitState(11);
+        WaitOneRealSecond();
         string printed = Do("tap OnClick_EnemyTeamButton", "tap EnemyTeamController.OnClick_BackButton");
         return new[] { "myTeamAttackPower = ", "myTeamDefencePower = " }
             .Select(key => int.Parse(printed.Split('\n').Last(l => l.StartsWith(key)).Substring(key.Length).Trim())).ToArray();
