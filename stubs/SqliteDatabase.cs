@@ -70,14 +70,6 @@ public class SqliteDatabase
     }
 
     /// <summary>
-    /// Runs a statement that returns no rows and returns the number of rows it changed.
-    /// </summary>
-    public int ExecuteNonQuery(string sql)
-    {
-        return ExecuteNonQuery(sql, null);
-    }
-
-    /// <summary>
     /// Runs a statement whose values are given as parameters (name such as "@p0" → value; a null
     /// value is SQL NULL) and returns the number of rows it changed.
     /// </summary>

@@ -157,6 +157,9 @@ public static class SceneTable
             s.At("confirmText", "Canvas/ConfirmObj/confirmText");
             s.At("MainButton", "Canvas/BottomButtons/MainButton");
             s.At("BackButton", "Canvas/BottomButtons/BackButton");
+            // The consent dialog (hidden by Start, never shown) holds its Yes button.
+            s.At("Consent", "Canvas/Consent");
+            s.Obj("Canvas/Consent/ConsentPolicyYesButton", "Button");
             // The star tab, the draw and the result panels hold their own parts.
             Under(s, "Canvas/Scout/StarMember/", "LotteryTicketText", "CollectCountTextObj", "StartLotteryButton_TiketObj", "StartLotteryButton_MoneyObj");
             Under(s, "Canvas/LotteryObj/", "LotteryImageObj", "LotteryAcceptButtonObj");
@@ -276,6 +279,10 @@ public static class SceneTable
             s.At("UseSeasoningButtonObj", "Canvas/UseButtonsObj/UseSeasoningButtonObj");
             s.At("UsePreservativeButtonObj", "Canvas/UseButtonsObj/UsePreservativeButtonObj");
             s.At("InfomationTextObj", "Canvas/Infomation/InfomationTextObj");
+            // The seasoning consent dialog, which the code never shows, holds its two buttons.
+            s.Obj("Canvas/Consent/ConsentPolicyContinue", "Button");
+            s.Obj("Canvas/Consent/ConsentPolicyBack", "Button");
+            s.Obj("Canvas/Consent").SetActive(false);
         },
 
         ["CoachSelect"] = s => s.Obj("CoachSelectController", "CoachSelectController"),

@@ -1,4 +1,4 @@
-// Stands in for Unity's assets (Sprite, Texture2D, TextAsset, AudioClip) and the AudioSource
+// Stands in for Unity's assets (Sprite, TextAsset, AudioClip) and the AudioSource
 // component, whose playing is printed ("[sound] bgm ..." / "[sound] se ...").
 using System.Globalization;
 
@@ -7,18 +7,6 @@ namespace UnityEngine
     /// <summary>An image; the art is missing, so sprites are blank placeholders with a name.</summary>
     public class Sprite : Object
     {
-    }
-
-    public class Texture2D : Object
-    {
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
-
-        public int width { get; private set; }
-        public int height { get; private set; }
     }
 
     /// <summary>A text file from Resources.</summary>
@@ -47,7 +35,6 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
-        public bool mute;
 
         public bool isPlaying { get; private set; }
 
@@ -71,8 +58,6 @@ namespace UnityEngine
             isPlaying = false;
         }
 
-        public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1f); }
-
         /// <summary>Plays a sound effect: "[sound] se &lt;clip&gt; (volume v)".</summary>
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
@@ -84,7 +69,7 @@ namespace UnityEngine
 
         private string Format(float v)
         {
-            return (mute ? 0f : v).ToString("0.##", CultureInfo.InvariantCulture);
+            return v.ToString("0.##", CultureInfo.InvariantCulture);
         }
     }
 }

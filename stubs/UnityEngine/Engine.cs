@@ -21,7 +21,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<KeyValuePair<Object, double>> destroyQueue = new List<KeyValuePair<Object, double>>();
         internal static double now;
         internal static int frameCount;
@@ -55,7 +54,6 @@ namespace UnityEngine
             roots.Clear();
             behaviours.Clear();
             coroutines.Clear();
-            invokes.Clear();
             destroyQueue.Clear();
             pendingScene = null;
             SceneName = "";
@@ -111,7 +109,7 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame of 0.02 s: input edges, Start of new components, FixedUpdate, Update,
-        /// coroutines, Invoke, end-of-frame coroutines, destruction, then a pending scene load.
+        /// coroutines, destruction, then a pending scene load.
         /// </summary>
         public static void Frame()
         {
@@ -128,7 +126,7 @@ namespace UnityEngine
                     IEnumerator routine = Run(mb.messages.Start, mb, null) as IEnumerator;
                     if (routine != null)
                     {
-                        StartCoroutine(mb, routine, null);
+                        StartCoroutine(mb, routine);
                     }
                 }
             }
@@ -146,16 +144,7 @@ namespace UnityEngine
                     Run(mb.messages.Update, mb, null);
                 }
             }
-            RunCoroutines(false);
-            foreach (Invocation call in invokes.Where(i => i.time <= now + 1e-6).ToList())
-            {
-                invokes.Remove(call);
-                if (Object.Alive(call.owner) && !Call(call.owner, call.methodName, null))
-                {
-                    Debug.LogError("Trying to Invoke method: " + call.owner.GetType().Name + "." + call.methodName + " couldn't be called.");
-                }
-            }
-            RunCoroutines(true);
+            RunCoroutines();
             DestroyDue();
             if (pendingScene != null)
             {
@@ -204,19 +193,6 @@ namespace UnityEngine
                     yield return g;
                 }
             }
-        }
-
-        /// <summary>Whether the object is kept across scene loads.</summary>
-        public static bool IsPersistent(GameObject go)
-        {
-            return go.transform.root.gameObject.persistent;
-        }
-
-        internal sealed class Invocation
-        {
-            public MonoBehaviour owner;
-            public string methodName;
-            public double time;
         }
 
         /// <summary>The message methods a MonoBehaviour type defines (private too), found once per type.</summary>
@@ -414,7 +390,7 @@ namespace UnityEngine
             }
         }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null)
             {
@@ -425,7 +401,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine co = new Coroutine { owner = owner, methodName = name };
+            Coroutine co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             coroutines.Add(co);
             Step(co);
@@ -443,7 +419,6 @@ namespace UnityEngine
         // Runs the coroutine to its next yield and records what it waits for.
         private static void Step(Coroutine co)
         {
-            co.endOfFrame = false;
             co.waitFor = null;
             co.resumeTime = 0;
             co.resumeFrame = frameCount + 1;
@@ -481,13 +456,12 @@ namespace UnityEngine
                 {
                     co.resumeTime = now + ((WaitForSeconds)yielded).seconds;
                 }
-                co.endOfFrame = yielded is WaitForEndOfFrame;
                 co.waitFor = yielded as Coroutine;
                 return;
             }
         }
 
-        private static void RunCoroutines(bool endOfFrame)
+        private static void RunCoroutines()
         {
             foreach (Coroutine co in coroutines.ToArray())
             {
@@ -500,11 +474,7 @@ namespace UnityEngine
                     co.done = true;
                     continue;
                 }
-                if (co.endOfFrame != endOfFrame)
-                {
-                    continue;
-                }
-                if (!endOfFrame && (co.waitFor != null ? !co.waitFor.done : frameCount < co.resumeFrame || now + 1e-6 < co.resumeTime))
+                if (co.waitFor != null ? !co.waitFor.done : frameCount < co.resumeFrame || now + 1e-6 < co.resumeTime)
                 {
                     continue;
                 }
@@ -683,7 +653,6 @@ namespace UnityEngine
             RectTransform from = (RectTransform)source, to = (RectTransform)go.transform;
             to.localPosition = from.localPosition;
             to.localScale = from.localScale;
-            to.localRotation = from.localRotation;
             to.sizeDelta = from.sizeDelta;
             foreach (Component c in source.go.components.ToArray())
             {

@@ -1,8 +1,7 @@
-// Stands in for Unity's MonoBehaviour (script components with messages, coroutines and Invoke)
+// Stands in for Unity's MonoBehaviour (script components with messages and coroutines)
 // and the coroutine yield instructions.
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -24,7 +23,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return Engine.StartCoroutine(this, routine, null);
+            return Engine.StartCoroutine(this, routine);
         }
 
         public Coroutine StartCoroutine(string methodName)
@@ -41,38 +40,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            return Engine.StartCoroutine(this, routine, methodName);
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            Engine.StopCoroutines(co => co.owner == this && co.methodName == methodName);
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            Engine.StopCoroutines(co => co.owner == this && co.stack.Contains(routine));
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            Engine.StopCoroutines(co => co == routine);
-        }
-
-        public void StopAllCoroutines()
-        {
-            Engine.StopCoroutines(co => co.owner == this);
-        }
-
-        /// <summary>Calls the named method after time seconds.</summary>
-        public void Invoke(string methodName, float time)
-        {
-            Engine.invokes.Add(new Engine.Invocation { owner = this, methodName = methodName, time = Engine.now + time });
-        }
-
-        public void CancelInvoke()
-        {
-            Engine.invokes.RemoveAll(i => i.owner == this);
+            return Engine.StartCoroutine(this, routine);
         }
     }
 
@@ -92,19 +60,12 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Resumes the coroutine at the end of the frame.</summary>
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
     /// <summary>A running coroutine; yielding it waits until it has finished.</summary>
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
-        internal bool endOfFrame;
         internal int resumeFrame;
         internal double resumeTime;
         internal Coroutine waitFor;
@@ -113,6 +74,5 @@ namespace UnityEngine
     /// <summary>Result of an operation that finishes at once here.</summary>
     public class AsyncOperation : YieldInstruction
     {
-        public bool isDone { get { return true; } }
     }
 }

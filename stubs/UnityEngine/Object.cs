@@ -1,7 +1,6 @@
 // Stands in for the Unity engine's object model: UnityEngine.Object, GameObject, Component,
 // Behaviour, Transform and RectTransform (hierarchy by name, components, activation, lookups).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -67,7 +66,6 @@ namespace UnityEngine
         }
 
         public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
         /// <summary>Keeps the object's root GameObject across scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
@@ -119,8 +117,6 @@ namespace UnityEngine
         internal bool persistent;
         private readonly RectTransform rectTransform;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -133,8 +129,6 @@ namespace UnityEngine
         public Transform transform { get { return rectTransform; } }
 
         public GameObject gameObject { get { return this; } }
-
-        public bool activeSelf { get { return active; } }
 
         public bool activeInHierarchy
         {
@@ -218,21 +212,6 @@ namespace UnityEngine
             return components.Where(c => !c.destroyed).OfType<T>().ToArray();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            foreach (GameObject go in Engine.Tree(this))
-            {
-                if (go.activeInHierarchy)
-                {
-                    foreach (T c in go.components.Where(c => !c.destroyed).OfType<T>())
-                    {
-                        return c;
-                    }
-                }
-            }
-            return default(T);
-        }
-
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
         /// <summary>Calls the named method (private too) on every MonoBehaviour of this object.</summary>
@@ -289,9 +268,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public Component GetComponent(Type type) { return go.GetComponent(type); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-        public void SendMessage(string methodName) { go.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
     }
 
     /// <summary>A component that can be enabled and disabled.</summary>
@@ -319,14 +295,13 @@ namespace UnityEngine
     }
 
     /// <summary>Position, scale and place in the hierarchy (rotation is not modelled).</summary>
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
 
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = Vector3.one;
-        public Quaternion localRotation { get; set; } = Quaternion.identity;
 
         internal Transform() { }
 
@@ -361,8 +336,6 @@ namespace UnityEngine
         }
 
         public int childCount { get { return children.Count; } }
-
-        public Transform GetChild(int index) { return children[index]; }
 
         public void SetParent(Transform p) { SetParent(p, true); }
 
@@ -408,25 +381,17 @@ namespace UnityEngine
 
         public Transform FindChild(string name) { return Find(name); }
 
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
-
         private static Vector3 Divide(Vector3 a, Vector3 b)
         {
             return new Vector3(b.x == 0 ? 0 : a.x / b.x, b.y == 0 ? 0 : a.y / b.y, b.z == 0 ? 0 : a.z / b.z);
         }
     }
 
-    /// <summary>The uGUI transform (centred anchors and pivot): size and anchored position.</summary>
+    /// <summary>The uGUI transform (centred anchors and pivot): size and rect.</summary>
     public sealed class RectTransform : Transform
     {
         public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
 
-        public Vector2 anchoredPosition
-        {
-            get { return localPosition; }
-            set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        }
-
-        public Rect rect { get { return new Rect(-sizeDelta.x / 2f, -sizeDelta.y / 2f, sizeDelta.x, sizeDelta.y); } }
+        public Rect rect { get { return new Rect(sizeDelta.x, sizeDelta.y); } }
     }
 }

@@ -32,7 +32,7 @@ namespace UnityEngine
         public static void LogError(object message) { Log("[error] " + message); }
     }
 
-    /// <summary>Game time: every frame advances it by a fixed 0.02 s (times timeScale).</summary>
+    /// <summary>Game time: every frame advances it by a fixed 0.02 s.</summary>
     public static class Time
     {
         private const float Step = 0.02f;
@@ -40,16 +40,13 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float fixedDeltaTime { get; set; } = Step;
         public static float time { get { return (float)Engine.now; } }
-        public static float timeScale { get; set; } = 1f;
-        public static int frameCount { get { return Engine.frameCount; } }
 
-        internal static void Advance() { deltaTime = Step * timeScale; }
+        internal static void Advance() { deltaTime = Step; }
 
         internal static void Reset()
         {
             deltaTime = 0f;
             fixedDeltaTime = Step;
-            timeScale = 1f;
         }
     }
 
@@ -60,13 +57,9 @@ namespace UnityEngine
         private static bool wasHeld, down, up;
 
         public static Vector3 mousePosition { get; internal set; }
-        public static int touchCount { get { return 0; } }
 
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
-        public static bool GetMouseButton(int button) { return button == 0 && held; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKey(KeyCode key) { return false; }
 
         internal static void NextFrame()
         {
@@ -86,21 +79,11 @@ namespace UnityEngine
     public static class Random
     {
         private static System.Random random = new System.Random();
-        private static int lastSeed;
-
-        public static int seed
-        {
-            get { return lastSeed; }
-            set { InitState(value); }
-        }
 
         public static void InitState(int value)
         {
-            lastSeed = value;
             random = new System.Random(value);
         }
-
-        public static float value { get { return (float)random.NextDouble(); } }
 
         public static int Range(int min, int max)
         {
@@ -115,18 +98,6 @@ namespace UnityEngine
         {
             return min + (float)random.NextDouble() * (max - min);
         }
-    }
-
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
-        IPhonePlayer = 8,
-        Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16
     }
 
     /// <summary>The app's folders, URL opening (printed) and scene names.</summary>
@@ -152,11 +123,7 @@ namespace UnityEngine
         /// <summary>The shipped data folder, &lt;program folder&gt;/data.</summary>
         public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "data"); } }
 
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static bool isEditor { get { return false; } }
         public static string loadedLevelName { get { return Engine.SceneName; } }
-
-        public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
 
         public static void OpenURL(string url) { Debug.Log("[url] " + url); }
 
@@ -206,14 +173,10 @@ namespace UnityEngine
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue; }
         public static void SetInt(string key, int value) { Values[key] = value; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue; }
-        public static void SetFloat(string key, float value) { Values[key] = value; }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue; }
         public static void SetString(string key, string value) { Values[key] = value ?? ""; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); }
         public static void DeleteAll() { Values.Clear(); }
 
         public static void Save()
@@ -265,11 +228,6 @@ namespace UnityEngine
             return (T)Load(path, typeof(T));
         }
 
-        public static Object Load(string path)
-        {
-            return Load(path, typeof(TextAsset));
-        }
-
         public static Object Load(string path, Type type)
         {
             string key = type.Name + ":" + path;
@@ -318,9 +276,6 @@ namespace UnityEngine
     {
         private sealed class NoUser : ILocalUser
         {
-            public bool authenticated { get { return false; } }
-            public string userName { get { return ""; } }
-
             public void Authenticate(Action<bool> callback)
             {
                 Debug.Log("[social] sign-in: no user");
@@ -356,33 +311,18 @@ namespace UnityEngine.SocialPlatforms
     /// <summary>The signed-in user of the sign-in service.</summary>
     public interface ILocalUser
     {
-        bool authenticated { get; }
-        string userName { get; }
         void Authenticate(System.Action<bool> callback);
     }
 }
 
 namespace UnityEngine.SceneManagement
 {
-    /// <summary>A loaded scene.</summary>
-    public struct Scene
-    {
-        internal Scene(string name) : this() { this.name = name; }
-
-        public string name { get; private set; }
-    }
-
     /// <summary>Scene loading: the load happens at the end of the current frame.</summary>
     public static class SceneManager
     {
         public static void LoadScene(string sceneName)
         {
             Engine.pendingScene = sceneName;
-        }
-
-        public static Scene GetActiveScene()
-        {
-            return new Scene(Engine.SceneName);
         }
     }
 }

@@ -21,8 +21,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction> calls = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { calls.Add(call); }
-        public void RemoveListener(UnityAction call) { calls.Remove(call); }
-        public void RemoveAllListeners() { calls.Clear(); }
 
         internal int ListenerCount { get { return calls.Count; } }
 
@@ -41,10 +39,6 @@ namespace UnityEngine.Events
         private readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
-        public void RemoveAllListeners() { calls.Clear(); }
-
-        internal int ListenerCount { get { return calls.Count; } }
 
         public void Invoke(T0 arg0)
         {
@@ -60,23 +54,9 @@ namespace UnityEngine.EventSystems
 {
     public enum EventTriggerType
     {
-        PointerEnter = 0,
-        PointerExit = 1,
-        PointerDown = 2,
         PointerUp = 3,
         PointerClick = 4,
-        Drag = 5,
-        Drop = 6,
-        Scroll = 7,
-        UpdateSelected = 8,
-        Select = 9,
-        Deselect = 10,
-        Move = 11,
-        InitializePotentialDrag = 12,
-        BeginDrag = 13,
-        EndDrag = 14,
-        Submit = 15,
-        Cancel = 16
+        Drag = 5
     }
 
     public class BaseEventData
@@ -85,7 +65,6 @@ namespace UnityEngine.EventSystems
 
     public class PointerEventData : BaseEventData
     {
-        public Vector2 position;
     }
 
     /// <summary>Listeners per pointer event; delegates (the first uGUI name) and triggers are one list.</summary>
@@ -130,7 +109,6 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
-        public float fillAmount = 1f;
     }
 
     public class Text : Graphic
@@ -144,7 +122,6 @@ namespace UnityEngine.UI
         }
 
         public FontStyle fontStyle = FontStyle.Normal;
-        public int fontSize = 14;
     }
 
     /// <summary>A control that can be made non-interactable.</summary>
@@ -168,105 +145,29 @@ namespace UnityEngine.UI
         {
         }
 
-        public class OnChangeEvent : UnityEvent<string>
-        {
-        }
-
         private string content = "";
 
         public SubmitEvent onEndEdit = new SubmitEvent();
-        public OnChangeEvent onValueChanged = new OnChangeEvent();
 
-        /// <summary>Setting a different text calls onValueChanged.</summary>
         public string text
         {
             get { return content; }
-            set
-            {
-                string next = value ?? "";
-                if (next != content)
-                {
-                    content = next;
-                    onValueChanged.Invoke(next);
-                }
-            }
+            set { content = value ?? ""; }
         }
     }
 
     public class Scrollbar : Selectable
     {
-        public class ScrollEvent : UnityEvent<float>
-        {
-        }
-
         private float position;
-
-        public ScrollEvent onValueChanged = new ScrollEvent();
-        public float size = 0.2f;
 
         public float value
         {
             get { return position; }
-            set
-            {
-                float next = Mathf.Clamp01(value);
-                if (next != position)
-                {
-                    position = next;
-                    onValueChanged.Invoke(next);
-                }
-            }
-        }
-    }
-
-    public class Slider : Selectable
-    {
-        public class SliderEvent : UnityEvent<float>
-        {
-        }
-
-        private float current;
-
-        public SliderEvent onValueChanged = new SliderEvent();
-        public float minValue = 0f;
-        public float maxValue = 1f;
-
-        public float value
-        {
-            get { return current; }
-            set
-            {
-                float next = Mathf.Clamp(value, minValue, maxValue);
-                if (next != current)
-                {
-                    current = next;
-                    onValueChanged.Invoke(next);
-                }
-            }
+            set { position = Mathf.Clamp01(value); }
         }
     }
 
     public class Toggle : Selectable
     {
-        public class ToggleEvent : UnityEvent<bool>
-        {
-        }
-
-        private bool on = true;
-
-        public ToggleEvent onValueChanged = new ToggleEvent();
-
-        public bool isOn
-        {
-            get { return on; }
-            set
-            {
-                if (value != on)
-                {
-                    on = value;
-                    onValueChanged.Invoke(value);
-                }
-            }
-        }
     }
 }

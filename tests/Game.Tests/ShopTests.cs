@@ -216,8 +216,9 @@ public class ShopTests : GameTest
     {
         MainWithScoutCandidates(0);
         bool[] flags = GD.FielderList[0].LimitterStatusList.ToArray();
-        string printed = Do("tap OnClick_ScoutButton", "tap OnClick_StarMemberButton", "tap OnClick_BuyItem 2", "tap OnClick_BackButton",
-            "tap OnClick_FieldMemberRow 1", "tap OnClick_ExpExChangeButton", "tap OnClick_UseSeasoningButton", "tap OnClick_BuyItem 3", "tap OnClick_BackButton",
+        // The consent dialogs' buttons, which grant a draw or seasoning, are out of reach: the scenes never show them.
+        string printed = Do("tap OnClick_ScoutButton", "tap OnClick_StarMemberButton", "tap OnClick_BuyItem 2", "tap OnClick_ConsentPolicyYesButton", "tap OnClick_BackButton",
+            "tap OnClick_FieldMemberRow 1", "tap OnClick_ExpExChangeButton", "tap OnClick_UseSeasoningButton", "tap OnClick_BuyItem 3", "tap OnClick_ConsentPolicyContinue", "tap OnClick_BackButton",
             "tap OnClick_ContributeButton", "tap OnClick_SponsorButton 0", "tap OnClick_FacilityButton 1");
 
         Assert.Contains("[store] purchase of lottery_ticket not paid", printed);
