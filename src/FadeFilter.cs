@@ -21,7 +21,6 @@ public class FadeFilter : SingletonMonoBehaviour<FadeFilter>
     private const float Epsilon = 0.0001f;
 
     private State state = State.Idle;
-    private Color color = Color.black;
     private float alpha;
     private float fadeOutTime;
     private float fadeInTime;
@@ -47,14 +46,6 @@ public class FadeFilter : SingletonMonoBehaviour<FadeFilter>
     }
 
     /// <summary>
-    /// Current filter colour; its alpha is the cover amount (0 clear, 1 covered).
-    /// </summary>
-    public Color FilterColor
-    {
-        get { return new Color(color.r, color.g, color.b, alpha); }
-    }
-
-    /// <summary>
     /// Fades out to the colour over fadeOut seconds, calls onCovered when fully covered, fades in
     /// over fadeIn seconds and then calls onFinished. Either callback may be null.
     /// A request during a running fade takes over from the current cover amount: its callbacks
@@ -62,7 +53,6 @@ public class FadeFilter : SingletonMonoBehaviour<FadeFilter>
     /// </summary>
     public void FadeOutFadeIn(Color color, float fadeOut, float fadeIn, Action onCovered, Action onFinished)
     {
-        this.color = color;
         this.fadeOutTime = fadeOut;
         this.fadeInTime = fadeIn;
         this.onCovered = onCovered;

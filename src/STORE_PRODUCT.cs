@@ -7,11 +7,5 @@ public enum STORE_PRODUCT
     Sponser = 0,
 
     /// <summary>施設レベルアップ</summary>
-    FacilityLevelUp = 1,
-
-    /// <summary>ちゅうせん券1枚</summary>
-    LotteryTicket = 2,
-
-    /// <summary>育成画面の調味料アイテム</summary>
-    Seasoning = 3
+    FacilityLevelUp = 1
 }

@@ -25,17 +25,11 @@ public static class SceneNumber
     /// <summary>オープニング（どの画面も書かない）</summary>
     public const int OPENING_NO = 7;
 
-    /// <summary>勧誘（ScoutController が 10 を書く）</summary>
-    public const int SCOUT_NO = 10;
-
     /// <summary>試合</summary>
     public const int MATCH_NO = 12;
 
     /// <summary>ドラフト</summary>
     public const int DRAFT_NO = 14;
-
-    /// <summary>その他（OthersController が 16 を書く）</summary>
-    public const int OTHERS_NO = 16;
 
     /// <summary>エンディング</summary>
     public const int ENDING_NO = 21;

@@ -14,13 +14,13 @@ public class StoreController : MonoBehaviour
     // The store object kept across scenes; a later copy removes itself.
     private static StoreController instance;
 
-    // Product IDs in STORE_PRODUCT order.
+    // Product IDs in STORE_PRODUCT order, then the items the screens number themselves.
     private readonly List<string> currencyPackIdList = new List<string>
     {
         "sponser",              // STORE_PRODUCT.Sponser
         "facility_level_up",    // STORE_PRODUCT.FacilityLevelUp
-        "lottery_ticket",       // STORE_PRODUCT.LotteryTicket
-        "seasoning"             // STORE_PRODUCT.Seasoning
+        "lottery_ticket",       // 2: one lottery ticket (Scout)
+        "seasoning"             // 3: the seasoning item (ExpExchange)
     };
 
     /// <summary>
