@@ -956,16 +956,13 @@ public class Main2Controller : MonoBehaviour {
 			image2.sprite = DefenceChangeImage0;
 			defenceChangeFlg = false;
 			battingOrderChangeFlg = false;
-			//ボタンの有効無効処理を挟む
-			Setinteractable(1,true);
-			Setinteractable(2,true);
-			Setinteractable(3,true);
-			SetButtonInteractable(false);
 		}
 		// The sort may change the list sizes: every row is unlocked and the empty ones locked again.
-		for(int i=0; i<4; i++){
-			Setinteractable(i,true);
-		}
+		//ボタンの有効無効処理を挟む
+		Setinteractable(0,true);
+		Setinteractable(1,true);
+		Setinteractable(2,true);
+		Setinteractable(3,true);
 		SetButtonInteractable(false);
 		//ローテ
 		SetRotImage();

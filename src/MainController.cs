@@ -1777,19 +1777,13 @@ public class MainController : MonoBehaviour
             tmpImg.sprite = DefenceChangeImage0;
             defenceChangeFlg = false;
             battingOrderChangeFlg = false;
-            Setinteractable(1, true);
-            Setinteractable(2, true);
-            Setinteractable(3, true);
-            SetButtonInteractable(false);
-            DeleteAllEventTriggers();
-            AttachEventTriggers();
         }
         // The sort may change the list sizes: every row is unlocked, the empty ones locked again
         // and the click triggers rebuilt for the new sizes.
-        for (int i = 0; i < 4; i++)
-        {
-            Setinteractable(i, true);
-        }
+        Setinteractable(0, true);
+        Setinteractable(1, true);
+        Setinteractable(2, true);
+        Setinteractable(3, true);
         SetButtonInteractable(false);
         DeleteAllEventTriggers();
         AttachEventTriggers();

@@ -168,9 +168,7 @@ public class Player
 
     private static bool Fading()
     {
-        Type fadeType = typeof(Player).Assembly.GetType("FadeFilter");
-        PropertyInfo idle = fadeType == null ? null : fadeType.GetProperty("IsIdle");
-        return idle != null && UnityEngine.Object.FindObjectsOfType(fadeType).Any(f => !(bool)idle.GetValue(f));
+        return UnityEngine.Object.FindObjectsOfType<FadeFilter>().Any(f => !f.IsIdle);
     }
 
     // tap [Component.]Method [arg]: calls the handler on an active component of the scene (the

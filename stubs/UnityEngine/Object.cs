@@ -92,11 +92,6 @@ namespace UnityEngine
             return Engine.FindObjects(typeof(T)).Cast<T>().ToArray();
         }
 
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            return Engine.FindObjects(type).ToArray();
-        }
-
         /// <summary>Copies a GameObject (or a component's GameObject) with its children and components.</summary>
         public static Object Instantiate(Object original)
         {
