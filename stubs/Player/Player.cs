@@ -36,8 +36,8 @@ public class Player
     public bool HasQuit { get { return quit || Engine.QuitRequested; } }
 
     /// <summary>
-    /// When set, `wait` also lets its time pass on the wall clock, as the host's frames would: the
-    /// program sets it; tests run frames without sleeping.
+    /// When set, `wait s` also lets its time pass on the wall clock, as the host's frames would, s
+    /// seconds before its last frame: the program sets it; tests run frames without sleeping.
     /// </summary>
     public bool RealTime { get; set; }
 
@@ -130,13 +130,17 @@ public class Player
                     Debug.LogError("wait needs seconds");
                     break;
                 }
-                for (int i = (int)Math.Ceiling(seconds / 0.02f - 1e-4); 0 < i && !HasQuit; i--)
+                // With RealTime each frame waits for its moment, so the last runs once s have passed.
+                DateTime begun = DateTime.Now;
+                int frames = (int)Math.Ceiling(seconds / 0.02f - 1e-4);
+                for (int i = 1; i <= frames && !HasQuit; i++)
                 {
-                    Engine.Frame();
-                    if (RealTime)
+                    TimeSpan due = begun.AddSeconds(i == frames ? seconds : i * 0.02) - DateTime.Now;
+                    if (RealTime && due > TimeSpan.Zero)
                     {
-                        System.Threading.Thread.Sleep(20);
+                        System.Threading.Thread.Sleep(due);
                     }
+                    Engine.Frame();
                 }
                 break;
             case "show":
@@ -171,109 +175,55 @@ public class Player
         return UnityEngine.Object.FindObjectsOfType<FadeFilter>().Any(f => !f.IsIdle);
     }
 
-    // tap [Component.]Method [arg]: calls the handler on an active component of the scene (the
-    // scene's own objects before the kept ones).
+    // tap [Component.]Method [arg]: clicks the button of the loaded scene whose onClick the scene
+    // file wires to that handler and argument, if a user could press it; it runs all its listeners.
     private void Tap(string rest)
     {
-        int space = rest.IndexOf(' ');
-        string target = space < 0 ? rest : rest.Substring(0, space);
-        string arg = space < 0 ? null : rest.Substring(space + 1).Trim();
-        int dot = target.LastIndexOf('.');
-        string typeName = dot < 0 ? null : target.Substring(0, dot);
-        string method = target.Substring(dot + 1);
-        foreach (GameObject root in Engine.SceneRootsFirst())
+        string[] words = rest.Split(new[] { ' ' }, 2);
+        string method = words[0].Substring(words[0].LastIndexOf('.') + 1);
+        string arg = words.Length > 1 ? words[1].Trim() : "";
+        List<Button> bound = Buttons().Where(b => b.onClick.persistent.Any(p =>
         {
-            foreach (GameObject go in Engine.Tree(root).Where(g => g.activeInHierarchy).ToList())
-            {
-                foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
-                {
-                    if (typeName != null && mb.GetType().Name != typeName)
-                    {
-                        continue;
-                    }
-                    MethodInfo mi = Handler(mb.GetType(), method, arg != null);
-                    if (mi == null)
-                    {
-                        continue;
-                    }
-                    object[] args = null;
-                    if (mi.GetParameters().Length == 1)
-                    {
-                        object value;
-                        if (!TryConvert(arg, mi.GetParameters()[0].ParameterType, out value))
-                        {
-                            Debug.LogError("tap " + target + ": needs a " + mi.GetParameters()[0].ParameterType.Name + " argument");
-                            return;
-                        }
-                        args = new[] { value };
-                    }
-                    if (ButtonDisabled(method))
-                    {
-                        Debug.LogError("tap " + target + ": the button is disabled");
-                        return;
-                    }
-                    Debug.Log("tap " + mb.GetType().Name + "." + method);
-                    Engine.Run(mi, mb, args);
-                    Settle();
-                    return;
-                }
-            }
+            string[] call = p.Key.Split(new[] { ' ' }, 2);
+            return (call[0] == words[0] || call[0].EndsWith("." + method) && words[0] == method) && (call.Length > 1 ? call[1] : "") == arg;
+        })).ToList();
+        if (bound.Count == 0)
+        {
+            Debug.LogError("tap " + rest + ": no button of the scene calls it");
+            return;
         }
-        Debug.LogError("tap " + target + ": no active component has a public method " + method);
+        Button button = bound.FirstOrDefault(Pressable);
+        if (button == null)
+        {
+            Debug.LogError("tap " + rest + ": its button " + Engine.PathOf(bound[0].gameObject) + " is "
+                + (bound[0].gameObject.activeInHierarchy ? "disabled" : "hidden"));
+            return;
+        }
+        Debug.Log("tap " + Engine.PathOf(button.gameObject));
+        Guard(() => button.onClick.Invoke());
+        Settle();
     }
 
-    // A handler On…_<Name> is what the Button on the scene's object <Name> calls, where the scene has
-    // one: a user cannot press it while that button is hidden or not interactable.
-    private static bool ButtonDisabled(string method)
+    // The Buttons of the loaded scene (its own objects before the kept ones), shown or not.
+    private static IEnumerable<Button> Buttons()
     {
-        string name = method.Substring(method.IndexOf('_') + 1);
-        List<GameObject> objects = Engine.SceneRootsFirst().SelectMany(Engine.Tree)
-            .Where(g => g.name == name && g.GetComponents<Button>().Length > 0).ToList();
-        return objects.Count > 0 && !objects.Any(g => g.activeInHierarchy && g.GetComponents<Button>()[0].interactable);
+        return Engine.SceneRootsFirst().SelectMany(Engine.Tree).SelectMany(g => g.GetComponents<Button>());
     }
 
-    // A public instance method of the game (not the engine) with 0 or 1 parameter, preferring the
-    // arity the command gives.
-    private static MethodInfo Handler(Type type, string name, bool hasArg)
+    private static bool Pressable(Button button)
     {
-        MethodInfo[] methods = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
-            .Where(m => m.Name == name && m.GetParameters().Length <= 1 && !m.IsGenericMethodDefinition
-                && (m.DeclaringType.Namespace == null || !m.DeclaringType.Namespace.StartsWith("UnityEngine")))
-            .ToArray();
-        return methods.FirstOrDefault(m => m.GetParameters().Length == (hasArg ? 1 : 0)) ?? methods.FirstOrDefault();
+        return button.gameObject.activeInHierarchy && button.interactable && button.enabled;
     }
 
-    private static bool TryConvert(string text, Type type, out object value)
+    // The tap that clicks the button: its first wired call, by method alone where that names no
+    // other component's call in the scene.
+    private static string TapFor(Button button)
     {
-        value = null;
-        if (text == null)
-        {
-            return false;
-        }
-        try
-        {
-            if (type == typeof(string))
-            {
-                value = text;
-            }
-            else if (type == typeof(bool))
-            {
-                value = text == "1" || (text != "0" && bool.Parse(text));
-            }
-            else if (type.IsEnum)
-            {
-                value = Enum.Parse(type, text, true);
-            }
-            else
-            {
-                value = Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
-            }
-            return true;
-        }
-        catch (Exception)
-        {
-            return false;
-        }
+        string call = button.onClick.persistent[0].Key;
+        string bare = call.Substring(call.IndexOf('.') + 1);
+        bool other = Buttons().SelectMany(b => b.onClick.persistent)
+            .Any(p => p.Key != call && p.Key.Substring(p.Key.IndexOf('.') + 1) == bare);
+        return "tap " + (other ? call : bare);
     }
 
     // press path: the listeners the code added (Button.onClick, EventTrigger PointerClick).
@@ -288,7 +238,7 @@ public class Player
         GameObject go = found.gameObject;
         Debug.Log("press " + path);
         Button button = (Button)go.Existing(typeof(Button));
-        if (button != null && (!button.interactable || !button.enabled))
+        if (button != null && !Pressable(button))
         {
             Debug.Log("press " + path + ": the button is disabled");
             return;
@@ -356,7 +306,7 @@ public class Player
                 {
                     Debug.Log(path);
                 }
-                foreach (Behaviour c in go.GetComponents<Behaviour>().Where(b => b.enabled))
+                foreach (Behaviour c in go.GetComponents<Behaviour>().Where(b => b.enabled || b is Button))
                 {
                     if (c is Text)
                     {
@@ -369,7 +319,9 @@ public class Player
                     }
                     else if (c is Button)
                     {
-                        Debug.Log(path + ": [button] " + (((Button)c).interactable ? "interactable" : "disabled"));
+                        Button button = (Button)c;
+                        Debug.Log(path + ": [button] " + (button.interactable && button.enabled ? "interactable" : "disabled")
+                            + (button.onClick.persistent.Count > 0 ? " (" + TapFor(button) + ")" : ""));
                     }
                     else if (c is InputField)
                     {

@@ -103,6 +103,19 @@ public static class SceneTable
             s.At("YesButton", "Canvas/Confirm/YesButton");
             s.At("NoButton", "Canvas/Confirm/NoButton");
             s.Img("BackGround", "BackGroung1");
+            // The title's own buttons (PolicyButton is one of them, SetButtonList); the terms panel
+            // holds the agreement and its two links, the panel shown after Disagree its Back.
+            foreach (string button in new[] { "Policy", "NewGame", "Continue", "MyTeam", "Ranking", "Others", "InputCode", "Debud_BackgroundChange" })
+            {
+                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
+            }
+            foreach (string button in new[] { "PrivacyPolicy", "AppPolicy", "Agree", "Disagree" })
+            {
+                s.Btn("Canvas/PolicyPanel/" + button + "Button", "OnClick_" + button + "Button");
+            }
+            s.Btn("Canvas/NeedAgreePanel/BackButton", "OnClick_BackButton");
+            s.Btn("Canvas/Confirm/YesButton", "OnClick_YesButton");
+            s.Btn("Canvas/Confirm/NoButton", "OnClick_NoButton");
         },
 
         ["Opening"] = s =>
@@ -419,6 +432,22 @@ public static class SceneTable
         s.At("InfomationButton", "Canvas/InfomationPanel/InfomationButton");
     }
 
+    /// <summary>
+    /// The shared member table's rows (9 fielders, 3 pitchers, 5 subs, bench rows), each a Button
+    /// that calls the screen's row handler with its number.
+    /// </summary>
+    static void Rows(Scene s, int bench)
+    {
+        string[][] kinds = { new[] { "Fielder", "Field", "9" }, new[] { "Pitcher", "Pitcher", "3" }, new[] { "Sub", "Sub", "5" }, new[] { "Bench", "Bench", bench.ToString() } };
+        foreach (string[] kind in kinds)
+        {
+            for (int i = 1; i <= int.Parse(kind[2]); i++)
+            {
+                s.Btn("Canvas/MemberField/Member/" + kind[0] + "/" + kind[0] + "Status/" + i, "OnClick_" + kind[1] + "MemberRow " + i);
+            }
+        }
+    }
+
     /// <summary>The objects of these fields are children of the object at path.</summary>
     static void Under(Scene s, string path, params string[] fields)
     {
@@ -514,6 +543,22 @@ public static class SceneTable
                 }
             }
             return go;
+        }
+
+        /// <summary>
+        /// The object at path has a Button whose onClick the scene file wires to these handlers, each
+        /// "[Component.]Method [arg]" on the scene's component that has it, called in order by a click.
+        /// </summary>
+        public void Btn(string path, params string[] handlers)
+        {
+            Button button = Ui<Button>(Node(path));
+            after.Add(() =>
+            {
+                foreach (string handler in handlers)
+                {
+                    Wire(button, handler);
+                }
+            });
         }
 
         /// <summary>Fields named field get the object at path.</summary>
@@ -617,6 +662,7 @@ public static class SceneTable
             }
             Behaviour debug = (Behaviour)Node("DebugButton").AddComponent(type);
             debug.enabled = false;
+            Btn("DebugButton", "DebugController.OnClick_DebugButton");
         }
 
         /// <summary>Fills the fields of every game component, then sets first sprites and texts.</summary>
@@ -630,6 +676,36 @@ public static class SceneTable
             {
                 action();
             }
+        }
+
+        // A persistent call: the public method of the scene's component (of that type, or the first
+        // that has the method), with the argument converted to its parameter.
+        void Wire(Button button, string handler)
+        {
+            string[] parts = handler.Split(' ');
+            int dot = parts[0].LastIndexOf('.');
+            string typeName = dot < 0 ? null : parts[0].Substring(0, dot);
+            string method = parts[0].Substring(dot + 1);
+            int arity = parts.Length > 1 ? 1 : 0;
+            foreach (GameObject go in objects.Values)
+            {
+                foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+                {
+                    Type type = mb.GetType();
+                    MethodInfo mi = type.Namespace != null || (typeName != null && type.Name != typeName) ? null
+                        : Array.Find(type.GetMethods(), m => m.Name == method && m.GetParameters().Length == arity);
+                    if (mi == null)
+                    {
+                        continue;
+                    }
+                    object[] args = arity == 0 ? null
+                        : new[] { Convert.ChangeType(parts[1], mi.GetParameters()[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) };
+                    button.onClick.persistent.Add(new KeyValuePair<string, UnityEngine.Events.UnityAction>(
+                        type.Name + "." + method + (arity == 0 ? "" : " " + parts[1]), () => Engine.Run(mi, mb, args)));
+                    return;
+                }
+            }
+            Debug.Log("[scene] " + name + ": no component has " + handler);
         }
 
         // --- fields -------------------------------------------------------------------------

@@ -15,18 +15,22 @@ namespace UnityEngine.Events
     {
     }
 
-    /// <summary>A list of listeners called in order by Invoke.</summary>
+    /// <summary>
+    /// The calls the scene file wires (persistent, each named by its tap "Type.Method [arg]"), then
+    /// the listeners the code adds, called in that order by Invoke.
+    /// </summary>
     public class UnityEvent : UnityEventBase
     {
+        internal readonly List<KeyValuePair<string, UnityAction>> persistent = new List<KeyValuePair<string, UnityAction>>();
         private readonly List<UnityAction> calls = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { calls.Add(call); }
 
-        internal int ListenerCount { get { return calls.Count; } }
+        internal int ListenerCount { get { return persistent.Count + calls.Count; } }
 
         public void Invoke()
         {
-            foreach (UnityAction call in calls.ToArray())
+            foreach (UnityAction call in persistent.Select(p => p.Value).Concat(calls).ToArray())
             {
                 call();
             }
