@@ -359,11 +359,13 @@ INSERT INTO m_member (serial_id, member_id, type_id, attribute_id, name, name2, 
 (200, 40, 5, 4, '選手40', 'Player 40', 1, 10, 30, 30, 30, 30, 80, 30, 40, 70, 40, 110, 10, 100, 42, 55, 68, 81, 94, 107, 45, 58, 71, 84, 97, 110, 37, 50, 63, 76, 89, 102, 40, 53, 66, 79, 92, 105, 43, 56, 69, 82, 95, 108, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, NULL, 101, 0, 4, 'member_040', '冷静で口数が少ない。');
 
 -- Later members 41..200 (serial ids 201..1000), built from their ids by the same rules as members 27..40,
--- star_member 0, unlock_turn spread over turns 21..101, stage values rising by 13 (ball speed by 5) per stage.
+-- star_member 0, unlock_turn 1..20 for members 41..60 (the starting squad's pool with members 10..26) and
+-- spread over turns 21..101 for the rest, stage values rising by 13 (ball speed by 5) per stage.
 INSERT INTO m_member (serial_id, member_id, type_id, attribute_id, name, name2, dominant_arm, pitcher, catcher, first, second, third, short, outfielder, top_group, middle_group, last_group, growth_speed, rot_rate, luck_point, meet0, meet1, meet2, meet3, meet4, meet5, power0, power1, power2, power3, power4, power5, run0, run1, run2, run3, run4, run5, throw0, throw1, throw2, throw3, throw4, throw5, defensive0, defensive1, defensive2, defensive3, defensive4, defensive5, speed0, speed1, speed2, speed3, speed4, speed5, control0, control1, control2, control3, control4, control5, stamina0, stamina1, stamina2, stamina3, stamina4, stamina5, slider0, slider1, slider2, slider3, slider4, slider5, curve0, curve1, curve2, curve3, curve4, curve5, fork0, fork1, fork2, fork3, fork4, fork5, sinker0, sinker1, sinker2, sinker3, sinker4, sinker5, shoot0, shoot1, shoot2, shoot3, shoot4, shoot5, skill_list, unlock_turn, star_member, price, picture_id, personality)
 WITH RECURSIVE ids(m) AS (SELECT 41 UNION ALL SELECT m + 1 FROM ids WHERE m < 200),
 types(v) AS (VALUES (0), (1), (2), (3), (4)),
-base(m, v, p, u, b) AS (SELECT m, v, m % 3 = 0, 21 + (m - 41) * 80 / 159, 30 + (21 + (m - 41) * 80 / 159) / 10 FROM ids, types),
+turns(m, u) AS (SELECT m, CASE WHEN m <= 60 THEN m - 40 ELSE 21 + (m - 61) * 80 / 139 END FROM ids),
+base(m, v, p, u, b) AS (SELECT m, v, m % 3 = 0, u, 30 + u / 10 FROM turns JOIN types),
 -- stage 0 of each stat; off(i) = (7m + 3i) % 11 - 7 + v; pitching stats 0 for fielders, fork/sinker/shoot only for some pitchers
 s(m, v, p, u, a0, a1, a2, a3, a4, sp, c0, c1, c2, c3, c4, c5, c6) AS (SELECT m, v, p, u,
   b - 10 * p + (7 * m) % 11 - 7 + v, b - 10 * p + (7 * m + 3) % 11 - 7 + v, b - 10 * p + (7 * m + 6) % 11 - 7 + v,
