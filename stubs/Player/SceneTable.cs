@@ -2,7 +2,8 @@
 // here. For each scene the code names it builds the game objects, adds the scene's components and
 // gives their serialized fields the values the scene file would give: scene names and BGM names for
 // the string fields, and a fresh object (or the one at a given path) for each GameObject, component
-// or Sprite field. The engine stand-in calls Build from Engine.LoadSceneNow.
+// or Sprite field; it wires each button's onClick to the handlers the scene file calls, with their
+// argument. The engine stand-in calls Build from Engine.LoadSceneNow.
 using System;
 using System.Collections;
 using System.Collections.Generic;
