@@ -122,6 +122,7 @@ public static class SceneTable
         {
             s.Obj("OpeningController", "OpeningController", "TextController");
             TextField(s, "Canvas/TextField");
+            s.Btn("Canvas/SkipButton", "OnClick_SkipButton");
         },
 
         ["DefaultMember"] = s =>
@@ -130,6 +131,17 @@ public static class SceneTable
             TeamScreen(s);
             s.At("AcceptYesNutton", "Canvas/Accept/AcceptYesNutton");
             s.At("TutorialYesButton", "Canvas/Tutorial/TutorialYesButton");
+            // Re-roll and Start sit in Buttons, which the Start button hides; the rows are those
+            // SetButtonList locks while the ace question (Accept) is open; then Accept's and the
+            // tutorial prompt's buttons.
+            s.At("MemberResetButton", "Canvas/Buttons/MemberResetButton");
+            s.Btn("Canvas/Buttons/MemberResetButton", "OnClick_MemberResetButton");
+            s.Btn("Canvas/Buttons/StartButton", "OnClick_StartButton");
+            Rows(s, 10);
+            s.Btn("Canvas/Accept/AcceptYesNutton", "OnClick_YesButton");
+            s.Btn("Canvas/Accept/NoButton", "OnClick_NoButton");
+            s.Btn("Canvas/Tutorial/TutorialYesButton", "OnClick_TutorialYes");
+            s.Btn("Canvas/Tutorial/TutorialNoButton", "OnClick_TutorialNo");
         },
 
         ["Tutorial"] = s =>
@@ -138,6 +150,10 @@ public static class SceneTable
             s.Count("TutorialImageList", 5);
             // Start does not set the first page, so the scene shows it.
             s.Img("Background", "TutorialImageList0");
+            foreach (string button in new[] { "Prev", "Next", "Close" })
+            {
+                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
+            }
         },
 
         ["Main"] = s => MainScreen(s, "MainController"),

@@ -22,12 +22,20 @@ public class NewGameTests : GameTest
         Assert.Contains("[url] http://www.example/policy/index.html", urls);
         Assert.Contains("[url] http://apps.example/kiyaku/oreno9/", urls);
 
-        List<string> disagreed = Lines(Do("tap OnClick_DisagreeButton", "show"));
-        Assert.Contains("Canvas/NeedAgreePanel", disagreed);
+        // A panel shows as its buttons; those of a hidden panel are refused.
+        Do("tap OnClick_DisagreeButton");
+        string disagreed = Do("show");
+        Assert.Contains("Canvas/NeedAgreePanel/BackButton", disagreed);
         Assert.DoesNotContain("Canvas/PolicyPanel", disagreed);
-        Assert.Contains("Canvas/PolicyPanel", Lines(Do("tap OnClick_BackButton", "show")));
+        string refused = Do("tap OnClick_AgreeButton", "tap OnClick_DisagreeButton");
+        Assert.Contains("Canvas/PolicyPanel/AgreeButton is hidden", refused);
+        Assert.Contains("Canvas/PolicyPanel/DisagreeButton is hidden", refused);
+        Do("tap OnClick_BackButton");
+        Assert.Contains("Canvas/PolicyPanel/AgreeButton", Do("show"));
 
-        Assert.DoesNotContain("Canvas/PolicyPanel", Lines(Do("tap OnClick_AgreeButton", "show")));
+        Do("tap OnClick_AgreeButton");
+        Assert.DoesNotContain("Canvas/PolicyPanel", Do("show"));
+        Assert.Contains("is hidden", Do("tap OnClick_BackButton"));
         Restart();
         string second = Do("wait 3", "show");
         Assert.DoesNotContain("Canvas/PolicyPanel", second);
@@ -117,10 +125,13 @@ public class NewGameTests : GameTest
 
         MemberData drawn = GD.PitcherList[0];
         Do("tap OnClick_StartButton");
+        // The re-roll went with the Start button's group.
+        Assert.Contains("Canvas/Buttons/MemberResetButton is hidden", Do("tap OnClick_MemberResetButton"));
         string accept = Do("tap OnClick_PitcherMemberRow 1", "show");
         Assert.Contains("Canvas/Accept/AcceptYesNutton: [button] interactable", accept);
         // Every row is locked while the question is open, the fifth sub too.
         Assert.Contains("Canvas/MemberField/Member/Sub/SubStatus/5: [button] disabled", accept);
+        Assert.Contains("is disabled", Do("tap OnClick_FieldMemberRow 2"));
 
         Assert.Contains("Canvas/Tutorial/TutorialYesButton: [button] interactable", Do("tap OnClick_YesButton", "show"));
         MemberData ace = GD.PitcherList[0];
