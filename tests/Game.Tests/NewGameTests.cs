@@ -121,7 +121,9 @@ public class NewGameTests : GameTest
 
         Do("tap OnClick_MemberResetButton");
         AssertSquadShown(Do("show"));
-        Assert.NotEqual(first, Squad());
+        // Other players, not only other rows of the same ones.
+        Assert.NotEqual(first.Select(serial => Db.getMember(serial).Name).OrderBy(name => name),
+            Squad().Select(serial => Db.getMember(serial).Name).OrderBy(name => name));
 
         MemberData drawn = GD.PitcherList[0];
         Do("tap OnClick_StartButton");
