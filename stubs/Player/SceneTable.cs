@@ -311,9 +311,22 @@ public static class SceneTable
         {
             s.Obj("OthersController", "OthersController");
             s.At("Head", "Canvas/Head");
+            // Each button at its field's object (Canvas/TitleButton, hidden from Title, among them).
+            foreach (string button in new[] { "BgmOn", "BgmOff", "SeOn", "SeOff", "Help", "Wiki", "Collection", "GodApp1", "GodApp2",
+                "WriteReview", "Questionnaires", "Title", "Back", "Password", "Tutorial" })
+            {
+                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
+            }
         },
 
-        ["Help"] = s => s.Obj("HelpController", "HelpController"),
+        ["Help"] = s =>
+        {
+            s.Obj("HelpController", "HelpController");
+            // Main and Title are the objects Start finds and hides by the previous scene.
+            s.Btn("Canvas/BottomBackAndMainButtons/BackButton", "OnClick_BackButton");
+            s.Btn("Canvas/BottomBackAndMainButtons/Main", "OnClick_BackToMainButton");
+            s.Btn("Canvas/BottomBackAndMainButtons/Title", "OnClick_BackToTitleButton");
+        },
 
         ["Collection"] = s =>
         {
@@ -325,14 +338,28 @@ public static class SceneTable
             {
                 s.At(panel, "Canvas/" + panel);
                 s.At(panel + "Field", "Canvas/" + panel + "/" + panel + "Field");
+                // The panel's tab button shows the tab image.
+                string tab = (panel == "Title" ? "Titles" : panel) + "Button";
+                s.At(panel + "TabImage", "Canvas/" + tab);
+                s.Btn("Canvas/" + tab, "OnClick_" + tab);
             }
+            // Main and Title are the fields' objects, hidden by the previous scene; the items'
+            // buttons get their listeners from the code (press them).
+            s.Btn("Canvas/BottomBackAndMainButtons/BackButton", "OnClick_BackButton");
+            s.Btn("Canvas/BottomBackAndMainButtons/Main", "OnClick_BackToMainButton");
+            s.Btn("Canvas/BottomBackAndMainButtons/Title", "OnClick_BackToTitleButton");
             // Only the player list scrolls; its bar is a child of the Member panel.
             s.Obj("Canvas/Member/Scrollbar", "Scrollbar");
             s.Prefab("DataPrefab", new[] { "Button", "Image" }, "Name:Text", "BackImage:Image", "BackImage/Image:Image", "Frame2:Image");
             s.Prefab("TitlePrefab", new[] { "Image", "Button" }, "Frame:Image");
         },
 
-        ["InputCode"] = s => s.Obj("InputCodeController", "InputCodeController"),
+        ["InputCode"] = s =>
+        {
+            s.Obj("InputCodeController", "InputCodeController");
+            s.Btn("Canvas/TransmissionButton", "OnClick_Transmission");
+            s.Btn("Canvas/BackButton", "OnClick_BackButton");
+        },
 
         ["S98_DbDataEdit"] = s =>
         {
@@ -344,6 +371,11 @@ public static class SceneTable
             {
                 s.Prefab(prefab, new string[0], "Title:Text", "Value:InputField", "Value/Text:Text");
             }
+            // The table buttons get their listeners from the code (press them).
+            foreach (string button in new[] { "Update", "UpdateBack", "Back" })
+            {
+                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
+            }
         },
 
         ["S99_Debug"] = s =>
@@ -352,6 +384,17 @@ public static class SceneTable
             for (int i = 1; i <= 3; i++)
             {
                 s.Obj("Canvas/EditArea/" + i + "/InputField", "InputField");
+            }
+            foreach (string button in new[] { "Update", "UpdateBack", "Fresh", "AllClear", "Close", "DataEdit" })
+            {
+                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
+            }
+            // The four switches, each an ON and an OFF button (the first without a number).
+            for (int i = 1; i <= 4; i++)
+            {
+                string n = i == 1 ? "" : i.ToString();
+                s.Btn("Canvas/EventTriggerONButton" + n, "OnClick_EventTriggerONButton" + n);
+                s.Btn("Canvas/EventTriggerOFFButton" + n, "OnClick_EventTriggerOFFButton" + n);
             }
         },
     };

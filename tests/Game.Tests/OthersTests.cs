@@ -41,8 +41,8 @@ public class OthersTests : GameTest
     {
         ToTitle();
         Do("tap OnClick_OthersButton", "tap OnClick_BgmOffButton", "tap OnClick_SeOffButton");
-        // Already off: the handler checks and does nothing, not even the cancel sound.
-        Assert.DoesNotContain("[sound]", Do("tap OnClick_SeOffButton"));
+        // Already off: its button is disabled.
+        Assert.Contains("is disabled", Do("tap OnClick_SeOffButton"));
         string links = Do("tap OnClick_HelpButton", "tap OnClick_WikiButton", "tap OnClick_WriteReviewButton",
             "tap OnClick_QuestionnairesButton", "show");
 
@@ -56,6 +56,7 @@ public class OthersTests : GameTest
         Assert.Contains("Canvas/SeOffButton: [button] disabled", links);
         // From Title the title button is hidden and Back returns to Title.
         Assert.DoesNotContain("Canvas/TitleButton", links);
+        Assert.Contains("is hidden", Do("tap OnClick_TitleButton"));
         Assert.Contains("[scene] Title", Do("tap OnClick_BackButton"));
         Assert.Contains("[sound] bgm Sound/bgm_opening (volume 0)", Do("tap OnClick_NewGameButton"));
 
@@ -110,6 +111,7 @@ public class OthersTests : GameTest
         string fromTitle = Do("scene Help", "show");
         Assert.DoesNotContain("Canvas/BottomBackAndMainButtons/Main", fromTitle);
         Assert.Contains("Canvas/BottomBackAndMainButtons/Title", fromTitle);
+        Assert.Contains("is hidden", Do("tap OnClick_BackToMainButton"));
         Assert.Contains("[scene] Others", Do("tap HelpController.OnClick_BackButton"));
         Do("tap OthersController.OnClick_BackButton", "scene Help");
         Assert.Contains("[scene] Title", Do("tap OnClick_BackToTitleButton"));
@@ -131,6 +133,8 @@ public class OthersTests : GameTest
         Assert.Contains("Canvas/Member/MemberField/3/Name: " + Db.MemberList[10].Name, members);
         Assert.Contains("Canvas/Member/MemberField/2/BackImage/Image: Sprites/Common/Icon/icon_lock", members);
         Assert.Contains("Canvas/Member/MemberField/200: [button] disabled", members);
+        // From Title there is no way to Main.
+        Assert.Contains("is hidden", Do("tap OnClick_BackToMainButton"));
         // A locked entry cannot be picked.
         Assert.Contains("the button is disabled", Do("press Canvas/Member/MemberField/2"));
         Do("press Canvas/Member/MemberField/3");
@@ -198,6 +202,7 @@ public class OthersTests : GameTest
 
         Assert.Contains("Canvas/Result: ちゅうせん券を1枚獲得しました。", got);
         Assert.Contains("Canvas/TransmissionButton: [button] disabled", got);
+        Assert.Contains("is disabled", Do("tap OnClick_Transmission"));
         Assert.Contains("Canvas/Result: ちゅうせん券を1枚獲得しました。", Do("wait 1", "show"));
         string cleared = Do("wait 0.6", "show");
         Assert.Contains("Canvas/Result: \n", cleared.Replace("\r", ""));
