@@ -172,7 +172,7 @@ public static class SceneTable
             s.At("BackButton", "Canvas/BottomButtons/BackButton");
             // The consent dialog (hidden by Start, never shown) holds its Yes button.
             s.At("Consent", "Canvas/Consent");
-            s.Obj("Canvas/Consent/ConsentPolicyYesButton", "Button");
+            s.Btn("Canvas/Consent/ConsentPolicyYesButton", "OnClick_ConsentPolicyYesButton");
             // The star tab, the draw and the result panels hold their own parts.
             Under(s, "Canvas/Scout/StarMember/", "LotteryTicketText", "CollectCountTextObj", "StartLotteryButton_TiketObj", "StartLotteryButton_MoneyObj");
             Under(s, "Canvas/LotteryObj/", "LotteryImageObj", "LotteryAcceptButtonObj");
@@ -186,6 +186,33 @@ public static class SceneTable
             s.Img(tabs + "DefenceButton", "DefenceImage0");
             s.Img(tabs + "BattingOrderButton", "BattingImage0");
             s.Img(tabs + "DispChangeButton", "DispChangeImage0");
+            s.Btn(tabs + "FielderButton", "OnClick_FieldAbilityButton");
+            s.Btn(tabs + "PitcherButton", "OnClick_PitcherAbilityButton");
+            s.Btn(tabs + "DefenceButton", "OnClick_DefensceAbilityButton");
+            s.Btn(tabs + "BattingOrderButton", "OnClick_BattingAbilityButton");
+            s.Btn(tabs + "DispChangeButton", "OnClick_DispChangeButton");
+            // The four tabs sit in TabObj, hidden during a draw and a result.
+            foreach (string tab in new[] { "Member", "StarMember", "Coach", "Manager" })
+            {
+                s.At(tab + "TabButton", "Canvas/TabObj/" + tab + "TabButton");
+                s.Btn("Canvas/TabObj/" + tab + "TabButton", "OnClick_" + tab + "Button");
+            }
+            // The staff slots (nine coaches, nine managers); the rows are the code's own (press).
+            for (int i = 1; i <= 9; i++)
+            {
+                s.Btn("Canvas/Scout/Coach/Chara" + i, "OnClick_Coach " + i);
+                s.Btn("Canvas/Scout/Manager/Chara" + i, "OnClick_Manager " + i);
+            }
+            // The star tab's draw by ticket and paid draw (store product 2, the lottery ticket).
+            s.Btn("Canvas/Scout/StarMember/StartLotteryButton_TiketObj", "OnClick_LotteryButton 0");
+            s.Btn("Canvas/Scout/StarMember/StartLotteryButton_MoneyObj", "OnClick_BuyItem 2");
+            s.Btn("Canvas/LotteryNoticeObj/LotteryNoticeOKButton", "OnClick_LotteryNoticeOKButton");
+            s.Btn("Canvas/ConfirmObj/ConfirmYesButton", "OnClick_YesButton");
+            s.Btn("Canvas/ConfirmObj/NoButton", "OnClick_NoButton");
+            s.Btn("Canvas/LotteryObj/LotteryAcceptButtonObj", "OnClick_LotteryConfirmButton");
+            s.Btn("Canvas/ResultObj/ConfirmButton", "OnClick_ConfirmButton");
+            s.Btn("Canvas/BottomButtons/MainButton", "OnClick_MainButton");
+            s.Btn("Canvas/BottomButtons/BackButton", "OnClick_BackButton");
             s.Prefab("DataPrefab", new[] { "Button", "Image" },
                 "New:Image", "Frame:Image", "Frame2:Image", "Name:Text", "Price:Text",
                 "Data1:Text", "Data2:Text", "Data3:Text", "Data4:Text", "Data5:Text",
@@ -292,9 +319,30 @@ public static class SceneTable
             s.At("UseSeasoningButtonObj", "Canvas/UseButtonsObj/UseSeasoningButtonObj");
             s.At("UsePreservativeButtonObj", "Canvas/UseButtonsObj/UsePreservativeButtonObj");
             s.At("InfomationTextObj", "Canvas/Infomation/InfomationTextObj");
+            // The tabs, each ability row's button with its row number, paging and Back.
+            foreach (string tab in new[] { "FielderAbility", "PitcherAbility", "DefenceAbility" })
+            {
+                s.Btn("Canvas/ExpExchange/ExpExchangeField/" + tab + "Button", "OnClick_" + tab + "Button");
+            }
+            for (int i = 1; i <= 8; i++)
+            {
+                s.Btn("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + i + "/Button", "OnClick_ExpExchangeButton " + i);
+            }
+            foreach (string button in new[] { "PreviousMember", "NextMember", "Back" })
+            {
+                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
+            }
+            // The use buttons, then their confirms (the seasoning is store product 3) and the notice.
+            s.Btn("Canvas/UseButtonsObj/UseSeasoningButtonObj", "OnClick_UseSeasoningButton");
+            s.Btn("Canvas/UseButtonsObj/UsePreservativeButtonObj", "OnClick_UsePreservativeButton");
+            s.Btn("Canvas/ConfirmSeasoningObj/BuyItemButton", "OnClick_BuyItem 3");
+            s.Btn("Canvas/ConfirmSeasoningObj/SeasoningNoButton", "OnClick_SeasoningNoButton");
+            s.Btn("Canvas/ConfirmPreservativeObj/PreservativeYesButton", "OnClick_PreservativeYesButton");
+            s.Btn("Canvas/ConfirmPreservativeObj/PreservativeNoButton", "OnClick_PreservativeNoButton");
+            s.Btn("Canvas/Infomation/InfomationOKButton", "OnClick_InfomationOKButton");
             // The seasoning consent dialog, which the code never shows, holds its two buttons.
-            s.Obj("Canvas/Consent/ConsentPolicyContinue", "Button");
-            s.Obj("Canvas/Consent/ConsentPolicyBack", "Button");
+            s.Btn("Canvas/Consent/ConsentPolicyContinue", "OnClick_ConsentPolicyContinue");
+            s.Btn("Canvas/Consent/ConsentPolicyBack", "OnClick_ConsentPolicyBack");
             s.Obj("Canvas/Consent").SetActive(false);
         },
 
@@ -305,6 +353,14 @@ public static class SceneTable
         {
             s.Obj("ContributeController", "ContributeController");
             s.At("ResultText", "Canvas/Result/ResultText");
+            // The items by store product number (STORE_PRODUCT: Sponser 0, FacilityLevelUp 1).
+            s.Btn("Canvas/SponsorButton", "OnClick_SponsorButton 0");
+            s.Btn("Canvas/FacilityButton", "OnClick_FacilityButton 1");
+            s.Btn("Canvas/SpecifyButton", "OnClick_SpecifyButton");
+            s.Btn("Canvas/BackButton", "OnClick_BackButton");
+            s.Btn("Canvas/Result/ResultButon", "OnClick_ResultButon");
+            // The restore button sits in Restore, which Start hides (nothing shows it again).
+            s.Btn("Canvas/Restore/RestoreButton", "OnClick_RestoreButton");
         },
 
         ["Others"] = s =>

@@ -77,6 +77,7 @@ public class ShopTests : GameTest
             "tap OnClick_ConfirmButton", "tap OnClick_ManagerButton", "tap OnClick_Manager 3", "tap OnClick_YesButton",
             "tap OnClick_BackButton", "tap OnClick_StarMemberButton");
         string drawing = Do("tap OnClick_LotteryButton 0", "show");
+        Assert.Contains("is hidden", Do("tap OnClick_LotteryConfirmButton"));
         string revealed = Do("wait 3", "show");
         string drawn = Do("tap OnClick_LotteryConfirmButton", "show");
 
@@ -117,11 +118,15 @@ public class ShopTests : GameTest
         string staff = Do("tap OnClick_CoachButton", "show");
         Assert.Contains("Canvas/Scout/Coach/Chara2: [button] disabled", staff);
         Assert.Contains("Canvas/Scout/Coach/Chara4/Image: Sprites/Common/Icon/icon_lock", staff);
+        Assert.Contains("is disabled", Do("tap OnClick_Coach 3"));
+        Assert.Contains("is disabled", Do("tap OnClick_ManagerButton", "tap OnClick_Manager 4"));
 
         Do("tap OnClick_StarMemberButton");
         Assert.Contains("Canvas/LotteryNoticeObj", Do("tap OnClick_LotteryButton 0", "show"));
-        Assert.DoesNotContain("Canvas/LotteryNoticeObj", Do("tap OnClick_LotteryNoticeOKButton", "show"));
+        Do("tap OnClick_LotteryNoticeOKButton");
+        Assert.DoesNotContain("Canvas/LotteryNoticeObj", Do("show"));
         Assert.Equal(9, GD.StarMemberList.Count);
+        Assert.Equal(100, GD.Point);
         Assert.Contains("[scene] DeleteMember", Do("tap OnClick_BackButton"));
     }
 
@@ -168,6 +173,7 @@ public class ShopTests : GameTest
         Assert.Contains("くさりかけから回復しました", cured);
         Assert.DoesNotContain("Canvas/RotObj", cured);
         Assert.Equal(28, GD.Point);
+        Assert.Contains("is disabled", Do("tap OnClick_UsePreservativeButton"));
 
         string previous = Do("tap OnClick_InfomationOKButton", "tap OnClick_PreviousMemberButton", "show");
         Assert.Contains("Canvas/MemberNameObj: " + Db.getMember(GD.SubMember1List[4].SerialId).Name, previous);
@@ -190,7 +196,7 @@ public class ShopTests : GameTest
 
         string defence = Do("tap OnClick_DefenceAbilityButton", "show");
         Assert.Contains(Abilitys + "Field1/Button: [button] disabled", defence);
-        Do("tap OnClick_ExpExchangeButton 1");
+        Assert.Contains("is disabled", Do("tap OnClick_ExpExchangeButton 1"));
         Assert.Equal(90, member.StatusList[13]);
 
         Assert.Contains("ポイントが足りません", Do("tap OnClick_UsePreservativeButton", "tap OnClick_PreservativeYesButton", "show"));
@@ -206,7 +212,8 @@ public class ShopTests : GameTest
         Assert.Contains("Canvas/SponsorButton: [button] interactable", screen);
         Assert.Contains("Canvas/FacilityButton: [button] interactable", screen);
 
-        Assert.Contains("[store] restore purchases: nothing to restore", Do("tap OnClick_RestoreButton"));
+        // The restore button's panel is hidden by Start and never shown (src/ContributeController.cs:31).
+        Assert.Contains("is hidden", Do("tap OnClick_RestoreButton"));
         Assert.Contains("[url] http://apps.maker.example/tokusyouhou/oreno9/", Do("tap OnClick_SpecifyButton"));
         Assert.Contains("[scene] Main", Do("tap OnClick_BackButton"));
     }
@@ -218,13 +225,14 @@ public class ShopTests : GameTest
         bool[] flags = GD.FielderList[0].LimitterStatusList.ToArray();
         // The consent dialogs' buttons, which grant a draw or seasoning, are out of reach: the scenes never show them.
         string printed = Do("tap OnClick_ScoutButton", "tap OnClick_StarMemberButton", "tap OnClick_BuyItem 2", "tap OnClick_ConsentPolicyYesButton", "tap OnClick_BackButton",
-            "tap OnClick_FieldMemberRow 1", "tap OnClick_ExpExChangeButton", "tap OnClick_UseSeasoningButton", "tap OnClick_BuyItem 3", "tap OnClick_ConsentPolicyContinue", "tap OnClick_BackButton",
+            "tap OnClick_FieldMemberRow 1", "tap OnClick_ExpExChangeButton", "tap OnClick_UseSeasoningButton", "tap OnClick_BuyItem 3", "tap OnClick_ConsentPolicyContinue", "tap UseSesoning", "tap OnClick_BackButton",
             "tap OnClick_ContributeButton", "tap OnClick_SponsorButton 0", "tap OnClick_FacilityButton 1");
 
         Assert.Contains("[store] purchase of lottery_ticket not paid", printed);
         Assert.Contains("[store] purchase of seasoning not paid", printed);
         Assert.Contains("[store] purchase of sponser not paid", printed);
         Assert.Contains("[store] purchase of facility_level_up not paid", printed);
+        Assert.Contains("tap UseSesoning: no button of the scene calls it", printed);
         Reload();
         Assert.Equal(9, GD.StarMemberList.Count);
         Assert.Equal(flags, GD.FielderList[0].LimitterStatusList);
