@@ -140,8 +140,14 @@ public static class SceneTable
             s.Img("Background", "TutorialImageList0");
         },
 
+        // Main's member rows get their click triggers from the code (press a row); Main2's rows are
+        // the scene's buttons.
         ["Main"] = s => MainScreen(s, "MainController"),
-        ["Main2"] = s => MainScreen(s, "Main2Controller"),
+        ["Main2"] = s =>
+        {
+            MainScreen(s, "Main2Controller");
+            Rows(s, 10);
+        },
 
         ["MyTeam"] = s =>
         {
@@ -149,12 +155,24 @@ public static class SceneTable
             TeamScreen(s);
             ChangeButtons(s);
             Disp(s);
+            Rows(s, 10);
+            OrderButtons(s, "MyTeamController", 1, false);
+            s.Btn("Canvas/RightButtons/AutoSortButton", "OcClick_AutoSortButton");
+            // The member data button is disabled until a row is chosen.
+            s.Btn("Canvas/myTeamDetailsButton", "OnClick_MemberDataButton");
+            s.Btn("Canvas/BackButton", "OnClick_BackButton");
         },
 
         ["MyTeamDetails"] = s =>
         {
             s.Obj("MyTeamDetails", "MyTeamDetails");
             AbilityRows(s, "Canvas/MyTeamDetails/MyTeamDetailsField");
+            // The three ability pages' tabs and the way back to My Team.
+            foreach (string page in new[] { "Fielder", "Pitcher", "Defence" })
+            {
+                s.Btn("Canvas/MyTeamDetails/" + page + "AbilityButton", "OnClick_" + page + "AbilityButton");
+            }
+            s.Btn("Canvas/BackButton", "OnClick_BackButton");
         },
 
         ["Scout"] = s =>
@@ -298,8 +316,8 @@ public static class SceneTable
             s.Obj("Canvas/Consent").SetActive(false);
         },
 
-        ["CoachSelect"] = s => s.Obj("CoachSelectController", "CoachSelectController"),
-        ["ManagerSelect"] = s => s.Obj("ManagerSelectController", "ManagerSelectController"),
+        ["CoachSelect"] = s => StaffSelect(s, "Coach"),
+        ["ManagerSelect"] = s => StaffSelect(s, "Manager"),
 
         ["Contribute"] = s =>
         {
@@ -430,6 +448,66 @@ public static class SceneTable
         s.At("ExpExchangeButton2", "Canvas/BottomBackButton/ExpExchangeButton2");
         s.At("InfomationText", "Canvas/InfomationPanel/InfomationText");
         s.At("InfomationButton", "Canvas/InfomationPanel/InfomationButton");
+        // The bottom menu; the back button to Match and the second exchange button sit in
+        // BottomBackButton, which the code hides unless the visit is the order setting from Match.
+        foreach (string menu in new[] { "Scout", "Training", "Contribute", "Others" })
+        {
+            s.Btn("Canvas/BottomMenu/" + menu + "Button", "OnClick_" + menu + "Button");
+        }
+        s.Btn("Canvas/BottomMenu/CoachButton", "OnClick_CoachSelectButton");
+        s.Btn("Canvas/BottomMenu/ManagerButton", "OnClick_ManagerSelectButton");
+        s.Btn("Canvas/BottomMenu/ExpExchangeButton", "OnClick_ExpExChangeButton");
+        s.Btn("Canvas/BottomBackButton/ExpExchangeButton2", "OnClick_ExpExChangeButton");
+        s.Btn("Canvas/BottomBackButton/BackButton", "OnClick_BackButton");
+        // The notices panel closes on its button (interactable one second after Start).
+        s.Btn("Canvas/InfomationPanel/InfomationButton", "OnClick_RotInfomationButton");
+        OrderButtons(s, controller, 0, true);
+        s.Btn("Canvas/RightButtons/AutoSortButton", controller + ".OnClick_AutoSortButton");
+        s.Btn("Canvas/AdButton", "OnClick_AdButton");
+        s.Btn("Canvas/AdPanel/AdButtonYes", "OnClick_AdButtonYes");
+        s.Btn("Canvas/AdPanel/AdButtonNo", "OnClick_AdButtonNo");
+    }
+
+    /// <summary>
+    /// The order buttons of Main, Main2 and My Team: the controller's own batting-order and
+    /// position modes (DispController's would toggle the same sprites a second time, D34), the
+    /// auto-sort confirm whose Yes sorts the team type and then closes the panel, and
+    /// DispController's display tabs and grade toggle for the team type; on Main and Main2 a tab
+    /// also shows its columns' help text (help).
+    /// </summary>
+    static void OrderButtons(Scene s, string controller, int teamType, bool help)
+    {
+        s.Btn("Canvas/RightButtons/BattingOrderChangeButton", controller + ".OnClick_BattingOrderChangeButton");
+        s.Btn("Canvas/RightButtons/DefenceChangeButton", controller + ".OnClick_DefenceChangeButton");
+        s.Btn("Canvas/AutoSortInfomationPanel/AutoSortInfomationYes", "DispController.OnClick_AutoSortButton " + teamType, controller + ".OnClick_AutoSortInfomationYes");
+        s.Btn("Canvas/AutoSortInfomationPanel/AutoSortInfomationNo", controller + ".OnClick_AutoSortInfomationNo");
+        string[][] tabs =
+        {
+            new[] { "FielderButton", "OnClick_FieldAbilityButton", "OnClick_FielderAbilityButton" },
+            new[] { "PitcherButton", "OnClick_PitcherAbilityButton", "OnClick_PitcherAbilityButton" },
+            new[] { "DefenceButton", "OnClick_DefensceAbilityButton", "OnClick_DefenceAbilityButton" },
+            new[] { "BattingOrderButton", "OnClick_BattingAbilityButton", "OnClick_BattingAbilitButton" },
+        };
+        foreach (string[] tab in tabs)
+        {
+            string show = "DispController." + tab[1] + " " + teamType;
+            s.Btn("Canvas/SwitchDispButtons/" + tab[0], help ? new[] { show, controller + "." + tab[2] } : new[] { show });
+        }
+        s.Btn("Canvas/SwitchDispButtons/DispChangeButton", "DispController.OnClick_DispChangeButton " + teamType);
+    }
+
+    /// <summary>
+    /// CoachSelect / ManagerSelect: the nine slots (slot i is the staff member with SerialId i,
+    /// disabled by the code unless recruited) and the back button.
+    /// </summary>
+    static void StaffSelect(Scene s, string kind)
+    {
+        s.Obj(kind + "SelectController", kind + "SelectController");
+        for (int i = 1; i <= 9; i++)
+        {
+            s.Btn("Canvas/" + kind + "/" + kind + "Field/List/" + kind + i, "OnClick_Chara " + i);
+        }
+        s.Btn("Canvas/BackButton", "OnClick_BackButon");
     }
 
     /// <summary>

@@ -40,6 +40,7 @@ public class TeamHubTests : GameTest
         Assert.Matches("^[SABCDEFG]$", Value(screen, Fielder + "1/Data6"));
         Assert.Equal("", Value(screen, Fielder + "1/Data7"));
         Assert.Equal("[button] disabled", Value(screen, "Canvas/BottomMenu/ExpExchangeButton"));
+        Assert.Contains("ExpExchangeButton is disabled", Do("tap OnClick_ExpExChangeButton"));
 
         string pressed = Do("press " + Fielder + "2", "press " + Bench + "1", "show");
 
@@ -62,7 +63,7 @@ public class TeamHubTests : GameTest
         string pitcher = Do("tap DispController.OnClick_PitcherAbilityButton 0", "show");
         Assert.Equal(1, GD.DisplayType);
         Assert.Equal("HeaderImage2", Value(pitcher, Rows + "Fielder/FielderAbilityImage"));
-        Assert.Equal("Sprites/Common/Button/btn_pitcher_1", Value(pitcher, "Canvas/SwitchDispButtons/PitcherButton"));
+        Assert.Contains("Canvas/SwitchDispButtons/PitcherButton: Sprites/Common/Button/btn_pitcher_1", Screen(pitcher));
         Assert.Matches("^[SABCDEFG]$", Value(pitcher, Pitcher + "1/Data9"));
         // A second tap on the shown tab changes nothing.
         Assert.Equal(Screen(pitcher), Screen(Do("tap DispController.OnClick_PitcherAbilityButton 0", "show")));
@@ -84,8 +85,8 @@ public class TeamHubTests : GameTest
         // the fielder tab then brings back the six fielder columns.
         string back = Do("tap OnClick_CoachSelectButton", "tap OnClick_BackButon", "show");
         Assert.Equal("Sprites/Common/Image/img_battingOrderAbilityList", Value(back, Rows + "Fielder/FielderAbilityImage"));
-        Assert.Equal("Sprites/Common/Button/btn_batting_1", Value(back, "Canvas/SwitchDispButtons/BattingOrderButton"));
-        Assert.Equal("Sprites/Common/Button/btn_fielder_0", Value(back, "Canvas/SwitchDispButtons/FielderButton"));
+        Assert.Contains("Canvas/SwitchDispButtons/BattingOrderButton: Sprites/Common/Button/btn_batting_1", Screen(back));
+        Assert.Contains("Canvas/SwitchDispButtons/FielderButton: Sprites/Common/Button/btn_fielder_0", Screen(back));
         string fielder = Do("tap DispController.OnClick_FieldAbilityButton 0", "show");
         Assert.Equal("HeaderImage1", Value(fielder, Rows + "Fielder/FielderAbilityImage"));
         Assert.Matches("^[SABCDEFG]$", Value(fielder, Fielder + "1/Data6"));
@@ -105,12 +106,13 @@ public class TeamHubTests : GameTest
         Assert.Equal("選手1がくさりかけになりました。\\n監督Bを勧誘できるようになりました。\\n", Value(screen, "Canvas/InfomationPanel/InfomationText"));
         // The close button waits a second so a stray tap does not close it.
         Assert.Equal("[button] disabled", Value(screen, "Canvas/InfomationPanel/InfomationButton"));
+        Assert.Contains("InfomationButton is disabled", Do("tap OnClick_RotInfomationButton"));
         Assert.Contains("Canvas/Notice", screen);
         Thread.Sleep(1100);
         Assert.Equal("[button] interactable", Value(Do("wait 0.1", "show"), "Canvas/InfomationPanel/InfomationButton"));
 
         string closed = Do("tap OnClick_RotInfomationButton", "show");
-        Assert.DoesNotContain("Canvas/InfomationPanel", closed);
+        Assert.DoesNotContain("Canvas/InfomationPanel", Screen(closed));
         Assert.Empty(GD.RotInfomationList);
         Assert.Empty(GD.NewMemberAndStaffInfomationList);
         Assert.DoesNotContain("Canvas/InfomationPanel", Do("tap OnClick_CoachSelectButton", "tap OnClick_BackButon", "show"));
@@ -120,9 +122,11 @@ public class TeamHubTests : GameTest
     public void MainMenuButtonsOpenEachScreen()
     {
         NewGameToMainSeeded();
+        // The back button to Match is hidden on a visit that is not the order setting.
+        Assert.Contains("BottomBackButton/BackButton is hidden", Do("tap MainController.OnClick_BackButton"));
         string[,] menu =
         {
-            { "OnClick_ScoutButton", "Scout", "ScoutController.OnClick_MainButton" },
+            { "OnClick_ScoutButton", "Scout", "ScoutController.OnClick_BackButton" },
             { "OnClick_TrainingButton", "Training", "TrainingController.OnClick_BackButton" },
             { "OnClick_ContributeButton", "Contribute", "ContributeController.OnClick_BackButton" },
             { "OnClick_OthersButton", "Others", "OthersController.OnClick_BackButton" },
@@ -189,12 +193,11 @@ public class TeamHubTests : GameTest
 
         string cancelled = Do("tap MainController.OnClick_AutoSortButton", "show");
         Assert.Contains("Canvas/AutoSortInfomationPanel", cancelled);
-        Assert.DoesNotContain("Canvas/AutoSortInfomationPanel", Do("tap OnClick_AutoSortInfomationNo", "show"));
+        Assert.DoesNotContain("Canvas/AutoSortInfomationPanel", Screen(Do("tap OnClick_AutoSortInfomationNo", "show")));
         Assert.Equal(before, Team());
 
         // Yes runs the sort, then closes the panel (the button calls both).
-        string sorted = Do("tap MainController.OnClick_AutoSortButton", "tap DispController.OnClick_AutoSortButton 0",
-            "tap OnClick_AutoSortInfomationYes", "show");
+        string sorted = Do("tap MainController.OnClick_AutoSortButton", "tap OnClick_AutoSortInfomationYes", "show");
 
         // The same 17 members: 9 batters with every position once (the best pitcher among them),
         // 3 pitchers, 5 subs.
@@ -206,7 +209,7 @@ public class TeamHubTests : GameTest
         GameDataCalculate calc = new GameDataCalculate();
         MemberData ace = GD.FielderList.Single(m => m.Position == 0);
         Assert.All(GD.PitcherList, m => Assert.True(calc.getPitcherTotalPower(m) <= calc.getPitcherTotalPower(ace)));
-        Assert.DoesNotContain("Canvas/AutoSortInfomationPanel", sorted);
+        Assert.DoesNotContain("Canvas/AutoSortInfomationPanel", Screen(sorted));
         AssertRowsShow(sorted, Fielder, GD.FielderList, 9);
         string[] after = Team();
 
@@ -226,8 +229,7 @@ public class TeamHubTests : GameTest
         Restart();
         Do("wait 3", "tap OnClick_ContinueButton");
 
-        string output = Do("tap MainController.OnClick_AutoSortButton", "tap DispController.OnClick_AutoSortButton 0",
-            "tap OnClick_AutoSortInfomationYes", "press " + Pitcher + "3", "show");
+        string output = Do("tap MainController.OnClick_AutoSortButton", "tap OnClick_AutoSortInfomationYes", "press " + Pitcher + "3", "show");
 
         Assert.Equal(new[] { 9, 3, 0 }, new[] { GD.FielderList.Count, GD.PitcherList.Count, GD.SubMember1List.Count });
         // The third pitcher's row now holds a member and opens it; the emptied sub row is locked.
@@ -238,8 +240,7 @@ public class TeamHubTests : GameTest
         // Main2 the same (its rows are the scene's buttons).
         GD.SubMember1List.Add(GD.PitcherList[2]);
         GD.PitcherList.RemoveAt(2);
-        string main2 = Do("scene Main2", "tap Main2Controller.OnClick_AutoSortButton", "tap DispController.OnClick_AutoSortButton 0",
-            "tap Main2Controller.OnClick_AutoSortInfomationYes", "show");
+        string main2 = Do("scene Main2", "tap Main2Controller.OnClick_AutoSortButton", "tap Main2Controller.OnClick_AutoSortInfomationYes", "show");
         Assert.Equal(new[] { 9, 3, 0 }, new[] { GD.FielderList.Count, GD.PitcherList.Count, GD.SubMember1List.Count });
         Assert.Equal("[button] interactable", Value(main2, Pitcher + "3"));
         Assert.Equal("[button] disabled", Value(main2, Sub + "1"));
@@ -265,6 +266,7 @@ public class TeamHubTests : GameTest
         // A coach not recruited is locked.
         Assert.Equal("[button] disabled", Value(coach, slots + "2"));
         Assert.Equal("Sprites/Common/Icon/icon_lock", Value(coach, slots + "2/Image"));
+        Assert.Contains("Coach2 is disabled", Do("tap OnClick_Chara 2"));
 
         string chosen = Do("tap OnClick_Chara 5", "tap OnClick_Chara 3", "show");
         Assert.Equal(3, GD.Coach);
@@ -274,6 +276,7 @@ public class TeamHubTests : GameTest
 
         Do("tap OnClick_BackButon", "tap OnClick_ManagerSelectButton");
         Assert.Equal("[button] disabled", Value(Do("show"), "Canvas/Manager/ManagerField/List/Manager3"));
+        Assert.Contains("Manager3 is disabled", Do("tap OnClick_Chara 3"));
         string main = Do("tap OnClick_Chara 2", "tap OnClick_BackButon", "show");
 
         Assert.Contains("[scene] Main", main);
@@ -299,6 +302,8 @@ public class TeamHubTests : GameTest
             Assert.Equal("", Value(screen, row + "/Data1"));
         }
         Assert.Equal("[button] disabled", Value(screen, "Canvas/myTeamDetailsButton"));
+        Assert.Contains("FielderStatus/1 is disabled", Do("tap OnClick_FieldMemberRow 1"));
+        Assert.Contains("myTeamDetailsButton is disabled", Do("tap OnClick_MemberDataButton"));
         Assert.Equal("Sprites/Common/Icon/Icon_G", Value(screen, "TeamPowerImage"));
         Assert.Contains("[scene] Title", Do("tap OnClick_BackButton"));
     }
@@ -336,7 +341,7 @@ public class TeamHubTests : GameTest
         Assert.Equal(f4Position, GD.MyTeamFielderList[2].Position);
         Assert.Equal(f3Position, GD.MyTeamFielderList[3].Position);
 
-        Do("tap OcClick_AutoSortButton", "tap DispController.OnClick_AutoSortButton 1", "tap OnClick_AutoSortInfomationYes");
+        Do("tap OcClick_AutoSortButton", "tap OnClick_AutoSortInfomationYes");
         Assert.Equal(Enumerable.Range(0, 9), GD.MyTeamFielderList.Select(m => m.Position).OrderBy(p => p));
         Assert.Equal(new[] { 3, 5 }, new[] { GD.MyTeamPitcherList.Count, GD.MyTeamSubMember1List.Count });
         Restart();
@@ -365,7 +370,7 @@ public class TeamHubTests : GameTest
         // Back on My Team the pitcher table is still shown, and its tab with it.
         string back = Do("tap OnClick_BackButton", "show");
         Assert.Equal("HeaderImage2", Value(back, Rows + "Fielder/FielderAbilityImage"));
-        Assert.Equal("Sprites/Common/Button/btn_pitcher_1", Value(back, "Canvas/SwitchDispButtons/PitcherButton"));
+        Assert.Contains("Canvas/SwitchDispButtons/PitcherButton: Sprites/Common/Button/btn_pitcher_1", Screen(back));
         Assert.Contains("[scene] Title", Do("tap OnClick_BackButton"));
     }
 
@@ -398,7 +403,7 @@ public class TeamHubTests : GameTest
         Assert.Equal(f3Position, GD.FielderList[3].Position);
         Assert.Equal(1, GD.DisplayType);
 
-        Do("tap Main2Controller.OnClick_AutoSortButton", "tap DispController.OnClick_AutoSortButton 0", "tap Main2Controller.OnClick_AutoSortInfomationYes");
+        Do("tap Main2Controller.OnClick_AutoSortButton", "tap Main2Controller.OnClick_AutoSortInfomationYes");
         Assert.Equal(Enumerable.Range(0, 9), GD.FielderList.Select(m => m.Position).OrderBy(p => p));
         Assert.Contains("[scene] ManagerSelect", Do("tap Main2Controller.OnClick_ManagerSelectButton"));
         Assert.DoesNotContain("[exception]", output);
@@ -412,10 +417,11 @@ public class TeamHubTests : GameTest
         NewGameToMain();
     }
 
-    /// <summary>The text after "path: " on the screen ("" for an empty text); fails when absent.</summary>
+    /// <summary>The text after "path: " on the screen ("" for an empty text; a button's state without
+    /// the tap shown beside it); fails when absent.</summary>
     private static string Value(string screen, string path)
     {
-        Match match = Regex.Match(Screen(screen), "^" + Regex.Escape(path) + ": (.*)$", RegexOptions.Multiline);
+        Match match = Regex.Match(Screen(screen), "^" + Regex.Escape(path) + ": (.*?)(?: \\(tap [^)]*\\))?\r?$", RegexOptions.Multiline);
         Assert.True(match.Success, path + " is not on the screen");
         return match.Groups[1].Value.TrimEnd('\r');
     }
