@@ -56,7 +56,7 @@ public class ShopTests : GameTest
         GD.FielderList[0] = member;
         GD.Point = point;
         SaveAndContinue();
-        Do("tap OnClick_FieldMemberRow 1", "tap OnClick_ExpExChangeButton");
+        Do("press Canvas/MemberField/Member/Fielder/FielderStatus/1", "tap OnClick_ExpExChangeButton");
         return entity;
     }
 
@@ -225,7 +225,7 @@ public class ShopTests : GameTest
         bool[] flags = GD.FielderList[0].LimitterStatusList.ToArray();
         // The consent dialogs' buttons, which grant a draw or seasoning, are out of reach: the scenes never show them.
         string printed = Do("tap OnClick_ScoutButton", "tap OnClick_StarMemberButton", "tap OnClick_BuyItem 2", "tap OnClick_ConsentPolicyYesButton", "tap OnClick_BackButton",
-            "tap OnClick_FieldMemberRow 1", "tap OnClick_ExpExChangeButton", "tap OnClick_UseSeasoningButton", "tap OnClick_BuyItem 3", "tap OnClick_ConsentPolicyContinue", "tap UseSesoning", "tap OnClick_BackButton",
+            "press Canvas/MemberField/Member/Fielder/FielderStatus/1", "tap OnClick_ExpExChangeButton", "tap OnClick_UseSeasoningButton", "tap OnClick_BuyItem 3", "tap OnClick_ConsentPolicyContinue", "tap UseSesoning", "tap OnClick_BackButton",
             "tap OnClick_ContributeButton", "tap OnClick_SponsorButton 0", "tap OnClick_FacilityButton 1");
 
         Assert.Contains("[store] purchase of lottery_ticket not paid", printed);

@@ -98,6 +98,7 @@ public class TeamHubTests : GameTest
     {
         NewGameToMainSeeded();
         // What a turn's end leaves for Main (memory only, as the turn code leaves it).
+        GD.NewMemberAndStaffInfomationList.Clear();
         GD.RotInfomationList.Add("選手1がくさりかけになりました。");
         GD.NewMemberAndStaffInfomationList.Add("監督Bを勧誘できるようになりました。");
 
