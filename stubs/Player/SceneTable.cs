@@ -207,6 +207,11 @@ public static class SceneTable
                 string group = d == "A" || d == "B" || d == "C" ? "Canvas/trainingButtonGroup1/" : "Canvas/trainingButtonGroup2/";
                 s.At("training" + d + "1Button", group + "training" + d + "1Button");
                 s.At("training" + d + "2Button", group + "training" + d + "2Button");
+                // The first tap shows the drill, the second (its confirm button) starts it; the
+                // handlers of B-F are spelt "Onclick".
+                string handler = (d == "A" ? "OnClick" : "Onclick") + "_Training" + d;
+                s.Btn(group + "training" + d + "1Button", handler + "1Button");
+                s.Btn(group + "training" + d + "2Button", handler + "2Button");
             }
             s.At("trainingButtonGroup1", "Canvas/trainingButtonGroup1");
             s.At("trainingButtonGroup2", "Canvas/trainingButtonGroup2");
@@ -215,6 +220,9 @@ public static class SceneTable
             {
                 s.At("Up" + i + "Image", "Canvas/TrainingInfo/Up" + i + "Image");
             }
+            // Back, hidden once a drill starts; the stop button sits in the drill panel.
+            s.Btn("Canvas/bottomBackButton", "OnClick_BackButton");
+            s.Btn("Canvas/Training/TapButton", "OnClick_TapButton");
         },
 
         ["Event"] = s =>
@@ -250,6 +258,17 @@ public static class SceneTable
                 "ResultImageObj", "ResultTextArea", "NextSceneButton");
             s.At("ResultTextObj", "Canvas/MatchResult/ResultTextArea/ResultTextObj");
             Under(s, "Canvas/SNS/", "SNSHeadTextObj", "FacebookButton", "TwitterButton", "LineButton");
+            foreach (string button in new[] { "OrderSetting", "EnemyTeam", "Match" })
+            {
+                s.Btn("Canvas/BeforeMatch/" + button + "Button", "OnClick_" + button + "Button");
+            }
+            s.Btn("Canvas/Match/NextButton", "OnCilck_NextButton");
+            s.Btn("Canvas/Match/Debug/HideDebugText", "OnClick_HideDebugText");
+            s.Btn("Canvas/MatchResult/NextSceneButton", "OnClick_NextSceneButton");
+            foreach (string button in new[] { "Facebook", "Twitter", "Line", "CloseSNS" })
+            {
+                s.Btn("Canvas/SNS/" + button + "Button", "OnClick_" + button + "Button");
+            }
         },
 
         ["EnemyTeam"] = s =>
@@ -257,6 +276,9 @@ public static class SceneTable
             s.Obj("EnemyTeamController", "EnemyTeamController");
             TeamScreen(s);
             Disp(s);
+            Rows(s, 10);
+            DispTabs(s, 2);
+            s.Btn("Canvas/BackButton", "EnemyTeamController.OnClick_BackButton");
         },
 
         ["DeleteMember"] = s =>
@@ -265,6 +287,11 @@ public static class SceneTable
             TeamScreen(s);
             Disp(s);
             s.At("ConfirmYesButton", "Canvas/Confirm/ConfirmYesButton");
+            // Eleven bench rows: the ten waiting members and the newcomer.
+            Rows(s, 11);
+            DispTabs(s, 3);
+            s.Btn("Canvas/Confirm/ConfirmYesButton", "OnClick_YesButton");
+            s.Btn("Canvas/Confirm/NoButton", "OnClick_NoButton");
         },
 
         ["Draft"] = s =>
@@ -276,6 +303,13 @@ public static class SceneTable
             TextField(s, "Canvas/Selected/TextField");
             s.At("ConfirmUpdateMemberText", "Canvas/ConfirmUpdateMemberObj/ConfirmUpdateMemberText");
             s.At("ResultInfomationText", "Canvas/ResultInfomationObj/ResultInfomationText");
+            Rows(s, 10);
+            s.Btn("Canvas/Confirm/YesButton", "OnClick_YesButton");
+            s.Btn("Canvas/Confirm/NoButton", "OnClick_NoButton");
+            // The question whether to overwrite a My Team duplicate, then its result.
+            s.Btn("Canvas/ConfirmUpdateMemberObj/UpdateMemberButtonYes", "OnClick_UpdateMemberButtonYes");
+            s.Btn("Canvas/ConfirmUpdateMemberObj/UpdateMemberButtonNo", "OnClick_UpdateMemberButtonNo");
+            s.Btn("Canvas/ResultInfomationObj/ResultInfomationYes", "OnClick_ResultInfomationYes");
         },
 
         ["Ending"] = s =>
@@ -283,6 +317,10 @@ public static class SceneTable
             s.Obj("EndingController", "EndingController", "TextController");
             TextField(s, "Canvas/TextField");
             Under(s, "Canvas/Sns/", "FacebookButton", "TwitterButton", "LineButton");
+            foreach (string button in new[] { "Facebook", "Twitter", "Line", "CloseSNS" })
+            {
+                s.Btn("Canvas/Sns/" + button + "Button", "OnClick_" + button + "Button");
+            }
         },
 
         ["ExpExchange"] = s =>
@@ -416,6 +454,26 @@ public static class SceneTable
         }
         s.At("DispChangeButton", "Canvas/SwitchDispButtons/DispChangeButton");
         s.Img("DispChangeButton", "DispChangeImage0");
+    }
+
+    /// <summary>
+    /// DispController's display tabs and its letters/numbers switch, each passing the screen's
+    /// team type (2 the opponent, 3 the roster cut: the cases of DispController's switches).
+    /// </summary>
+    static void DispTabs(Scene s, int teamType)
+    {
+        string[][] tabs =
+        {
+            new[] { "FielderButton", "OnClick_FieldAbilityButton" },
+            new[] { "PitcherButton", "OnClick_PitcherAbilityButton" },
+            new[] { "DefenceButton", "OnClick_DefensceAbilityButton" },
+            new[] { "BattingOrderButton", "OnClick_BattingAbilityButton" },
+            new[] { "DispChangeButton", "OnClick_DispChangeButton" },
+        };
+        foreach (string[] tab in tabs)
+        {
+            s.Btn("Canvas/SwitchDispButtons/" + tab[0], "DispController." + tab[1] + " " + teamType);
+        }
     }
 
     static void MainScreen(Scene s, string controller)

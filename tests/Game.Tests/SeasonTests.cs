@@ -26,6 +26,8 @@ public class SeasonTests : GameTest
         GD.Manager = 3;
         GD.TrainingLevelList[0] = 6;
         Do("tap OnClick_TrainingButton");
+        // The stop button is hidden until a drill starts.
+        Assert.Contains("Canvas/Training/TapButton is hidden", Do("tap OnClick_TapButton"));
         Assert.Contains("trainingInfoText: 守備 レベル1", Do("tap Onclick_TrainingB1Button", "show"));
         Assert.Contains("trainingInfoText: 打撃 レベル6", Do("tap OnClick_TrainingA1Button", "show"));
         Do("tap OnClick_TrainingA2Button");
@@ -121,7 +123,9 @@ public class SeasonTests : GameTest
         Assert.Contains("EnemyTeamNameObj: 若葉高校", screen);
         Assert.Contains("若葉高校の主将「秋の大会決勝だ。", screen);
 
-        // The opponent's roster, one of its members, an empty bench row (ignored), and back.
+        // The opponent's roster, one of its members, an empty bench row (ignored), and back; the
+        // buttons wake one second after the screen starts.
+        Assert.Contains("EnemyTeamButton is disabled", Do("tap OnClick_EnemyTeamButton"));
         WaitOneRealSecond();
         screen = Do("tap OnClick_EnemyTeamButton", "tap OnClick_FieldMemberRow 2", "tap OnClick_BenchMemberRow 1", "show");
         Assert.Equal("EnemyTeam", Engine.SceneName);
@@ -150,6 +154,9 @@ public class SeasonTests : GameTest
         Assert.Contains("Canvas/SNS/TwitterButton", screen);
         Assert.Contains("[sns] Twitter: ", Do("tap OnClick_TwitterButton"));
         Assert.True(GD.TitleCollectionList[6]);
+        // Shared once: the button is switched off, so no second post and no second 50 points.
+        Assert.Contains("TwitterButton is disabled", Do("tap OnClick_TwitterButton"));
+        Assert.Equal(point + got + 50, GD.Point);
 
         bool won = GD.IsMatchWin;
         Do("tap OnClick_CloseSNSButton", "tap OnClick_NextSceneButton");
@@ -176,20 +183,23 @@ public class SeasonTests : GameTest
         Assert.Equal("DeleteMember", Engine.SceneName);
         string name11 = Db.getMember(extra[10].SerialId).Name;
         Assert.Contains("BenchStatus/11/Name: " + name11, Do("show"));
+        // Yes waits for a chosen row.
+        Assert.Contains("ConfirmYesButton is hidden", Do("tap OnClick_YesButton"));
 
         // The batting tab shows three columns, the defence tab seven.
         string row = "Canvas/MemberField/Member/Fielder/FielderStatus/1/Data";
-        string screen = Do("tap DeleteMemberController.OnClick_BattingAbilityButton", "show");
+        string screen = Do("tap OnClick_BattingAbilityButton 3", "show");
         Assert.DoesNotContain(row + "3: \n", screen);
         Assert.Contains(row + "4: \n", screen);
-        screen = Do("tap DeleteMemberController.OnClick_DefensceAbilityButton", "show");
+        screen = Do("tap OnClick_DefensceAbilityButton 3", "show");
         Assert.DoesNotContain(row + "7: \n", screen);
         Assert.Contains(row + "8: \n", screen);
 
         // Thought better of it once, then release the third bench member.
         Do("tap OnClick_BenchMemberRow 3", "tap OnClick_NoButton");
         Assert.Equal(10, GD.SubMember2List.Count);
-        Do("tap OnClick_BenchMemberRow 3", "tap OnClick_YesButton");
+        // A second Yes (the button disabled by the first) releases no one more.
+        Assert.Contains("ConfirmYesButton is hidden", Do("tap OnClick_BenchMemberRow 3", "tap OnClick_YesButton", "tap OnClick_YesButton"));
         Assert.Equal("DeleteMember", Engine.SceneName);
         Assert.DoesNotContain(GD.SubMember2List, m => m.SerialId == extra[2].SerialId);
         Assert.Equal(extra[10].SerialId, GD.SubMember2List[9].SerialId);
@@ -256,8 +266,11 @@ public class SeasonTests : GameTest
         NewGameToMain();
         ContinueAt(116, 14);
         Assert.Equal("Draft", Engine.SceneName);
-        // An empty bench slot is not a pick; No closes the question.
+        // Nothing chosen, an empty bench slot or a greyed (not third-year) row is not a pick; No
+        // closes the question.
+        Assert.Contains("Canvas/Confirm/YesButton is hidden", Do("tap DraftController.OnClick_YesButton"));
         Assert.DoesNotContain("Canvas/Confirm", Do("tap OnClick_BenchMemberRow 1", "show"));
+        Assert.Contains("is disabled", Do("tap OnClick_FieldMemberRow " + (GD.FielderList.FindIndex(m => m.Grade != 3) + 1)));
         MemberData pick = PickThirdYear();
         Do("tap OnClick_NoButton");
         pick = PickThirdYear();
