@@ -171,7 +171,7 @@ public static class SceneTable
             s.Obj("MyTeamController", "MyTeamController");
             TeamScreen(s);
             ChangeButtons(s);
-            Disp(s);
+            Disp(s, 1);
             Rows(s, 10);
             OrderButtons(s, "MyTeamController", 1, false);
             s.Btn("Canvas/RightButtons/AutoSortButton", "OcClick_AutoSortButton");
@@ -337,9 +337,8 @@ public static class SceneTable
         {
             s.Obj("EnemyTeamController", "EnemyTeamController");
             TeamScreen(s);
-            Disp(s);
+            Disp(s, 2);
             Rows(s, 10);
-            DispTabs(s, 2);
             s.Btn("Canvas/BackButton", "EnemyTeamController.OnClick_BackButton");
         },
 
@@ -347,11 +346,10 @@ public static class SceneTable
         {
             s.Obj("DeleteMemberController", "DeleteMemberController");
             TeamScreen(s);
-            Disp(s);
+            Disp(s, 3);
             s.At("ConfirmYesButton", "Canvas/Confirm/ConfirmYesButton");
             // Eleven bench rows: the ten waiting members and the newcomer.
             Rows(s, 11);
-            DispTabs(s, 3);
             s.Btn("Canvas/Confirm/ConfirmYesButton", "OnClick_YesButton");
             s.Btn("Canvas/Confirm/NoButton", "OnClick_NoButton");
         },
@@ -565,18 +563,20 @@ public static class SceneTable
     }
 
     /// <summary>
-    /// DispController with its display tabs. ResetDispImage loads the unselected tab sprites from
-    /// Resources and the tabs compare with the fields, so the fields are those same assets.
+    /// DispController with its display tabs and letters/numbers switch, each passing the screen's
+    /// team type (0 own team, 1 My Team, 2 the opponent, 3 the roster cut: the cases of its
+    /// switches). ResetDispImage loads the unselected tab sprites from Resources and the tabs
+    /// compare with the fields, so the fields are those same assets.
     /// </summary>
-    static void Disp(Scene s)
+    static void Disp(Scene s, int teamType)
     {
         s.Obj("DispController", "DispController");
         string[][] tabs =
         {
-            new[] { "FielderButton", "FielderImage", "btn_fielder" },
-            new[] { "PitcherButton", "PitcherImage", "btn_pitcher" },
-            new[] { "DefenceButton", "DefenceImage", "btn_defense" },
-            new[] { "BattingOrderButton", "BattingImage", "btn_batting" },
+            new[] { "FielderButton", "FielderImage", "btn_fielder", "OnClick_FieldAbilityButton" },
+            new[] { "PitcherButton", "PitcherImage", "btn_pitcher", "OnClick_PitcherAbilityButton" },
+            new[] { "DefenceButton", "DefenceImage", "btn_defense", "OnClick_DefensceAbilityButton" },
+            new[] { "BattingOrderButton", "BattingImage", "btn_batting", "OnClick_BattingAbilityButton" },
         };
         foreach (string[] tab in tabs)
         {
@@ -585,29 +585,11 @@ public static class SceneTable
             s.Res(tab[1] + "1", "Sprites/Common/Button/" + tab[2] + "_1");
             // The fielder tab starts selected.
             s.Img(tab[0], tab[1] + (tab[0] == "FielderButton" ? "1" : "0"));
+            s.Btn("Canvas/SwitchDispButtons/" + tab[0], "DispController." + tab[3] + " " + teamType);
         }
         s.At("DispChangeButton", "Canvas/SwitchDispButtons/DispChangeButton");
         s.Img("DispChangeButton", "DispChangeImage0");
-    }
-
-    /// <summary>
-    /// DispController's display tabs and its letters/numbers switch, each passing the screen's
-    /// team type (2 the opponent, 3 the roster cut: the cases of DispController's switches).
-    /// </summary>
-    static void DispTabs(Scene s, int teamType)
-    {
-        string[][] tabs =
-        {
-            new[] { "FielderButton", "OnClick_FieldAbilityButton" },
-            new[] { "PitcherButton", "OnClick_PitcherAbilityButton" },
-            new[] { "DefenceButton", "OnClick_DefensceAbilityButton" },
-            new[] { "BattingOrderButton", "OnClick_BattingAbilityButton" },
-            new[] { "DispChangeButton", "OnClick_DispChangeButton" },
-        };
-        foreach (string[] tab in tabs)
-        {
-            s.Btn("Canvas/SwitchDispButtons/" + tab[0], "DispController." + tab[1] + " " + teamType);
-        }
+        s.Btn("Canvas/SwitchDispButtons/DispChangeButton", "DispController.OnClick_DispChangeButton " + teamType);
     }
 
     static void MainScreen(Scene s, string controller)
@@ -615,7 +597,7 @@ public static class SceneTable
         s.Obj(controller, controller);
         TeamScreen(s);
         ChangeButtons(s);
-        Disp(s);
+        Disp(s, 0);
         Under(s, "Canvas/BottomMenu/", "ScoutButton", "TrainingButton", "ContributeButton", "OthersButton", "CoachButton", "ManagerButton", "ExpExchangeButton");
         // The second exchange button serves the order-setting visit from Match, when the bottom
         // menu is hidden and the back button shown.
@@ -645,9 +627,8 @@ public static class SceneTable
     /// <summary>
     /// The order buttons of Main, Main2 and My Team: the controller's own batting-order and
     /// position modes (DispController's would toggle the same sprites a second time, D34), the
-    /// auto-sort confirm whose Yes sorts the team type and then closes the panel, and
-    /// DispController's display tabs and grade toggle for the team type; on Main and Main2 a tab
-    /// also shows its columns' help text (help).
+    /// auto-sort confirm whose Yes sorts the team type and then closes the panel; on Main and Main2
+    /// a display tab (DispController's, wired by Disp) also shows its columns' help text (help).
     /// </summary>
     static void OrderButtons(Scene s, string controller, int teamType, bool help)
     {
@@ -655,19 +636,18 @@ public static class SceneTable
         s.Btn("Canvas/RightButtons/DefenceChangeButton", controller + ".OnClick_DefenceChangeButton");
         s.Btn("Canvas/AutoSortInfomationPanel/AutoSortInfomationYes", "DispController.OnClick_AutoSortButton " + teamType, controller + ".OnClick_AutoSortInfomationYes");
         s.Btn("Canvas/AutoSortInfomationPanel/AutoSortInfomationNo", controller + ".OnClick_AutoSortInfomationNo");
-        string[][] tabs =
+        if (help)
         {
-            new[] { "FielderButton", "OnClick_FieldAbilityButton", "OnClick_FielderAbilityButton" },
-            new[] { "PitcherButton", "OnClick_PitcherAbilityButton", "OnClick_PitcherAbilityButton" },
-            new[] { "DefenceButton", "OnClick_DefensceAbilityButton", "OnClick_DefenceAbilityButton" },
-            new[] { "BattingOrderButton", "OnClick_BattingAbilityButton", "OnClick_BattingAbilitButton" },
-        };
-        foreach (string[] tab in tabs)
-        {
-            string show = "DispController." + tab[1] + " " + teamType;
-            s.Btn("Canvas/SwitchDispButtons/" + tab[0], help ? new[] { show, controller + "." + tab[2] } : new[] { show });
+            string[,] tabs =
+            {
+                { "FielderButton", "OnClick_FielderAbilityButton" }, { "PitcherButton", "OnClick_PitcherAbilityButton" },
+                { "DefenceButton", "OnClick_DefenceAbilityButton" }, { "BattingOrderButton", "OnClick_BattingAbilitButton" },
+            };
+            for (int i = 0; i < tabs.GetLength(0); i++)
+            {
+                s.Btn("Canvas/SwitchDispButtons/" + tabs[i, 0], controller + "." + tabs[i, 1]);
+            }
         }
-        s.Btn("Canvas/SwitchDispButtons/DispChangeButton", "DispController.OnClick_DispChangeButton " + teamType);
     }
 
     /// <summary>

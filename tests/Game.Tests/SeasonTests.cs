@@ -219,7 +219,9 @@ public class SeasonTests : GameTest
     public void NewSchoolYearPromotesAddsAprilMembersAndOpensScouting()
     {
         NewGameToMain();
-        // The autumn final is not played (semi-final lost); nine on the bench.
+        // The autumn final is not played (semi-final lost); nine on the bench; no candidates yet.
+        GD.ScoutList.Clear();
+        GD.ScoutMemberElapsedTurnList.Clear();
         GD.SubMember2List = GD.ChoseMemberList.Where(id => Db.getMember(id).UnlockTurn > 60).Take(9)
             .Select(id => new MemberData(Db.getMember(id), 0)).ToList();
         List<int> april = GD.ChoseMemberList.Where(id => Db.getMember(id).UnlockTurn == 49).ToList();
