@@ -106,14 +106,9 @@ public static class SceneTable
             s.Img("BackGround", "BackGroung1");
             // The title's own buttons (PolicyButton is one of them, SetButtonList); the terms panel
             // holds the agreement and its two links, the panel shown after Disagree its Back.
-            foreach (string button in new[] { "Policy", "NewGame", "Continue", "MyTeam", "Ranking", "Others", "InputCode", "Debud_BackgroundChange" })
-            {
-                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
-            }
-            foreach (string button in new[] { "PrivacyPolicy", "AppPolicy", "Agree", "Disagree" })
-            {
-                s.Btn("Canvas/PolicyPanel/" + button + "Button", "OnClick_" + button + "Button");
-            }
+            s.Btns("Canvas/", "Policy", "NewGame", "Continue", "MyTeam", "Ranking", "Others", "InputCode",
+                "Debud_BackgroundChange");
+            s.Btns("Canvas/PolicyPanel/", "PrivacyPolicy", "AppPolicy", "Agree", "Disagree");
             s.Btn("Canvas/NeedAgreePanel/BackButton", "OnClick_BackButton");
             s.Btn("Canvas/Confirm/YesButton", "OnClick_YesButton");
             s.Btn("Canvas/Confirm/NoButton", "OnClick_NoButton");
@@ -151,10 +146,7 @@ public static class SceneTable
             s.Count("TutorialImageList", 5);
             // Start does not set the first page, so the scene shows it.
             s.Img("Background", "TutorialImageList0");
-            foreach (string button in new[] { "Prev", "Next", "Close" })
-            {
-                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
-            }
+            s.Btns("Canvas/", "Prev", "Next", "Close");
         },
 
         // Main's member rows get their click triggers from the code (press a row); Main2's rows are
@@ -185,10 +177,7 @@ public static class SceneTable
             s.Obj("MyTeamDetails", "MyTeamDetails");
             AbilityRows(s, "Canvas/MyTeamDetails/MyTeamDetailsField");
             // The three ability pages' tabs and the way back to My Team.
-            foreach (string page in new[] { "Fielder", "Pitcher", "Defence" })
-            {
-                s.Btn("Canvas/MyTeamDetails/" + page + "AbilityButton", "OnClick_" + page + "AbilityButton");
-            }
+            s.Btns("Canvas/MyTeamDetails/", "FielderAbility", "PitcherAbility", "DefenceAbility");
             s.Btn("Canvas/BackButton", "OnClick_BackButton");
         },
 
@@ -320,17 +309,11 @@ public static class SceneTable
                 "ResultImageObj", "ResultTextArea", "NextSceneButton");
             s.At("ResultTextObj", "Canvas/MatchResult/ResultTextArea/ResultTextObj");
             Under(s, "Canvas/SNS/", "SNSHeadTextObj", "FacebookButton", "TwitterButton", "LineButton");
-            foreach (string button in new[] { "OrderSetting", "EnemyTeam", "Match" })
-            {
-                s.Btn("Canvas/BeforeMatch/" + button + "Button", "OnClick_" + button + "Button");
-            }
+            s.Btns("Canvas/BeforeMatch/", "OrderSetting", "EnemyTeam", "Match");
             s.Btn("Canvas/Match/NextButton", "OnCilck_NextButton");
             s.Btn("Canvas/Match/Debug/HideDebugText", "OnClick_HideDebugText");
             s.Btn("Canvas/MatchResult/NextSceneButton", "OnClick_NextSceneButton");
-            foreach (string button in new[] { "Facebook", "Twitter", "Line", "CloseSNS" })
-            {
-                s.Btn("Canvas/SNS/" + button + "Button", "OnClick_" + button + "Button");
-            }
+            s.Btns("Canvas/SNS/", "Facebook", "Twitter", "Line", "CloseSNS");
         },
 
         ["EnemyTeam"] = s =>
@@ -377,10 +360,7 @@ public static class SceneTable
             s.Obj("EndingController", "EndingController", "TextController");
             TextField(s, "Canvas/TextField");
             Under(s, "Canvas/Sns/", "FacebookButton", "TwitterButton", "LineButton");
-            foreach (string button in new[] { "Facebook", "Twitter", "Line", "CloseSNS" })
-            {
-                s.Btn("Canvas/Sns/" + button + "Button", "OnClick_" + button + "Button");
-            }
+            s.Btns("Canvas/Sns/", "Facebook", "Twitter", "Line", "CloseSNS");
         },
 
         ["ExpExchange"] = s =>
@@ -391,18 +371,12 @@ public static class SceneTable
             s.At("UsePreservativeButtonObj", "Canvas/UseButtonsObj/UsePreservativeButtonObj");
             s.At("InfomationTextObj", "Canvas/Infomation/InfomationTextObj");
             // The tabs, each ability row's button with its row number, paging and Back.
-            foreach (string tab in new[] { "FielderAbility", "PitcherAbility", "DefenceAbility" })
-            {
-                s.Btn("Canvas/ExpExchange/ExpExchangeField/" + tab + "Button", "OnClick_" + tab + "Button");
-            }
+            s.Btns("Canvas/ExpExchange/ExpExchangeField/", "FielderAbility", "PitcherAbility", "DefenceAbility");
             for (int i = 1; i <= 8; i++)
             {
                 s.Btn("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + i + "/Button", "OnClick_ExpExchangeButton " + i);
             }
-            foreach (string button in new[] { "PreviousMember", "NextMember", "Back" })
-            {
-                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
-            }
+            s.Btns("Canvas/", "PreviousMember", "NextMember", "Back");
             // The use buttons, then their confirms (the seasoning is store product 3) and the notice.
             s.Btn("Canvas/UseButtonsObj/UseSeasoningButtonObj", "OnClick_UseSeasoningButton");
             s.Btn("Canvas/UseButtonsObj/UsePreservativeButtonObj", "OnClick_UsePreservativeButton");
@@ -439,11 +413,8 @@ public static class SceneTable
             s.Obj("OthersController", "OthersController");
             s.At("Head", "Canvas/Head");
             // Each button at its field's object (Canvas/TitleButton, hidden from Title, among them).
-            foreach (string button in new[] { "BgmOn", "BgmOff", "SeOn", "SeOff", "Help", "Wiki", "Collection", "GodApp1", "GodApp2",
-                "WriteReview", "Questionnaires", "Title", "Back", "Password", "Tutorial" })
-            {
-                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
-            }
+            s.Btns("Canvas/", "BgmOn", "BgmOff", "SeOn", "SeOff", "Help", "Wiki", "Collection", "GodApp1", "GodApp2",
+                "WriteReview", "Questionnaires", "Title", "Back", "Password", "Tutorial");
         },
 
         ["Help"] = s =>
@@ -499,10 +470,7 @@ public static class SceneTable
                 s.Prefab(prefab, new string[0], "Title:Text", "Value:InputField", "Value/Text:Text");
             }
             // The table buttons get their listeners from the code (press them).
-            foreach (string button in new[] { "Update", "UpdateBack", "Back" })
-            {
-                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
-            }
+            s.Btns("Canvas/", "Update", "UpdateBack", "Back");
         },
 
         ["S99_Debug"] = s =>
@@ -512,10 +480,7 @@ public static class SceneTable
             {
                 s.Obj("Canvas/EditArea/" + i + "/InputField", "InputField");
             }
-            foreach (string button in new[] { "Update", "UpdateBack", "Fresh", "AllClear", "Close", "DataEdit" })
-            {
-                s.Btn("Canvas/" + button + "Button", "OnClick_" + button + "Button");
-            }
+            s.Btns("Canvas/", "Update", "UpdateBack", "Fresh", "AllClear", "Close", "DataEdit");
             // The four switches, each an ON and an OFF button (the first without a number).
             for (int i = 1; i <= 4; i++)
             {
@@ -606,10 +571,7 @@ public static class SceneTable
         s.At("InfomationButton", "Canvas/InfomationPanel/InfomationButton");
         // The bottom menu; the back button to Match and the second exchange button sit in
         // BottomBackButton, which the code hides unless the visit is the order setting from Match.
-        foreach (string menu in new[] { "Scout", "Training", "Contribute", "Others" })
-        {
-            s.Btn("Canvas/BottomMenu/" + menu + "Button", "OnClick_" + menu + "Button");
-        }
+        s.Btns("Canvas/BottomMenu/", "Scout", "Training", "Contribute", "Others");
         s.Btn("Canvas/BottomMenu/CoachButton", "OnClick_CoachSelectButton");
         s.Btn("Canvas/BottomMenu/ManagerButton", "OnClick_ManagerSelectButton");
         s.Btn("Canvas/BottomMenu/ExpExchangeButton", "OnClick_ExpExChangeButton");
@@ -791,6 +753,15 @@ public static class SceneTable
                     Wire(button, handler);
                 }
             });
+        }
+
+        /// <summary>The buttons prefix + name + "Button", each calling OnClick_ + name + "Button".</summary>
+        public void Btns(string prefix, params string[] names)
+        {
+            foreach (string name in names)
+            {
+                Btn(prefix + name + "Button", "OnClick_" + name + "Button");
+            }
         }
 
         /// <summary>Fields named field get the object at path.</summary>
