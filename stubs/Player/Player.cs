@@ -195,8 +195,8 @@ public class Player
         Button button = bound.FirstOrDefault(Pressable);
         if (button == null)
         {
-            Debug.LogError("tap " + rest + ": its button " + Engine.PathOf(bound[0].gameObject) + " is "
-                + (bound[0].gameObject.activeInHierarchy ? "disabled" : "hidden"));
+            Button shown = bound.FirstOrDefault(b => b.gameObject.activeInHierarchy);
+            Debug.LogError("tap " + rest + ": its button " + Engine.PathOf((shown ?? bound[0]).gameObject) + " is " + (shown != null ? "disabled" : "hidden"));
             return;
         }
         Debug.Log("tap " + Engine.PathOf(button.gameObject));
