@@ -420,10 +420,7 @@ public static class SceneTable
         ["Help"] = s =>
         {
             s.Obj("HelpController", "HelpController");
-            // Main and Title are the objects Start finds and hides by the previous scene.
-            s.Btn("Canvas/BottomBackAndMainButtons/BackButton", "OnClick_BackButton");
-            s.Btn("Canvas/BottomBackAndMainButtons/Main", "OnClick_BackToMainButton");
-            s.Btn("Canvas/BottomBackAndMainButtons/Title", "OnClick_BackToTitleButton");
+            BackAndMainButtons(s);
         },
 
         ["Collection"] = s =>
@@ -441,11 +438,8 @@ public static class SceneTable
                 s.At(panel + "TabImage", "Canvas/" + tab);
                 s.Btn("Canvas/" + tab, "OnClick_" + tab);
             }
-            // Main and Title are the fields' objects, hidden by the previous scene; the items'
-            // buttons get their listeners from the code (press them).
-            s.Btn("Canvas/BottomBackAndMainButtons/BackButton", "OnClick_BackButton");
-            s.Btn("Canvas/BottomBackAndMainButtons/Main", "OnClick_BackToMainButton");
-            s.Btn("Canvas/BottomBackAndMainButtons/Title", "OnClick_BackToTitleButton");
+            // The items' buttons get their listeners from the code (press them).
+            BackAndMainButtons(s);
             // Only the player list scrolls; its bar is a child of the Member panel.
             s.Obj("Canvas/Member/Scrollbar", "Scrollbar");
             s.Prefab("DataPrefab", new[] { "Button", "Image" }, "Name:Text", "BackImage:Image", "BackImage/Image:Image", "Frame2:Image");
@@ -610,6 +604,18 @@ public static class SceneTable
                 s.Btn("Canvas/SwitchDispButtons/" + tabs[i, 0], controller + "." + tabs[i, 1]);
             }
         }
+    }
+
+    /// <summary>
+    /// Help's and Collection's way back to Others, Main and Title; Main and Title are the objects
+    /// Start hides by the previous scene.
+    /// </summary>
+    static void BackAndMainButtons(Scene s)
+    {
+        const string path = "Canvas/BottomBackAndMainButtons/";
+        s.Btn(path + "BackButton", "OnClick_BackButton");
+        s.Btn(path + "Main", "OnClick_BackToMainButton");
+        s.Btn(path + "Title", "OnClick_BackToTitleButton");
     }
 
     /// <summary>
