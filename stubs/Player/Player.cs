@@ -198,6 +198,12 @@ public class Player
             Debug.LogError("tap " + rest + ": its button " + Engine.PathOf((shown ?? bound[0]).gameObject) + " is " + (shown != null ? "disabled" : "hidden"));
             return;
         }
+        GameObject cover = CoverOver(button.gameObject);
+        if (cover != null)
+        {
+            Debug.LogError("tap " + rest + ": its button " + Engine.PathOf(button.gameObject) + " is covered by " + Engine.PathOf(cover));
+            return;
+        }
         Debug.Log("tap " + Engine.PathOf(button.gameObject));
         Guard(() => button.onClick.Invoke());
         Settle();
@@ -212,6 +218,17 @@ public class Player
     private static bool Pressable(Button button)
     {
         return button.gameObject.activeInHierarchy && button.interactable && button.enabled;
+    }
+
+    // The covering panel shown over go, if go is not inside it: the panel takes the click.
+    private static GameObject CoverOver(GameObject go)
+    {
+        return SceneTable.Covers.FirstOrDefault(cover => cover && cover.activeInHierarchy && !Inside(go.transform, cover.transform));
+    }
+
+    private static bool Inside(Transform t, Transform panel)
+    {
+        return t != null && (t == panel || Inside(t.parent, panel));
     }
 
     // The tap that clicks the button: its first wired call, by method alone where that names no
@@ -235,6 +252,12 @@ public class Player
             return;
         }
         GameObject go = found.gameObject;
+        GameObject cover = CoverOver(go);
+        if (cover != null)
+        {
+            Debug.LogError("press " + path + ": it is covered by " + Engine.PathOf(cover));
+            return;
+        }
         Debug.Log("press " + path);
         Button button = (Button)go.Existing(typeof(Button));
         if (button != null && !Pressable(button))

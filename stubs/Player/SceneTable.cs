@@ -30,11 +30,18 @@ public static class SceneTable
         {
             return false;
         }
+        Covers.Clear();
         Scene scene = new Scene(sceneName);
         build(scene);
         scene.Finish();
         return true;
     }
+
+    /// <summary>
+    /// The panels of the loaded scene that the scene file draws over the whole screen: while one is
+    /// shown it takes every click outside it.
+    /// </summary>
+    public static readonly List<GameObject> Covers = new List<GameObject>();
 
     // ------------------------------------------------------------------------------------------
     // String fields, by field name (the same name means the same thing in every class).
@@ -110,6 +117,9 @@ public static class SceneTable
                 "Debud_BackgroundChange");
             s.Btns("Canvas/PolicyPanel/", "PrivacyPolicy", "AppPolicy", "Agree", "Disagree");
             s.Btn("Canvas/NeedAgreePanel/BackButton", "OnClick_BackButton");
+            // Both terms panels are drawn over the whole screen until the terms are agreed.
+            s.Cover("Canvas/PolicyPanel");
+            s.Cover("Canvas/NeedAgreePanel");
             s.Btn("Canvas/Confirm/YesButton", "OnClick_YesButton");
             s.Btn("Canvas/Confirm/NoButton", "OnClick_NoButton");
         },
@@ -768,6 +778,12 @@ public static class SceneTable
             {
                 Btn(prefix + name + "Button", "OnClick_" + name + "Button");
             }
+        }
+
+        /// <summary>The panel at path covers the whole screen (Covers).</summary>
+        public void Cover(string path)
+        {
+            Covers.Add(Node(path));
         }
 
         /// <summary>Fields named field get the object at path.</summary>

@@ -17,8 +17,12 @@ public class NewGameTests : GameTest
         // No save yet: Continue is not pressable.
         Assert.Contains("Canvas/ContinueButton: [button] disabled", first);
 
-        List<string> urls = Lines(Do("tap OnClick_PolicyButton", "tap OnClick_PrivacyPolicyButton", "tap OnClick_AppPolicyButton"));
-        Assert.Contains("[url] http://apps.example/kiyaku/", urls);
+        // The terms panel covers the title's buttons until the terms are agreed.
+        string covered = Do("tap OnClick_NewGameButton", "press Canvas/NewGameButton", "tap OnClick_PolicyButton", "tap DebugController.OnClick_DebugButton");
+        Assert.Equal(4, Lines(covered).Count(l => l.EndsWith("is covered by Canvas/PolicyPanel")));
+        Assert.DoesNotContain("[scene]", covered);
+
+        List<string> urls = Lines(Do("tap OnClick_PrivacyPolicyButton", "tap OnClick_AppPolicyButton"));
         Assert.Contains("[url] http://www.example/policy/index.html", urls);
         Assert.Contains("[url] http://apps.example/kiyaku/oreno9/", urls);
 
@@ -27,6 +31,7 @@ public class NewGameTests : GameTest
         string disagreed = Do("show");
         Assert.Contains("Canvas/NeedAgreePanel/BackButton", disagreed);
         Assert.DoesNotContain("Canvas/PolicyPanel", disagreed);
+        Assert.Contains("Canvas/OthersButton is covered by Canvas/NeedAgreePanel", Do("tap OnClick_OthersButton"));
         string refused = Do("tap OnClick_AgreeButton", "tap OnClick_DisagreeButton");
         Assert.Contains("Canvas/PolicyPanel/AgreeButton is hidden", refused);
         Assert.Contains("Canvas/PolicyPanel/DisagreeButton is hidden", refused);
@@ -36,10 +41,12 @@ public class NewGameTests : GameTest
         Do("tap OnClick_AgreeButton");
         Assert.DoesNotContain("Canvas/PolicyPanel", Do("show"));
         Assert.Contains("is hidden", Do("tap OnClick_BackButton"));
+        Assert.Contains("[url] http://apps.example/kiyaku/", Lines(Do("tap OnClick_PolicyButton")));
         Restart();
         string second = Do("wait 3", "show");
         Assert.DoesNotContain("Canvas/PolicyPanel", second);
         Assert.Contains("Canvas/ContinueButton: [button] disabled", second);
+        Assert.Contains("[scene] Opening", Do("tap OnClick_NewGameButton"));
     }
 
     [Fact]
