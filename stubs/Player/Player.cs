@@ -223,12 +223,7 @@ public class Player
     // The covering panel shown over go, if go is not inside it: the panel takes the click.
     private static GameObject CoverOver(GameObject go)
     {
-        return SceneTable.Covers.FirstOrDefault(cover => cover && cover.activeInHierarchy && !Inside(go.transform, cover.transform));
-    }
-
-    private static bool Inside(Transform t, Transform panel)
-    {
-        return t != null && (t == panel || Inside(t.parent, panel));
+        return SceneTable.Covers.FirstOrDefault(cover => cover && cover.activeInHierarchy && !Engine.Tree(cover).Contains(go));
     }
 
     // The tap that clicks the button: its first wired call, by method alone where that names no
