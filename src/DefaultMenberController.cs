@@ -243,6 +243,29 @@ public class DefaultMenberController : MonoBehaviour {
 				limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.SubMember1List[index-1]);
 			}
 			break;
+		case 3:
+			position = SingletonMonoBehaviour<GameData>.Instance.SubMember2List[index-1].Position;
+			grade = SingletonMonoBehaviour<GameData>.Instance.SubMember2List[index-1].Grade;
+			switch(grade){
+			case 1:
+				Kakusei = 1;
+				break;
+			case 2:
+				Kakusei = 1;
+				break;
+			case 3:
+				Kakusei = 2;
+				break;
+			}
+			SingletonMonoBehaviour<GameData>.Instance.SubMember2List[index-1] = new MemberData(targetMember, Kakusei);
+			SingletonMonoBehaviour<GameData>.Instance.SubMember2List[index-1].Position = position;
+			SingletonMonoBehaviour<GameData>.Instance.SubMember2List[index-1].Grade = grade;
+
+			// 開始時覚醒を再現
+			for(int j=0;j<Kakusei;j++){
+				limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.SubMember2List[index-1]);
+			}
+			break;
 		}
 
 		// This runs after the replacement, so the ace is recorded in the collection and the
@@ -267,7 +290,7 @@ public class DefaultMenberController : MonoBehaviour {
 	/// 選手図鑑に使用される値をセットする
 	/// </summary>
 	private void SetMemeberCollectionData(){
-		for (int i=0; i < 3; i++) {
+		for (int i=0; i < 4; i++) {
 			List<MemberData> memberList = new List<MemberData> ();
 			switch (i) {
 			case 0:
@@ -278,6 +301,9 @@ public class DefaultMenberController : MonoBehaviour {
 				break;
 			case 2:
 				memberList = SingletonMonoBehaviour<GameData>.Instance.SubMember1List;
+				break;
+			case 3:
+				memberList = SingletonMonoBehaviour<GameData>.Instance.SubMember2List;
 				break;
 			}
 			for (int j=0; j < memberList.Count; j++) {

@@ -226,6 +226,18 @@ public class NewGameTests : GameTest
         // The next row tap asks again.
         Assert.Contains("Canvas/Accept/AcceptYesNutton", Do("tap OnClick_FieldMemberRow 9", "show"));
         Assert.Equal(squad, Squad());
+
+        // A member on the bench can be chosen as the ace too.
+        MemberEntity entity = Db.MemberList.First(e => squad.All(serial => Db.getMember(serial).MemberId != e.MemberId));
+        MemberData bench = new MemberData(entity, 0);
+        bench.Grade = 3;
+        bench.Position = 11;
+        GD.SubMember2List.Add(bench);
+        Do("tap OnClick_NoButton", "tap OnClick_BenchMemberRow 1", "tap OnClick_YesButton");
+        MemberData ace = GD.SubMember2List[0];
+        Assert.Equal(new[] { entity.SerialId, 3, 11 }, new[] { ace.SerialId, ace.Grade, ace.Position });
+        Assert.True(bench.StatusList.Sum() < ace.StatusList.Sum());
+        Assert.True(GD.MemberCollectionList[entity.MemberId - 1]);
     }
 
     // --- helpers ------------------------------------------------------------------------------
