@@ -404,39 +404,38 @@ public class DeleteMemberController : MonoBehaviour
                 // takes over the position of the member it replaces, not its own.
                 position = listFielderStatus[deleteIndex2 - 1].Position;
 
-                // The whole waiting list is deep-copied and element 10 is taken, so the roster
-                // gets its own object rather than one shared with the waiting list. Index 10
-                // assumes ten second-string members come before the cut member appended at the
-                // end.
-                listFielderStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[10];
+                // The whole waiting list is deep-copied and its last element, the cut member
+                // appended at the end, is taken, so the roster gets its own object rather than one
+                // shared with the waiting list.
+                listFielderStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
 
 
                 listFielderStatus[deleteIndex2 - 1].Position = position;
 
                 //戦力外選手を消す
-                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[10]);
+                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1]);
                 break;
             //投手【はい】ボタン押下
             case 1:
                 position = listPitcherStatus[deleteIndex2 - 1].Position;
 
-                listPitcherStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[10];
+                listPitcherStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
 
                 listPitcherStatus[deleteIndex2 - 1].Position = position;
 
                 //戦力外選手を消す
-                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[10]);
+                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1]);
                 break;
             //サブ【はい】ボタン押下
             case 2:
                 position = listSubStatus[deleteIndex2 - 1].Position;
 
-                listSubStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[10];
+                listSubStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
 
                 listSubStatus[deleteIndex2 - 1].Position = position;
 
                 //戦力外選手を消す
-                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[10]);
+                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1]);
 
                 break;
             //待機【はい】ボタン押下  
@@ -915,15 +914,15 @@ public class DeleteMemberController : MonoBehaviour
             {
                 //野手
                 case 0:
-                    maxMember = (SingletonMonoBehaviour<GameData>.Instance).FielderList.Count;
+                    maxMember = (deleteType == 0 ? SingletonMonoBehaviour<GameData>.Instance.FielderList : SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList).Count;
                     break;
                 //投手
                 case 1:
-                    maxMember = (SingletonMonoBehaviour<GameData>.Instance).PitcherList.Count;
+                    maxMember = (deleteType == 0 ? SingletonMonoBehaviour<GameData>.Instance.PitcherList : SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList).Count;
                     break;
                 //サブ
                 case 2:
-                    maxMember = (SingletonMonoBehaviour<GameData>.Instance).SubMember1List.Count;
+                    maxMember = (deleteType == 0 ? SingletonMonoBehaviour<GameData>.Instance.SubMember1List : SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List).Count;
                     break;
                 //待機
                 default:
@@ -1006,9 +1005,6 @@ public class DeleteMemberController : MonoBehaviour
 
     public void OnClick_FieldMemberRow(int num)
     {
-        (SingletonMonoBehaviour<SoundManager>.Instance).PlaySE("se_click",0f);
-        // Only the fielder row plays a sound here. Selecting any row also plays a click in
-        // SetLabelColor.
         OnClick_MemberRow(0, num);
     }
 

@@ -213,6 +213,16 @@ public class SeasonTests : GameTest
         Assert.Equal(10, GD.SubMember2List.Count);
         Assert.Equal(extra[11].SerialId, GD.FielderList[0].SerialId);
         Assert.Equal(fielder.Position, GD.FielderList[0].Position);
+
+        // With five on the bench, the newcomer appended after them takes the chosen pitcher's place.
+        GD.SubMember2List.RemoveRange(5, 5);
+        MemberData newcomer = new MemberData(Db.getMember(GD.ChoseMemberList[12]), 0);
+        GD.DeleteMemberList.Add(newcomer);
+        ContinueAt(1);
+        Do("tap OnClick_PitcherMemberRow 1", "tap OnClick_YesButton");
+        Assert.Equal("Main", Engine.SceneName);
+        Assert.Equal(newcomer.SerialId, GD.PitcherList[0].SerialId);
+        Assert.Equal(5, GD.SubMember2List.Count);
     }
 
     [Fact]
