@@ -204,21 +204,22 @@ public class EnemyTeamController : MonoBehaviour {
         int maxCount = 0;
         switch (type) {
             case 0:
-                maxCount = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count;
+                maxCount = this.fielderList.Count;
                 break;
             case 1:
-                maxCount = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
+                maxCount = this.pitcherList.Count;
                 break;
             case 2:
-                maxCount = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
+                maxCount = this.subList.Count;
                 break;
             case 3:
                 maxCount = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count;
                 break;
         }
 
-        // A click is only handled if its row number falls within the player's list size for that
-        // group.
+        // A click is only handled if its row number falls within the opposing team's list size for
+        // that group. Bench rows are checked against the player's bench, and SetLabelColor never
+        // highlights them.
         if (num <= maxCount) {
             this.ResetMemberSelect();
             this.SetLabelColor(type, num, true);

@@ -130,6 +130,11 @@ public class SeasonTests : GameTest
         screen = Do("tap OnClick_EnemyTeamButton", "tap OnClick_FieldMemberRow 2", "tap OnClick_BenchMemberRow 1", "show");
         Assert.Equal("EnemyTeam", Engine.SceneName);
         Assert.Contains("Canvas/RightInfoField/Member/Name: 若葉02", screen);
+        // The opponent's fifth sub, while the own team has one sub fewer.
+        MemberData sub = GD.SubMember1List[4];
+        GD.SubMember1List.RemoveAt(4);
+        Assert.Contains("Canvas/RightInfoField/Member/Name: 若葉17", Do("tap OnClick_SubMemberRow 5", "show"));
+        GD.SubMember1List.Add(sub);
         Do("tap EnemyTeamController.OnClick_BackButton");
         // Order setting opens Main without its menu; Back returns to the match.
         WaitOneRealSecond();
