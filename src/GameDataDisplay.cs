@@ -396,6 +396,18 @@ public class GameDataDisplay {
 					break;
 				}
 
+				// A row past the member count gets its name and position blanked too, so no text of
+				// an earlier, longer list stays on it.
+				if (nameObj == null) {
+					string[] statusPaths = { "Fielder/FielderStatus/", "Pitcher/PitcherStatus/", "Sub/SubStatus/", "Bench/BenchStatus/" };
+					foreach (string column in new string[] { "/Name", "/Position" }) {
+						GameObject emptyObj = GameObject.Find ("Canvas/MemberField/Member/" + statusPaths [i] + (j + 1) + column);
+						if (emptyObj != null) {
+							emptyObj.GetComponent<Text> ().text = string.Empty;
+						}
+					}
+				}
+
                 // Column counts per display type: fielder 6, pitcher 9, defence 7, batting order
                 // 3. These must match the cases in SetMemberData.
                 int displayDataCount = 0;

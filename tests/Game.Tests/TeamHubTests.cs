@@ -236,6 +236,8 @@ public class TeamHubTests : GameTest
         // The third pitcher's row now holds a member and opens it; the emptied sub row is locked.
         Assert.Equal(Db.getMember(GD.PitcherList[2].SerialId).Name, Value(output, "Canvas/RightInfoField/Member/Name"));
         Assert.Contains(Sub + "1: the button is disabled", Do("press " + Sub + "1"));
+        // Its name and position are blanked with its values.
+        Assert.Equal("", Value(output, Sub + "1/Name") + Value(output, Sub + "1/Position"));
         Assert.DoesNotContain("[exception]", output);
 
         // Main2 the same (its rows are the scene's buttons).
