@@ -659,7 +659,6 @@ public class MyTeamController : MonoBehaviour {
     public void OnClick_FieldMemberRow(int num)
     {
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
         OnClick_MemberRow(0, num);
 
     }
@@ -668,7 +667,6 @@ public class MyTeamController : MonoBehaviour {
     public void OnClick_PitcherMemberRow(int num)
     {
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
         OnClick_MemberRow(1, num);
 
     }
@@ -677,7 +675,6 @@ public class MyTeamController : MonoBehaviour {
     public void OnClick_SubMemberRow(int num)
     {
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
         OnClick_MemberRow(2, num);
 
     }
@@ -686,7 +683,6 @@ public class MyTeamController : MonoBehaviour {
     public void OnClick_BenchMemberRow(int num)
     {
 
-        SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
         OnClick_MemberRow(3, num);
 
     }
