@@ -111,7 +111,6 @@ public class GameData : SingletonMonoBehaviour<GameData>
     public GameData()
     {
         // Every list starts empty, so Save can run before Load without null lists.
-        // MemberCollectionList is not created here and stays null until Load sets it.
         FielderList = new List<MemberData>();
         PitcherList = new List<MemberData>();
         SubMember1List = new List<MemberData>();
@@ -126,6 +125,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         CoachList = new List<bool>();
         ManagerList = new List<bool>();
         EventResult = new List<bool>();
+        MemberCollectionList = new List<bool>();
         CoachCollectionList = new List<bool>();
         ManagerCollectionList = new List<bool>();
         TitleCollectionList = new List<bool>();

@@ -27,5 +27,8 @@ public class StartTests : GameTest
 
         Assert.DoesNotContain("Canvas/PolicyPanel", Do("wait 3", "show"));
         Assert.True(GD.ConsentPolicy);
+
+        // Game data not loaded yet can be saved too.
+        new GameData().Save();
     }
 }
