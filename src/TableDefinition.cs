@@ -76,15 +76,16 @@ public class TableDefinition : MonoBehaviour
         // XmlからDB情報を取得する
         TableList = new List<Table>();
 
-        // Reads only the first Tables element; each child is a table and each grandchild a column.
-        // Missing name or type attributes throw.
-        foreach (XmlElement elem in xmlDoc.GetElementsByTagName("Tables")[0].ChildNodes)
+        // Reads only the first Tables element; each child element is a table and each grandchild
+        // element a column, so comments between them are passed over. Missing name or type
+        // attributes throw.
+        foreach (XmlElement elem in xmlDoc.GetElementsByTagName("Tables")[0].SelectNodes("*"))
         {
             // テーブル単位の処理
             var table = new Table();
             table.Name = elem.Attributes["name"].Value;
 
-            foreach (XmlElement elem2 in elem.ChildNodes)
+            foreach (XmlElement elem2 in elem.SelectNodes("*"))
             {
                 // カラム単位の処理
                 var column = new Column();
