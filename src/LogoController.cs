@@ -64,7 +64,15 @@ public class LogoController : MonoBehaviour
         () =>
         {
             string destName = UsualScenesName;
-            SceneUtil.SceneChange(destName);
+            string destBgm = UsualScenesBgm;
+            // 初回起動時は初回起動用のシーンへ
+            SingletonMonoBehaviour<GameData>.Instance.Load();
+            if (SingletonMonoBehaviour<GameData>.Instance.IsFirstPlay)
+            {
+                destName = FirstBootScenesName;
+                destBgm = FirstBootScenesBgm;
+            }
+            SceneUtil.SceneChange(destName, destBgm, FadePeriod, Color.white);
         },
         null);
     }

@@ -7,6 +7,8 @@ public class StartTests : GameTest
     {
         string screen = Do("wait 3", "show");
 
+        // The first boot goes to the first-boot scene with its BGM.
+        Assert.Contains("[sound] bgm Sound/bgm_title", screen);
         Assert.Contains("[screen] Title", screen);
         Assert.Contains("Canvas/PolicyPanel", screen);
         Assert.Contains("Canvas/ContinueButton: [button] disabled", screen);
