@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -93,11 +92,11 @@ public class DebugController : MonoBehaviour
     {
         GameData.Instance.Debug_LastScore = true;
         Infomation2.text = "有効化しました。";
-        if (Input1.text != null)
+        // Empty or non-numeric text keeps the number set before.
+        int num;
+        if (int.TryParse(Input1.text, out num))
         {
-            // Convert.ToInt32 throws FormatException on empty or non-numeric text, so the flag is
-            // already set before a failed parse.
-            GameData.Instance.Debug_LastScoreNum = Convert.ToInt32(Input1.text);
+            GameData.Instance.Debug_LastScoreNum = num;
         }
     }
 
@@ -112,9 +111,10 @@ public class DebugController : MonoBehaviour
     public void OnClick_EventTriggerONButton4()
     {
         GameData.Instance.Debug_LastTeamPower = true;
-        if (Input2.text != null)
+        int num;
+        if (int.TryParse(Input2.text, out num))
         {
-            GameData.Instance.Debug_LastTeamPowerNum = Convert.ToInt32(Input2.text);
+            GameData.Instance.Debug_LastTeamPowerNum = num;
         }
         Infomation2.text = "有効化しました。";
     }
@@ -176,25 +176,27 @@ public class DebugController : MonoBehaviour
             GameObject obj = GameObject.Find("Canvas/EditArea/" + (i + 1) + "/InputField/");
             InputField inputField = obj.GetComponent<InputField>();
 
-            // This path does not save; only the update-and-back handler calls Save.
-            if (inputField.text != null)
+            // This path does not save; only the update-and-back handler calls Save. A row whose
+            // text is empty or not a number is left as it was.
+            int value;
+            if (int.TryParse(inputField.text, out value))
             {
                 switch (i)
                 {
                     case 0:
-                        GameData.Instance.Turn = Convert.ToInt32(inputField.text);
+                        GameData.Instance.Turn = value;
                         break;
                     case 1:
-                        GameData.Instance.Ticket = Convert.ToInt32(inputField.text);
+                        GameData.Instance.Ticket = value;
                         break;
                     case 2:
-                        GameData.Instance.Point = Convert.ToInt32(inputField.text);
+                        GameData.Instance.Point = value;
                         break;
                     case 3:
-                        GameData.Instance.Debug_LastScoreNum = Convert.ToInt32(inputField.text);
+                        GameData.Instance.Debug_LastScoreNum = value;
                         break;
                     case 4:
-                        GameData.Instance.Debug_LastTeamPowerNum = Convert.ToInt32(inputField.text);
+                        GameData.Instance.Debug_LastTeamPowerNum = value;
                         break;
 
                 }
@@ -210,24 +212,29 @@ public class DebugController : MonoBehaviour
             GameObject obj = GameObject.Find("Canvas/EditArea/" + (i + 1) + "/InputField/");
             InputField inputField = obj.GetComponent<InputField>();
 
-            // Every row is parsed with no text check, so one empty input throws before Save and
-            // the scene change.
+            // A row whose text is empty or not a number is left as it was, so Save and the scene
+            // change still follow.
+            int value;
+            if (!int.TryParse(inputField.text, out value))
+            {
+                continue;
+            }
             switch (i)
             {
                 case 0:
-                    GameData.Instance.Turn = Convert.ToInt32(inputField.text);
+                    GameData.Instance.Turn = value;
                     break;
                 case 1:
-                    GameData.Instance.Ticket = Convert.ToInt32(inputField.text);
+                    GameData.Instance.Ticket = value;
                     break;
                 case 2:
-                    GameData.Instance.Point = Convert.ToInt32(inputField.text);
+                    GameData.Instance.Point = value;
                     break;
                 case 3:
-                    GameData.Instance.Debug_LastScoreNum = Convert.ToInt32(inputField.text);
+                    GameData.Instance.Debug_LastScoreNum = value;
                     break;
                 case 4:
-                    GameData.Instance.Debug_LastTeamPowerNum = Convert.ToInt32(inputField.text);
+                    GameData.Instance.Debug_LastTeamPowerNum = value;
                     break;
             }
         }
