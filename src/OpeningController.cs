@@ -85,10 +85,13 @@ public class OpeningController : MonoBehaviour
   {
     // ボタンを押せなくする
     SkipButton.interactable = false;
+    // 画面タップでのシーン移行も抑止する
+    lockFlg = true;
 
     // シーン移行
     SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0.0f);
-    // The button is disabled first, so repeated presses start only one transition.
+    // The button is disabled and the tap locked first, so repeated presses or a tap start only
+    // one transition.
     SceneUtil.SceneChange(DefaultMemberScenesName, 0.2f, Color.black);
   }
 }
