@@ -215,7 +215,7 @@ public class TrainingController : MonoBehaviour {
 				break;
 			//DL
 			case 47:
-				if (SingletonMonoBehaviour<GameData>.Instance.EventResult[2])
+				if (SingletonMonoBehaviour<GameData>.Instance.EventResult[4])
 				{
 					eventFlg = true;
 				}
@@ -264,7 +264,7 @@ public class TrainingController : MonoBehaviour {
 				break;
 			//DL
 			case 95:
-				if (SingletonMonoBehaviour<GameData>.Instance.EventResult[9])
+				if (SingletonMonoBehaviour<GameData>.Instance.EventResult[11])
 				{
 					eventFlg = true;
 				}

@@ -356,9 +356,8 @@ public class TrainingNextScenesProcess : MonoBehaviour {
                 }
                 break;
 			case 47:
-				// Reads the same flag as turn 18 (index 2); index 4 is not read anywhere in this
-				// method.
-				if (SingletonMonoBehaviour<GameData>.Instance.EventResult[2])
+				// Reads the turn-19 win (index 4), as each turn reads the match before it.
+				if (SingletonMonoBehaviour<GameData>.Instance.EventResult[4])
 				{
 					proceedToEvent = true;
 				}
@@ -400,9 +399,8 @@ public class TrainingNextScenesProcess : MonoBehaviour {
 				}
 				break;
 			case 95:
-				// Reads the same flag as turn 66 (index 9); index 11 is not read anywhere in this
-				// method.
-				if (SingletonMonoBehaviour<GameData>.Instance.EventResult[9])
+				// Reads the turn-67 win (index 11), as each turn reads the match before it.
+				if (SingletonMonoBehaviour<GameData>.Instance.EventResult[11])
 				{
 					proceedToEvent = true;
 				}

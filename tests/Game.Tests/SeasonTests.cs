@@ -114,6 +114,16 @@ public class SeasonTests : GameTest
     public void AutumnFinalIsPlayedThenTheNewSchoolYearEventFollows()
     {
         NewGameToMain();
+        // The autumn semi-finals follow the summer finals: turn 47 reads the turn-19 win, 95 the turn-67 win.
+        GD.EventResult[4] = true;
+        ContinueAt(47);
+        Train();
+        Assert.Equal("Match", Engine.SceneName);
+        GD.EventResult[11] = true;
+        ContinueAt(95);
+        Train();
+        Assert.Equal("Match", Engine.SceneName);
+
         // Won the autumn semi-final (turn 47), so the turn-48 final is played.
         GD.EventResult[5] = true;
         ContinueAt(48);
