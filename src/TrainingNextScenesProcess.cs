@@ -223,8 +223,8 @@ public class TrainingNextScenesProcess : MonoBehaviour {
 
             int randomValue = Random.Range(1, 101);
             // Random.Range with int arguments excludes the upper bound, so the value is 1 to 100:
-            // 41 to 100 (40%) is a normal turn and 1 to 60 (60%) is a random event.
-            if (60 < randomValue) {
+            // 41 to 100 (60%) is a normal turn and 1 to 40 (40%) is a random event.
+            if (40 < randomValue) {
 
                 gDU.SetRot();
 

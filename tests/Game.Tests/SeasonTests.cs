@@ -95,7 +95,7 @@ public class SeasonTests : GameTest
         StopBarOutside();
         int point = GD.Point;
         int stats = TotalStats();
-        // The roll after a turn without scheduled rows: 1..60 is a random event.
+        // The roll after a turn without scheduled rows: 1..40 is a random event.
         Random.InitState(3);
         Do("wait 1", "click");
         Assert.Equal("Event", Engine.SceneName);
@@ -107,6 +107,15 @@ public class SeasonTests : GameTest
         Assert.Contains(got + "ポイント獲得。", screens);
         Assert.Contains("Canvas/MemberImageObj: Sprites/Common/Member/", screens);
         Assert.Equal(2, GD.Turn);
+        Assert.False(GD.IsRandomEvent);
+
+        // A roll of 41..60 is a normal turn.
+        Do("tap OnClick_TrainingButton", "tap OnClick_TrainingA1Button", "tap OnClick_TrainingA2Button");
+        StopBarOutside();
+        Random.InitState(1);
+        Do("wait 1", "click");
+        Assert.Equal("Main", Engine.SceneName);
+        Assert.Equal(3, GD.Turn);
         Assert.False(GD.IsRandomEvent);
     }
 
