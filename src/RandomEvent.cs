@@ -358,6 +358,8 @@ public class RandomEvent {
                             ajustStatus = limitStatus - currentStatus;
                             upCnt++;
                         }
+                    } else {
+                        continue;
                     }
                 } else {
 

@@ -463,6 +463,8 @@ public class SeasonTests : GameTest
             GD.FielderList[i].Rot = 1;
         }
         List<int> rotten = new List<int>(GD.FielderList[0].StatusList);
+        // Random events fall on the rotten first fielder.
+        GD.Debug_RandomEventFielder1 = true;
         Random.InitState(2);
         for (int turn = 1; turn < 7; turn++)
         {
