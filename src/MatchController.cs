@@ -1661,8 +1661,8 @@ public class MatchController : MonoBehaviour {
 				}
 				int tmp3rdCountNum = 0;
 				// memberFindFlg is shared across the three lists, so a required member found in
-				// any of them counts. Within one list, the search stops at the first required
-				// member not yet found.
+				// any of them counts. Only in the last list does the search stop at the first
+				// required member not yet found, as the combination then fails anyway.
 				foreach (int _goodMatchId in goodMatchMemberId) {
 					foreach (MemberData tmp2 in itrList) {
 						MemberEntity memberEntitiy = SingletonMonoBehaviour<DbData>.Instance.getMember(tmp2.SerialId);
@@ -1671,7 +1671,7 @@ public class MatchController : MonoBehaviour {
 							memberFindFlg [tmp3rdCountNum] = true;
 						}
 					}
-					if (!memberFindFlg [tmp3rdCountNum]) {
+					if (!memberFindFlg [tmp3rdCountNum] && i == 2) {
 						break;
 					}
 					tmp3rdCountNum++;

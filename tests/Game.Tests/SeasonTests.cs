@@ -432,6 +432,14 @@ public class SeasonTests : GameTest
         int[] hitting = TeamPowers(2);
         Assert.True(plain[0] < hitting[0]);
         Assert.Equal(plain[1], hitting[1]);
+
+        // 黄金バッテリー needs member 12, here a pitcher, before member 16, here a fielder.
+        GD.PitcherList[0] = new MemberData(Db.MemberList.First(e => e.MemberId == 12), 0) { Position = GD.PitcherList[0].Position };
+        GD.FielderList[1] = new MemberData(Db.MemberList.First(e => e.MemberId == 16), 0) { Position = GD.FielderList[1].Position };
+        Random.InitState(2);
+        Do("scene Match");
+        WaitOneRealSecond();
+        Assert.Contains("黄金バッテリーを発動！", Do("tap OnClick_MatchButton", "show"));
     }
 
     [Fact]
