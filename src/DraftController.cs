@@ -695,6 +695,7 @@ public class DraftController : MonoBehaviour
 			MemberData member = targetList[SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex];
 		    draftMember = member;
 			draftMemberName = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).Name;
+			draftMemberMemberId = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).MemberId;
 		}
 		int totalFieldPower = gdc.getFielderTotalPower(draftMember);
 		int totalPitcherPower = gdc.getPitcherTotalPower(draftMember);

@@ -320,6 +320,9 @@ public class SeasonTests : GameTest
         ContinueAt(116, 14);
         PickThirdYear();
         Do("tap DraftController.OnClick_YesButton");
+        // A restart after the pick still knows the player.
+        Restart();
+        Do("wait 3", "tap OnClick_ContinueButton");
         ReadUntil("Canvas/ConfirmUpdateMemberObj/ConfirmUpdateMemberText: " + entity.Name + "はすでに登録されています。");
         Do("tap OnClick_UpdateMemberButtonYes");
         Assert.Equal(third.SerialId, GD.MyTeamFielderList[0].SerialId);
