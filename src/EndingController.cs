@@ -96,7 +96,7 @@ public class EndingController : MonoBehaviour
                 if (!SingletonMonoBehaviour<GameData>.Instance.IsGetLastBonus)
                 {
                     // セーブデータ更新
-                    SingletonMonoBehaviour<GameData>.Instance.Point = this.bonusPoint + SingletonMonoBehaviour<GameData>.Instance.SnsBonusPoint;
+                    SingletonMonoBehaviour<GameData>.Instance.Point += this.bonusPoint + SingletonMonoBehaviour<GameData>.Instance.SnsBonusPoint;
                     SingletonMonoBehaviour<GameData>.Instance.Ticket += this.bonusLotteryTickets;
                     SingletonMonoBehaviour<GameData>.Instance.IsGetLastBonus = true;
                     SingletonMonoBehaviour<GameData>.Instance.Save();

@@ -393,7 +393,7 @@ public class GameDataUpdate
     /// 引き継ぎデータ
     /// Leaves the save ready for the next game: turn 0 and NewGame, so Title's New Game starts
     /// without the overwrite question and Continue is off. Ticket always carries over. Argument 0
-    /// (after the ending) keeps Point, which the ending has just set to the bonus; any other
+    /// (after the ending) keeps Point, to which the ending has just added the bonus; any other
     /// argument (a running game given up from Title) drops the game's points.
     /// </summary>
     public void TakeOverData(int type)

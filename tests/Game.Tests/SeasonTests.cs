@@ -355,6 +355,8 @@ public class SeasonTests : GameTest
         SetAllStats(999);
         GD.LastScoreBalseValue = 10000;
         GD.LastScoreAchievementList[0] = 2;
+        // The points held are kept; the bonus is added to them.
+        GD.Point = 100;
         int ticket = GD.Ticket;
         StringWriter startUp = new StringWriter();
         TextWriter console = Debug.Out;
@@ -386,7 +388,7 @@ public class SeasonTests : GameTest
         Assert.Equal("Title", Engine.SceneName);
         Restart();
         Assert.Contains("Canvas/ContinueButton: [button] disabled", Do("wait 3", "show"));
-        Assert.Equal(250, GD.Point);
+        Assert.Equal(100 + 250, GD.Point);
         Assert.Equal(ticket + 3, GD.Ticket);
         Assert.Equal(0, GD.Turn);
         Assert.True(GD.IsShereEndingLine);
