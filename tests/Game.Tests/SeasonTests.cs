@@ -95,7 +95,7 @@ public class SeasonTests : GameTest
         StopBarOutside();
         int point = GD.Point;
         int stats = TotalStats();
-        // The roll after a turn without scheduled rows: 1..60 is a random event.
+        // The roll after a turn without scheduled rows: 1..40 is a random event.
         Random.InitState(3);
         Do("wait 1", "click");
         Assert.Equal("Event", Engine.SceneName);
@@ -108,12 +108,31 @@ public class SeasonTests : GameTest
         Assert.Contains("Canvas/MemberImageObj: Sprites/Common/Member/", screens);
         Assert.Equal(2, GD.Turn);
         Assert.False(GD.IsRandomEvent);
+
+        // A roll of 41..60 is a normal turn.
+        Do("tap OnClick_TrainingButton", "tap OnClick_TrainingA1Button", "tap OnClick_TrainingA2Button");
+        StopBarOutside();
+        Random.InitState(1);
+        Do("wait 1", "click");
+        Assert.Equal("Main", Engine.SceneName);
+        Assert.Equal(3, GD.Turn);
+        Assert.False(GD.IsRandomEvent);
     }
 
     [Fact]
     public void AutumnFinalIsPlayedThenTheNewSchoolYearEventFollows()
     {
         NewGameToMain();
+        // The autumn semi-finals follow the summer finals: turn 47 reads the turn-19 win, 95 the turn-67 win.
+        GD.EventResult[4] = true;
+        ContinueAt(47);
+        Train();
+        Assert.Equal("Match", Engine.SceneName);
+        GD.EventResult[11] = true;
+        ContinueAt(95);
+        Train();
+        Assert.Equal("Match", Engine.SceneName);
+
         // Won the autumn semi-final (turn 47), so the turn-48 final is played.
         GD.EventResult[5] = true;
         ContinueAt(48);
@@ -316,6 +335,9 @@ public class SeasonTests : GameTest
         ContinueAt(116, 14);
         PickThirdYear();
         Do("tap DraftController.OnClick_YesButton");
+        // A restart after the pick still knows the player.
+        Restart();
+        Do("wait 3", "tap OnClick_ContinueButton");
         ReadUntil("Canvas/ConfirmUpdateMemberObj/ConfirmUpdateMemberText: " + entity.Name + "はすでに登録されています。");
         Do("tap OnClick_UpdateMemberButtonYes");
         Assert.Equal(third.SerialId, GD.MyTeamFielderList[0].SerialId);
@@ -348,6 +370,8 @@ public class SeasonTests : GameTest
         SetAllStats(999);
         GD.LastScoreBalseValue = 10000;
         GD.LastScoreAchievementList[0] = 2;
+        // The points held are kept; the bonus is added to them.
+        GD.Point = 100;
         int ticket = GD.Ticket;
         StringWriter startUp = new StringWriter();
         TextWriter console = Debug.Out;
@@ -379,7 +403,7 @@ public class SeasonTests : GameTest
         Assert.Equal("Title", Engine.SceneName);
         Restart();
         Assert.Contains("Canvas/ContinueButton: [button] disabled", Do("wait 3", "show"));
-        Assert.Equal(250, GD.Point);
+        Assert.Equal(100 + 250, GD.Point);
         Assert.Equal(ticket + 3, GD.Ticket);
         Assert.Equal(0, GD.Turn);
         Assert.True(GD.IsShereEndingLine);
@@ -428,6 +452,14 @@ public class SeasonTests : GameTest
         int[] hitting = TeamPowers(2);
         Assert.True(plain[0] < hitting[0]);
         Assert.Equal(plain[1], hitting[1]);
+
+        // 黄金バッテリー needs member 12, here a pitcher, before member 16, here a fielder.
+        GD.PitcherList[0] = new MemberData(Db.MemberList.First(e => e.MemberId == 12), 0) { Position = GD.PitcherList[0].Position };
+        GD.FielderList[1] = new MemberData(Db.MemberList.First(e => e.MemberId == 16), 0) { Position = GD.FielderList[1].Position };
+        Random.InitState(2);
+        Do("scene Match");
+        WaitOneRealSecond();
+        Assert.Contains("黄金バッテリーを発動！", Do("tap OnClick_MatchButton", "show"));
     }
 
     [Fact]
@@ -459,6 +491,8 @@ public class SeasonTests : GameTest
             GD.FielderList[i].Rot = 1;
         }
         List<int> rotten = new List<int>(GD.FielderList[0].StatusList);
+        // Random events fall on the rotten first fielder.
+        GD.Debug_RandomEventFielder1 = true;
         Random.InitState(2);
         for (int turn = 1; turn < 7; turn++)
         {
