@@ -335,9 +335,6 @@ public class SeasonTests : GameTest
         ContinueAt(116, 14);
         PickThirdYear();
         Do("tap DraftController.OnClick_YesButton");
-        // A restart after the pick still knows the player.
-        Restart();
-        Do("wait 3", "tap OnClick_ContinueButton");
         ReadUntil("Canvas/ConfirmUpdateMemberObj/ConfirmUpdateMemberText: " + entity.Name + "はすでに登録されています。");
         Do("tap OnClick_UpdateMemberButtonYes");
         Assert.Equal(third.SerialId, GD.MyTeamFielderList[0].SerialId);
@@ -360,6 +357,15 @@ public class SeasonTests : GameTest
         Assert.Equal(10, GD.MyTeamSubMember2List.Count);
         Assert.DoesNotContain(GD.MyTeamSubMember2List, m => m.SerialId == released);
         Assert.Equal(third.SerialId, GD.MyTeamSubMember2List[9].SerialId);
+
+        // A restart after the pick still knows the player, now on the My Team bench.
+        GD.IsSelectDraftMember = false;
+        ContinueAt(116, 14);
+        PickThirdYear();
+        Do("tap DraftController.OnClick_YesButton");
+        Restart();
+        Do("wait 3", "tap OnClick_ContinueButton");
+        ReadUntil("Canvas/ConfirmUpdateMemberObj/ConfirmUpdateMemberText: " + entity.Name + "はすでに登録されています。");
     }
 
     [Fact]
