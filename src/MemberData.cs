@@ -245,22 +245,22 @@ public class MemberData
 					limitLevel = 0;
 					// Meet through Stamina cost 20, 30, 50 and 70 points for stages 0 to 3, so
 					// opening all four costs 170.
-					point = 20;
+					point = ConstValue.LimitBreakPoint_Meet0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Meet1] == false)
 				{
 					limitLevel = 1;
-					point = 30;
+					point = ConstValue.LimitBreakPoint_Meet1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Meet2] == false)
 				{
 					limitLevel = 2;
-					point = 50;
+					point = ConstValue.LimitBreakPoint_Meet2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Meet3] == false)
 				{
 					limitLevel = 3;
-					point = 70;
+					point = ConstValue.LimitBreakPoint_Meet3;
 				}
 				break;
 			
@@ -268,22 +268,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Power0] == false)
 				{
 					limitLevel = 0;
-					point = 20;
+					point = ConstValue.LimitBreakPoint_Power0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Power1] == false)
 				{
 					limitLevel = 1;
-					point = 30;
+					point = ConstValue.LimitBreakPoint_Power1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Power2] == false)
 				{
 					limitLevel = 2;
-					point = 50;
+					point = ConstValue.LimitBreakPoint_Power2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Power3] == false)
 				{
 					limitLevel = 3;
-					point = 70;
+					point = ConstValue.LimitBreakPoint_Power3;
 				}
 				break;
 
@@ -291,22 +291,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Run0] == false)
 				{
 					limitLevel = 0;
-					point = 20;
+					point = ConstValue.LimitBreakPoint_Run0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Run1] == false)
 				{
 					limitLevel = 1;
-					point = 30;
+					point = ConstValue.LimitBreakPoint_Run1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Run2] == false)
 				{
 					limitLevel = 2;
-					point = 50;
+					point = ConstValue.LimitBreakPoint_Run2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Run3] == false)
 				{
 					limitLevel = 3;
-					point = 70;
+					point = ConstValue.LimitBreakPoint_Run3;
 				}
 				break;
 			
@@ -314,22 +314,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Throw0] == false)
 				{
 					limitLevel = 0;
-					point = 20;
+					point = ConstValue.LimitBreakPoint_Throw0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Throw1] == false)
 				{
 					limitLevel = 1;
-					point = 30;
+					point = ConstValue.LimitBreakPoint_Throw1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Throw2] == false)
 				{
 					limitLevel = 2;
-					point = 50;
+					point = ConstValue.LimitBreakPoint_Throw2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Throw3] == false)
 				{
 					limitLevel = 3;
-					point = 70;
+					point = ConstValue.LimitBreakPoint_Throw3;
 				}
 				break;
 
@@ -337,22 +337,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Defensive0] == false)
 				{
 					limitLevel = 0;
-					point = 20;
+					point = ConstValue.LimitBreakPoint_Defense0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Defensive1] == false)
 				{
 					limitLevel = 1;
-					point = 30;
+					point = ConstValue.LimitBreakPoint_Defense1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Defensive2] == false)
 				{
 					limitLevel = 2;
-					point = 50;
+					point = ConstValue.LimitBreakPoint_Defense2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Defensive3] == false)
 				{
 					limitLevel = 3;
-					point = 70;
+					point = ConstValue.LimitBreakPoint_Defense3;
 				}
 				break;
 
@@ -360,22 +360,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Speed0] == false)
 				{
 					limitLevel = 0;
-					point = 20;
+					point = ConstValue.LimitBreakPoint_Speed0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Speed1] == false)
 				{
 					limitLevel = 1;
-					point = 30;
+					point = ConstValue.LimitBreakPoint_Speed1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Speed2] == false)
 				{
 					limitLevel = 2;
-					point = 50;
+					point = ConstValue.LimitBreakPoint_Speed2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Speed3] == false)
 				{
 					limitLevel = 3;
-					point = 70;
+					point = ConstValue.LimitBreakPoint_Speed3;
 				}
 				break;
 			
@@ -383,22 +383,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Control0] == false)
 				{
 					limitLevel = 0;
-					point = 20;
+					point = ConstValue.LimitBreakPoint_Control0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Control1] == false)
 				{
 					limitLevel = 1;
-					point = 30;
+					point = ConstValue.LimitBreakPoint_Control1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Control2] == false)
 				{
 					limitLevel = 2;
-					point = 50;
+					point = ConstValue.LimitBreakPoint_Control2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Control3] == false)
 				{
 					limitLevel = 3;
-					point = 70;
+					point = ConstValue.LimitBreakPoint_Control3;
 				}
 				break;
 			
@@ -406,22 +406,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Stamina0] == false)
 				{
 					limitLevel = 0;
-					point = 20;
+					point = ConstValue.LimitBreakPoint_Stamina0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Stamina1] == false)
 				{
 					limitLevel = 1;
-					point = 30;
+					point = ConstValue.LimitBreakPoint_Stamina1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Stamina2] == false)
 				{
 					limitLevel = 2;
-					point = 50;
+					point = ConstValue.LimitBreakPoint_Stamina2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Stamina3] == false)
 				{
 					limitLevel = 3;
-					point = 70;
+					point = ConstValue.LimitBreakPoint_Stamina3;
 				}
 				break;
 			
@@ -431,22 +431,22 @@ public class MemberData
 					limitLevel = 0;
 					// Pitch types from Slider to Shoot cost exactly half of the other stats: 10,
 					// 15, 25 and 35, 85 in total.
-					point = 10;
+					point = ConstValue.LimitBreakPoint_Slider0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Slider1] == false)
 				{
 					limitLevel = 1;
-					point = 15;
+					point = ConstValue.LimitBreakPoint_Slider1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Slider2] == false)
 				{
 					limitLevel = 2;
-					point = 25;
+					point = ConstValue.LimitBreakPoint_Slider2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Slider3] == false)
 				{
 					limitLevel = 3;
-					point = 35;
+					point = ConstValue.LimitBreakPoint_Slider3;
 				}
 				break;
 			
@@ -454,22 +454,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Curve0] == false)
 				{
 					limitLevel = 0;
-					point = 10;
+					point = ConstValue.LimitBreakPoint_Curve0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Curve1] == false)
 				{
 					limitLevel = 1;
-					point = 15;
+					point = ConstValue.LimitBreakPoint_Curve1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Curve2] == false)
 				{
 					limitLevel = 2;
-					point = 25;
+					point = ConstValue.LimitBreakPoint_Curve2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Curve3] == false)
 				{
 					limitLevel = 3;
-					point = 35;
+					point = ConstValue.LimitBreakPoint_Curve3;
 				}
 				break;
 			
@@ -477,22 +477,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Fork0] == false)
 				{
 					limitLevel = 0;
-					point = 10;
+					point = ConstValue.LimitBreakPoint_Fork0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Fork1] == false)
 				{
 					limitLevel = 1;
-					point = 15;
+					point = ConstValue.LimitBreakPoint_Fork1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Fork2] == false)
 				{
 					limitLevel = 2;
-					point = 25;
+					point = ConstValue.LimitBreakPoint_Fork2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Fork3] == false)
 				{
 					limitLevel = 3;
-					point = 35;
+					point = ConstValue.LimitBreakPoint_Fork3;
 				}
 				break;
 			
@@ -500,22 +500,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Sinker0] == false)
 				{
 					limitLevel = 0;
-					point = 10;
+					point = ConstValue.LimitBreakPoint_Sinker0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Sinker1] == false)
 				{
 					limitLevel = 1;
-					point = 15;
+					point = ConstValue.LimitBreakPoint_Sinker1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Sinker2] == false)
 				{
 					limitLevel = 2;
-					point = 25;
+					point = ConstValue.LimitBreakPoint_Sinker2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Sinker3] == false)
 				{
 					limitLevel = 3;
-					point = 35;
+					point = ConstValue.LimitBreakPoint_Sinker3;
 				}
 				break;
 			
@@ -523,22 +523,22 @@ public class MemberData
 				if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Shoot0] == false)
 				{
 					limitLevel = 0;
-					point = 10;
+					point = ConstValue.LimitBreakPoint_Shoot0;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Shoot1] == false)
 				{
 					limitLevel = 1;
-					point = 15;
+					point = ConstValue.LimitBreakPoint_Shoot1;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Shoot2] == false)
 				{
 					limitLevel = 2;
-					point = 25;
+					point = ConstValue.LimitBreakPoint_Shoot2;
 				}
 				else if (LimitterStatusList[(int) MemberEntity.LimitterStatusType.Shoot3] == false)
 				{
 					limitLevel = 3;
-					point = 35;
+					point = ConstValue.LimitBreakPoint_Shoot3;
 				}
 				break;
 		}
