@@ -227,7 +227,7 @@ public class MemberData
 	{
 		// Stage caps come from the master entity looked up by SerialId. The current stat value and
 		// the cleared flags come from this record.
-		MemberEntity node = DbData.Instance.getMember(SerialId);
+		MemberEntity memberEntity = DbData.Instance.getMember(SerialId);
 		// Both stay -1 when all four stages of the stat are cleared or the type has no case below.
 		// The final condition is then evaluated with those values.
 		int limitLevel = -1;
@@ -548,7 +548,7 @@ public class MemberData
 		// fails, so the stat has to sit right at its current cap. Third, the points must cover the
 		// cost without going negative. For example, with 30 points, stage 1 of Meet (cost 30)
 		// passes with 0 left, while 29 points fails. Points are only checked here, never deducted.
-		if (node.NextNextLimit(type, limitLevel) != 0 && node.NextLimit(type, limitLevel) == (int) StatusList[(int) type] && 0 <= GameData.Instance.Point - point) {
+		if (memberEntity.NextNextLimit(type, limitLevel) != 0 && memberEntity.NextLimit(type, limitLevel) == (int) StatusList[(int) type] && 0 <= GameData.Instance.Point - point) {
 			return true;
 		}
 
@@ -560,7 +560,7 @@ public class MemberData
 	{
 		// Uses the same stage search as IsCanLimitBreake but charges no points and ignores the
 		// current stat value.
-		MemberEntity node = DbData.Instance.getMember(SerialId);
+		MemberEntity memberEntity = DbData.Instance.getMember(SerialId);
 		int limitLevel = -1;
 		
 		// This stage search is repeated in all three methods. A change to the number of stages or
@@ -817,7 +817,7 @@ public class MemberData
 		
 		// Only NextNextLimit decides here. A zero for the found stage blocks seasoning even though
 		// no points are involved.
-		if (node.NextNextLimit(type, limitLevel) != 0)
+		if (memberEntity.NextNextLimit(type, limitLevel) != 0)
 		{
 			return true;
 		}
@@ -831,7 +831,7 @@ public class MemberData
     /// </summary>
     public int GetLimitStatusValue(MemberEntity.StatusType type, int limitType)
     {
-         MemberEntity node = DbData.Instance.getMember(SerialId);
+         MemberEntity memberEntity = DbData.Instance.getMember(SerialId);
         // Unlike the two checks above, a stat with all four stages cleared maps to stage 4 instead
         // of -1. Stage 4 is also the top stage the MemberEntity constructor accepts. Only a type
         // with no case keeps -1.
@@ -1142,8 +1142,8 @@ public class MemberData
         // Only 0 selects the previous cap; 1, -1 or any other value falls through to NextLimit.
         if (limitType == 0)
         {
-            return node.PreviousLimit(type, limitLevel);
+            return memberEntity.PreviousLimit(type, limitLevel);
         }
-        return node.NextLimit(type, limitLevel);
+        return memberEntity.NextLimit(type, limitLevel);
     }
 }
