@@ -548,7 +548,7 @@ public class MemberData
 		// fails, so the stat has to sit right at its current cap. Third, the points must cover the
 		// cost without going negative. For example, with 30 points, stage 1 of Meet (cost 30)
 		// passes with 0 left, while 29 points fails. Points are only checked here, never deducted.
-		if (memberEntity.NextNextLimit(type, limitLevel) != 0 && memberEntity.NextLimit(type, limitLevel) == (int) StatusList[(int) type] && 0 <= GameData.Instance.Point - point) {
+		if (memberEntity.NextNextLimit(type, limitLevel) != 0 && memberEntity.NextLimit(type, limitLevel) == StatusList[(int) type] && 0 <= GameData.Instance.Point - point) {
 			return true;
 		}
 
