@@ -34,16 +34,14 @@ public class MemberData
 		// List; writing at or past Count throws.
 		for (int i = 0; i < 20; i++)
 		{
-			int status = 0;
-			StatusList.Add(status);
+			StatusList.Add(0);
 		}
 		LimitterStatusList = new List<bool>();
 		// Every flag starts false, so a record built here has no stage cleared, and the checks
 		// below treat stage 0 as the next stage for every stat.
 		for (int i = 0; i < 52; i++)
 		{
-			bool clear = false;
-			LimitterStatusList.Add(clear);
+			LimitterStatusList.Add(false);
 		}
 
 		// The checks below read StatusList[(int) type], so each stat must sit at the index equal
@@ -155,14 +153,12 @@ public class MemberData
 		StatusList = new List<int>();
 		for (int i = 0; i < 20; i++)
 		{
-			int status = 0;
-			StatusList.Add(status);
+			StatusList.Add(0);
 		}
 		LimitterStatusList = new List<bool>();
 		for (int i = 0; i < 52; i++)
 		{
-			bool clear = false;
-			LimitterStatusList.Add(clear);
+			LimitterStatusList.Add(false);
 		}
 
 		// Writing fielding before batting and pitching is harmless, because each index is written
