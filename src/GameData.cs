@@ -1045,7 +1045,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
         // Math.Ceiling(200 / 32.0) = 7 chunks (0 to 6) are read, matching the layout Save writes
         // for 200 flags.
-        for (int i = 0; i < Math.Ceiling(200 / 32.0); i++)
+        for (int i = 0; i < Math.Ceiling(ConstValue.COLLECTION_MEMBER_COUNT / 32.0); i++)
         {
             List<bool> memberCollection = GameDataUtil.LoadBoolList(keyMemberCollectionList + num2.ToString());
             foreach (bool collection in memberCollection)
@@ -1059,7 +1059,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         MemberCollectionList = new List<bool>();
         // Exactly 200 flags are kept. The chunks together must supply at least 200, or the index
         // throws.
-        for (int i = 0; i < 200; i++)
+        for (int i = 0; i < ConstValue.COLLECTION_MEMBER_COUNT; i++)
         {
             MemberCollectionList.Add(memberCollectionList2[i]);
         }
@@ -1067,7 +1067,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         CoachCollectionList = new List<bool>();
         List<bool> coachCollectionList = GameDataUtil.LoadBoolList(keyCoachCollectionList);
         // Exactly 9 coach flags are copied. The stored list must have at least 9 entries.
-        for (int i=0; i<9; i++)
+        for (int i=0; i<ConstValue.COLLECTION_COACH_COUNT; i++)
         {
             CoachCollectionList.Add(coachCollectionList[i]);
         }
@@ -1075,7 +1075,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         ManagerCollectionList = new List<bool>();
         List<bool> managerCollectionList = GameDataUtil.LoadBoolList(keyManagerCollectionList);
         // Exactly 9 manager flags are copied. The stored list must have at least 9 entries.
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < ConstValue.COLLECTION_MANAGER_COUNT; i++)
         {
             ManagerCollectionList.Add(managerCollectionList[i]);
         }
@@ -1083,7 +1083,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         TitleCollectionList = new List<bool>();
         List<bool> titleCollectionList = GameDataUtil.LoadBoolList(keyTitleCollectionList);
         // Exactly 16 title flags are copied. The stored list must have at least 16 entries.
-        for (int i = 0; i < 16; i++)
+        for (int i = 0; i < ConstValue.COLLECTION_TITLE_COUNT; i++)
         {
             TitleCollectionList.Add(titleCollectionList[i]);
         }
