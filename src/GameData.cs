@@ -642,13 +642,13 @@ public class GameData : SingletonMonoBehaviour<GameData>
                 // under "_27". LimitterStatusList must have at least 32 entries. Load reads back
                 // exactly 20 from the second part, so 52 entries round-trip.
                 List<bool> limitStatus_1List = new List<bool>();
-                for (int limitNum = 0; limitNum < 32; limitNum++)
+                for (int limitNum = 0; limitNum < GameDataUtil.BoolListMax; limitNum++)
                 {
                     limitStatus_1List.Add(memberDataList[num].LimitterStatusList[limitNum]);
                 }
 
                 List<bool> limitStatus_2List = new List<bool>();
-                for (int limitNum = 32; limitNum < memberDataList[num].LimitterStatusList.Count; limitNum++)
+                for (int limitNum = GameDataUtil.BoolListMax; limitNum < memberDataList[num].LimitterStatusList.Count; limitNum++)
                 {
                     limitStatus_2List.Add(memberDataList[num].LimitterStatusList[limitNum]);
                 }
@@ -701,7 +701,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         {
             memberCollectionList2.Add(collection);
 
-            if (memberCollectionList2.Count == 32)
+            if (memberCollectionList2.Count == GameDataUtil.BoolListMax)
             {
                 GameDataUtil.SaveBoolList(keyMemberCollectionList + num2.ToString(), memberCollectionList2);
                 memberCollectionList2 = new List<bool>();
@@ -780,13 +780,13 @@ public class GameData : SingletonMonoBehaviour<GameData>
                 }
 
                 List<bool> limitStatus_1List = new List<bool>();
-                for (int limitNum = 0; limitNum < 32; limitNum++)
+                for (int limitNum = 0; limitNum < GameDataUtil.BoolListMax; limitNum++)
                 {
                     limitStatus_1List.Add(memberDataList[num].LimitterStatusList[limitNum]);
                 }
 
                 List<bool> limitStatus_2List = new List<bool>();
-                for (int limitNum = 32; limitNum < memberDataList[num].LimitterStatusList.Count; limitNum++)
+                for (int limitNum = GameDataUtil.BoolListMax; limitNum < memberDataList[num].LimitterStatusList.Count; limitNum++)
                 {
                     limitStatus_2List.Add(memberDataList[num].LimitterStatusList[limitNum]);
                 }
