@@ -1007,13 +1007,13 @@ public class GameData : SingletonMonoBehaviour<GameData>
         Coach = PlayerPrefs.GetInt(keyCoach, 0);
         Manager = PlayerPrefs.GetInt(keyManager, 0);
         ChoseMemberList = new List<int>();
-        for (int num = PlayerPrefs.GetInt(keyChoseMemberCount, 0), i = 0; i < num; i++)
+        for (int count = PlayerPrefs.GetInt(keyChoseMemberCount, 0), i = 0; i < count; i++)
         {
             ChoseMemberList.Add(PlayerPrefs.GetInt(keyChoseMemberList + i.ToString(), 0));
         }
 
         StarMemberList = new List<int>();
-        for (int num = PlayerPrefs.GetInt(keyStarMemberCount, 0), i = 0; i < num; i++)
+        for (int count = PlayerPrefs.GetInt(keyStarMemberCount, 0), i = 0; i < count; i++)
         {
             StarMemberList.Add(PlayerPrefs.GetInt(keyStarMemberList + i.ToString(), 0));
         }
@@ -1090,7 +1090,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
         TrainingLevelList = new List<int>();
         // With no default argument, a missing count key still reads as 0, giving an empty list.
-        for (int num = PlayerPrefs.GetInt(keyTrainingLevelCount), i = 0; i < num; i++)
+        for (int count = PlayerPrefs.GetInt(keyTrainingLevelCount), i = 0; i < count; i++)
         {
             TrainingLevelList.Add(PlayerPrefs.GetInt(keyTrainingLevelList + i.ToString(), 0));
         }
@@ -1185,7 +1185,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
         LastScoreBalseValue = PlayerPrefs.GetInt(keyLastScoreBaseValue, 0);
         LastScoreAchievementList = new List<int>();
-        for (int num = PlayerPrefs.GetInt(keyLastScoreAchievementCount, 0), i = 0; i < num; i++)
+        for (int count = PlayerPrefs.GetInt(keyLastScoreAchievementCount, 0), i = 0; i < count; i++)
         {
             LastScoreAchievementList.Add(PlayerPrefs.GetInt(keyLastScoreAchievementList + i.ToString(), 0));
         }
@@ -1394,7 +1394,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         MatchGetPoint = PlayerPrefs.GetInt(keyMatchGetPoint, 0);
 
         ScoutMemberElapsedTurnList = new List<int>();
-        for (int num = PlayerPrefs.GetInt(keyScoutMemberElapsedTurnCount, 0), i = 0; i < num; i++)
+        for (int count = PlayerPrefs.GetInt(keyScoutMemberElapsedTurnCount, 0), i = 0; i < count; i++)
         {
             ScoutMemberElapsedTurnList.Add(PlayerPrefs.GetInt(keyScoutMemberElapsedTurnList + i.ToString(), 0));
         }
