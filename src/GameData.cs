@@ -695,25 +695,25 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
         // The member collection is saved in chunks of 32 flags under keyMemberCollectionList +
         // chunk number. For example, 200 flags give chunks 0 to 5 of 32 each and chunk 6 of 8.
-        List<bool> memberCollectionList2 = new List<bool>();
-        int num2 = 0;
+        List<bool> chunk = new List<bool>();
+        int chunkNum = 0;
         foreach (bool collection in MemberCollectionList)
         {
-            memberCollectionList2.Add(collection);
+            chunk.Add(collection);
 
-            if (memberCollectionList2.Count == GameDataUtil.BoolListMax)
+            if (chunk.Count == GameDataUtil.BoolListMax)
             {
-                GameDataUtil.SaveBoolList(keyMemberCollectionList + num2.ToString(), memberCollectionList2);
-                memberCollectionList2 = new List<bool>();
-                num2 += 1;
+                GameDataUtil.SaveBoolList(keyMemberCollectionList + chunkNum.ToString(), chunk);
+                chunk = new List<bool>();
+                chunkNum += 1;
             }
         }
 
         // This saves the final partial chunk. When the count is an exact multiple of 32, the loop
         // has already saved every chunk.
-        if (0 < memberCollectionList2.Count)
+        if (0 < chunk.Count)
         {
-            GameDataUtil.SaveBoolList(keyMemberCollectionList + num2.ToString(), memberCollectionList2);
+            GameDataUtil.SaveBoolList(keyMemberCollectionList + chunkNum.ToString(), chunk);
         }
 
         GameDataUtil.SaveBoolList(keyCoachCollectionList, CoachCollectionList);
@@ -1040,20 +1040,20 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
         SNSShareCount = PlayerPrefs.GetInt(keySNSShareCount, 0);
 
-        int num2 = 0;
-        List<bool> memberCollectionList2 = new List<bool>();
+        int chunkNum = 0;
+        List<bool> loadedCollectionList = new List<bool>();
 
         // Math.Ceiling(200 / 32.0) = 7 chunks (0 to 6) are read, matching the layout Save writes
         // for 200 flags.
         for (int i = 0; i < Math.Ceiling(ConstValue.COLLECTION_MEMBER_COUNT / 32.0); i++)
         {
-            List<bool> memberCollection = GameDataUtil.LoadBoolList(keyMemberCollectionList + num2.ToString());
-            foreach (bool collection in memberCollection)
+            List<bool> chunk = GameDataUtil.LoadBoolList(keyMemberCollectionList + chunkNum.ToString());
+            foreach (bool collection in chunk)
             {
-                memberCollectionList2.Add(collection);
+                loadedCollectionList.Add(collection);
             }
 
-            num2 += 1;
+            chunkNum += 1;
         }
 
         MemberCollectionList = new List<bool>();
@@ -1061,7 +1061,7 @@ public class GameData : SingletonMonoBehaviour<GameData>
         // throws.
         for (int i = 0; i < ConstValue.COLLECTION_MEMBER_COUNT; i++)
         {
-            MemberCollectionList.Add(memberCollectionList2[i]);
+            MemberCollectionList.Add(loadedCollectionList[i]);
         }
 
         CoachCollectionList = new List<bool>();
