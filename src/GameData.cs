@@ -621,21 +621,21 @@ public class GameData : SingletonMonoBehaviour<GameData>
             // keep stale entries under the old keys.
             PlayerPrefs.SetInt(keyCount, memberDataList.Count);
 
-            for (int num = 0; num < memberDataList.Count; num++)
+            for (int memberNum = 0; memberNum < memberDataList.Count; memberNum++)
             {
                 // Each member is stored under keyList + index + a field suffix: "_1" SerialId,
                 // "_2" Position, "_3" Grade and "_4" Rot. For example, FielderList[2].Grade goes
                 // to "FielderList2_3".
-                PlayerPrefs.SetInt(keyList + num.ToString() + "_1", memberDataList[num].SerialId);
-                PlayerPrefs.SetInt(keyList + num.ToString() + "_2", memberDataList[num].Position);
-                PlayerPrefs.SetInt(keyList + num.ToString() + "_3", memberDataList[num].Grade);
-                PlayerPrefs.SetInt(keyList + num.ToString() + "_4", memberDataList[num].Rot);
+                PlayerPrefs.SetInt(keyList + memberNum.ToString() + "_1", memberDataList[memberNum].SerialId);
+                PlayerPrefs.SetInt(keyList + memberNum.ToString() + "_2", memberDataList[memberNum].Position);
+                PlayerPrefs.SetInt(keyList + memberNum.ToString() + "_3", memberDataList[memberNum].Grade);
+                PlayerPrefs.SetInt(keyList + memberNum.ToString() + "_4", memberDataList[memberNum].Rot);
 
                 // The 20 stats take suffixes "_5" to "_24" (statusNum + 5). StatusList must hold
                 // at least 20 entries, or indexing throws.
                 for (int statusNum = 0; statusNum < 20; statusNum++)
                 {
-                    PlayerPrefs.SetInt(keyList + num.ToString() + "_" + (statusNum + 5).ToString(), memberDataList[num].StatusList[statusNum]);
+                    PlayerPrefs.SetInt(keyList + memberNum.ToString() + "_" + (statusNum + 5).ToString(), memberDataList[memberNum].StatusList[statusNum]);
                 }
 
                 // The limiter flags are split at 32. The first 32 go under "_26" and the rest
@@ -644,17 +644,17 @@ public class GameData : SingletonMonoBehaviour<GameData>
                 List<bool> limitStatus_1List = new List<bool>();
                 for (int limitNum = 0; limitNum < GameDataUtil.BoolListMax; limitNum++)
                 {
-                    limitStatus_1List.Add(memberDataList[num].LimitterStatusList[limitNum]);
+                    limitStatus_1List.Add(memberDataList[memberNum].LimitterStatusList[limitNum]);
                 }
 
                 List<bool> limitStatus_2List = new List<bool>();
-                for (int limitNum = GameDataUtil.BoolListMax; limitNum < memberDataList[num].LimitterStatusList.Count; limitNum++)
+                for (int limitNum = GameDataUtil.BoolListMax; limitNum < memberDataList[memberNum].LimitterStatusList.Count; limitNum++)
                 {
-                    limitStatus_2List.Add(memberDataList[num].LimitterStatusList[limitNum]);
+                    limitStatus_2List.Add(memberDataList[memberNum].LimitterStatusList[limitNum]);
                 }
 
-                GameDataUtil.SaveBoolList(keyList + num.ToString() + "_26", limitStatus_1List);
-                GameDataUtil.SaveBoolList(keyList + num.ToString() + "_27", limitStatus_2List);
+                GameDataUtil.SaveBoolList(keyList + memberNum.ToString() + "_26", limitStatus_1List);
+                GameDataUtil.SaveBoolList(keyList + memberNum.ToString() + "_27", limitStatus_2List);
             }
         }
 
@@ -766,33 +766,33 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
             PlayerPrefs.SetInt(keyCount, memberDataList.Count);
 
-            for (int num = 0; num < memberDataList.Count; num++)
+            for (int memberNum = 0; memberNum < memberDataList.Count; memberNum++)
             {
-                PlayerPrefs.SetInt(keyList + num.ToString() + "_1", memberDataList[num].SerialId);
-                PlayerPrefs.SetInt(keyList + num.ToString() + "_2", memberDataList[num].Position);
+                PlayerPrefs.SetInt(keyList + memberNum.ToString() + "_1", memberDataList[memberNum].SerialId);
+                PlayerPrefs.SetInt(keyList + memberNum.ToString() + "_2", memberDataList[memberNum].Position);
 
                 // The stats here start at suffix "_3" (statusNum + 3), giving "_3" to "_22". The
                 // limiter keys "_26" and "_27" are the same as for the own rosters. Load must use
                 // the same offset of 3.
                 for (int statusNum = 0; statusNum < 20; statusNum++)
                 {
-                    PlayerPrefs.SetInt(keyList + num.ToString() + "_" + (statusNum + 3).ToString(), memberDataList[num].StatusList[statusNum]);
+                    PlayerPrefs.SetInt(keyList + memberNum.ToString() + "_" + (statusNum + 3).ToString(), memberDataList[memberNum].StatusList[statusNum]);
                 }
 
                 List<bool> limitStatus_1List = new List<bool>();
                 for (int limitNum = 0; limitNum < GameDataUtil.BoolListMax; limitNum++)
                 {
-                    limitStatus_1List.Add(memberDataList[num].LimitterStatusList[limitNum]);
+                    limitStatus_1List.Add(memberDataList[memberNum].LimitterStatusList[limitNum]);
                 }
 
                 List<bool> limitStatus_2List = new List<bool>();
-                for (int limitNum = GameDataUtil.BoolListMax; limitNum < memberDataList[num].LimitterStatusList.Count; limitNum++)
+                for (int limitNum = GameDataUtil.BoolListMax; limitNum < memberDataList[memberNum].LimitterStatusList.Count; limitNum++)
                 {
-                    limitStatus_2List.Add(memberDataList[num].LimitterStatusList[limitNum]);
+                    limitStatus_2List.Add(memberDataList[memberNum].LimitterStatusList[limitNum]);
                 }
 
-                GameDataUtil.SaveBoolList(keyList + num.ToString() + "_26", limitStatus_1List);
-                GameDataUtil.SaveBoolList(keyList + num.ToString() + "_27", limitStatus_2List);
+                GameDataUtil.SaveBoolList(keyList + memberNum.ToString() + "_26", limitStatus_1List);
+                GameDataUtil.SaveBoolList(keyList + memberNum.ToString() + "_27", limitStatus_2List);
             }
         }
 
@@ -945,29 +945,29 @@ public class GameData : SingletonMonoBehaviour<GameData>
 
             // A missing count key gives 0 members, so the list is left empty.
             memberCount = PlayerPrefs.GetInt(keyCount, 0);
-            for (int num = 0; num < memberCount; num++)
+            for (int memberNum = 0; memberNum < memberCount; memberNum++)
             {
                 // Field keys must mirror Save: "_1" to "_4" for the scalar fields and "_5" to
                 // "_24" for the stats.
                 MemberData member = new MemberData();
-                member.SerialId = PlayerPrefs.GetInt(keyList + num.ToString() + "_1", 0);
-                member.Position = PlayerPrefs.GetInt(keyList + num.ToString() + "_2", 0);
-                member.Grade = PlayerPrefs.GetInt(keyList + num.ToString() + "_3", 0);
-                member.Rot = PlayerPrefs.GetInt(keyList + num.ToString() + "_4", 0);
+                member.SerialId = PlayerPrefs.GetInt(keyList + memberNum.ToString() + "_1", 0);
+                member.Position = PlayerPrefs.GetInt(keyList + memberNum.ToString() + "_2", 0);
+                member.Grade = PlayerPrefs.GetInt(keyList + memberNum.ToString() + "_3", 0);
+                member.Rot = PlayerPrefs.GetInt(keyList + memberNum.ToString() + "_4", 0);
                 for (int statusNum = 0; statusNum < 20; statusNum++)
                 {
-                    member.StatusList.Add(PlayerPrefs.GetInt(keyList + num.ToString() + "_" + (statusNum + 5).ToString(), 0));
+                    member.StatusList.Add(PlayerPrefs.GetInt(keyList + memberNum.ToString() + "_" + (statusNum + 5).ToString(), 0));
                 }
 
                 // This starts from the first 32 limiter flags saved under "_26".
-                member.LimitterStatusList = GameDataUtil.LoadBoolList(keyList + num.ToString() + "_26");
+                member.LimitterStatusList = GameDataUtil.LoadBoolList(keyList + memberNum.ToString() + "_26");
 
                 // Exactly 20 entries are taken from the "_27" part. It must hold at least 20 or
                 // the index throws. The list is reloaded on every iteration, so it is read 20
                 // times per member.
                 for (int limitNum = 0; limitNum < 20; limitNum++)
                 {
-                    member.LimitterStatusList.Add(GameDataUtil.LoadBoolList(keyList + num.ToString() + "_27")[limitNum]);
+                    member.LimitterStatusList.Add(GameDataUtil.LoadBoolList(keyList + memberNum.ToString() + "_27")[limitNum]);
                 }
 
                 memberDataList.Add(member);
@@ -1142,23 +1142,23 @@ public class GameData : SingletonMonoBehaviour<GameData>
             }
 
             memberCount = PlayerPrefs.GetInt(keyCount, 0);
-            for (int num = 0; num < memberCount; num++)
+            for (int memberNum = 0; memberNum < memberCount; memberNum++)
             {
                 MemberData member = new MemberData();
-                member.SerialId = PlayerPrefs.GetInt(keyList + num.ToString() + "_1", 0);
-                member.Position = PlayerPrefs.GetInt(keyList + num.ToString() + "_2", 0);
+                member.SerialId = PlayerPrefs.GetInt(keyList + memberNum.ToString() + "_1", 0);
+                member.Position = PlayerPrefs.GetInt(keyList + memberNum.ToString() + "_2", 0);
                 // The stats offset is 3 here, mirroring the opponent-roster layout in Save, not
                 // the offset of 5 used for own rosters.
                 for (int statusNum = 0; statusNum < 20; statusNum++)
                 {
-                    member.StatusList.Add(PlayerPrefs.GetInt(keyList + num.ToString() + "_" + (statusNum + 3).ToString(), 0));
+                    member.StatusList.Add(PlayerPrefs.GetInt(keyList + memberNum.ToString() + "_" + (statusNum + 3).ToString(), 0));
                 }
-                member.LimitterStatusList = GameDataUtil.LoadBoolList(keyList + num.ToString() + "_26");
+                member.LimitterStatusList = GameDataUtil.LoadBoolList(keyList + memberNum.ToString() + "_26");
 
                 // As with own rosters, exactly 20 entries are required from the "_27" part.
                 for (int limitNum = 0; limitNum < 20; limitNum++)
                 {
-                    member.LimitterStatusList.Add(GameDataUtil.LoadBoolList(keyList + num.ToString() + "_27")[limitNum]);
+                    member.LimitterStatusList.Add(GameDataUtil.LoadBoolList(keyList + memberNum.ToString() + "_27")[limitNum]);
                 }
 
                 memberDataList.Add(member);
