@@ -40,7 +40,7 @@ public class GameDataCalculate {
     }
 
     public int GetPitcherPower(){
-        return this.CalculatePower2();
+        return this.CalculatePitcherPower();
     }
 
     private int CalculateTeamPower(int teamType){
@@ -325,7 +325,7 @@ public class GameDataCalculate {
         return teamPower;
     }
 
-    private int CalculatePower2(){
+    private int CalculatePitcherPower(){
 
         int pitcherPower = 0;
 
