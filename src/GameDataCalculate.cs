@@ -329,33 +329,33 @@ public class GameDataCalculate {
 
         int pitcherPower = 0;
 
-        List<MemberData> pitcher = new List<MemberData>();
+        List<MemberData> pitchers = new List<MemberData>();
 
         // Only the first fielder at position 0 is counted, ahead of the pitching staff.
         foreach ( MemberData fielder in this.fielderList) {
             if(fielder.Position == 0){
-                pitcher.Add(fielder);
+                pitchers.Add(fielder);
                 break;
             }
         }
 
         // A copy of the pitcher list is scored; the list itself is left as it is.
         List<MemberData> pitcherCopy = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(this.pitcherList);
-        foreach ( MemberData pitche in pitcherCopy) {
-            pitcher.Add(pitche);
+        foreach ( MemberData pitcher in pitcherCopy) {
+            pitchers.Add(pitcher);
         }
 
-        if (0 < pitcher.Count) {
+        if (0 < pitchers.Count) {
             // Weights are 6 for the first pitcher, 2 for the second and 1 for each other. With
             // per-pitcher caps of 100, the total can reach 1000 only with enough pitchers, and is
             // then capped.
-            pitcherPower += this.getPitcherTotalPower(pitcher[0]) * 6;
+            pitcherPower += this.getPitcherTotalPower(pitchers[0]) * 6;
         }
-        if (1 < pitcher.Count) {
-           pitcherPower += this.getPitcherTotalPower(pitcher[1]) * 2;
+        if (1 < pitchers.Count) {
+           pitcherPower += this.getPitcherTotalPower(pitchers[1]) * 2;
         }
-        for (int i=2; i<pitcher.Count; i++) {
-            pitcherPower += this.getPitcherTotalPower(pitcher[i]);
+        for (int i=2; i<pitchers.Count; i++) {
+            pitcherPower += this.getPitcherTotalPower(pitchers[i]);
         }
 
         if(1000 < pitcherPower){
