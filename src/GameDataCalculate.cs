@@ -73,9 +73,9 @@ public class GameDataCalculate {
                 List<EnemyEntity> enemyList = SingletonMonoBehaviour<DbData>.Instance.getEnemyTeamList(SingletonMonoBehaviour<GameData>.Instance.EnemyTeamId);
                 
 
-                // j counts members placed so far: the first 9 by batting order are fielders, the
+                // placedCount counts members placed so far: the first 9 by batting order are fielders, the
                 // next 3 pitchers, the rest subs. With 15 members that is 9, 3 and 3.
-                int j = 0;
+                int placedCount = 0;
                 // Each i looks for batting order i+1 and takes only the first match. Missing order
                 // numbers are skipped, and members whose order is above the list count are never
                 // placed.
@@ -84,15 +84,15 @@ public class GameDataCalculate {
 
                         if (enemyMember.BattingOrder == (i+1)) {
 
-                            if (j < 9) {
+                            if (placedCount < 9) {
                                 this.fielderList.Add(new MemberData(enemyMember));
-                            } else if (9 <= j && j < 12) {
+                            } else if (9 <= placedCount && placedCount < 12) {
                                 this.pitcherList.Add(new MemberData(enemyMember));
-                            } else if (12 <= j) {
+                            } else if (12 <= placedCount) {
                                 this.subList.Add(new MemberData(enemyMember));
                             }
 
-                            j++;
+                            placedCount++;
                             break;
                         }
                     }
