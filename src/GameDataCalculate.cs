@@ -84,11 +84,11 @@ public class GameDataCalculate {
 
                         if (enemyMember.BattingOrder == (i+1)) {
 
-                            if (placedCount < 9) {
+                            if (placedCount < ConstValue.FIELDER_COUNT) {
                                 this.fielderList.Add(new MemberData(enemyMember));
-                            } else if (9 <= placedCount && placedCount < 12) {
+                            } else if (ConstValue.FIELDER_COUNT <= placedCount && placedCount < ConstValue.FIELDER_COUNT + ConstValue.PITCHER_COUNT) {
                                 this.pitcherList.Add(new MemberData(enemyMember));
-                            } else if (12 <= placedCount) {
+                            } else if (ConstValue.FIELDER_COUNT + ConstValue.PITCHER_COUNT <= placedCount) {
                                 this.subList.Add(new MemberData(enemyMember));
                             }
 
