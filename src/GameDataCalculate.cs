@@ -248,24 +248,24 @@ public class GameDataCalculate {
             }
         }
 
-        int maxStatus = 0;
-        int maxSubstatus = 0;
+        int statusIndex = 0;
+        int subStatusIndex = 0;
 
         // The loop body does not depend on i; it only picks the stat indices, and for an empty sub
         // list they stay 0 and 0.
         for (int i=0; i<this.subList.Count; i++) {
             switch (calcType) {
                 case 0:
-                    maxStatus = 0;
-                    maxSubstatus = 1;
+                    statusIndex = 0;
+                    subStatusIndex = 1;
                 break;
                 case 1:
-                    maxStatus = 0;
-                    maxSubstatus = 2;
+                    statusIndex = 0;
+                    subStatusIndex = 2;
                     break;
                 case 2:
-                    maxStatus = 3;
-                    maxSubstatus = 4;
+                    statusIndex = 3;
+                    subStatusIndex = 4;
                     break;
             }
         }
@@ -280,7 +280,7 @@ public class GameDataCalculate {
             for (int i = 0; i < this.subList.Count; i++) {
                 // Each sub is ranked by main stat plus sub stat times the same weight used for
                 // fielders.
-                KeyValuePair<int, int> orderPair = new KeyValuePair<int, int>(i, this.subList[i].StatusList[maxStatus] + (this.subList[i].StatusList[maxSubstatus] * compensation));
+                KeyValuePair<int, int> orderPair = new KeyValuePair<int, int>(i, this.subList[i].StatusList[statusIndex] + (this.subList[i].StatusList[subStatusIndex] * compensation));
                 orderList.Add(orderPair);
             }
         
@@ -296,15 +296,15 @@ public class GameDataCalculate {
                 }
             }
 
-            subPower = this.subList[orderList[0].Key].StatusList[maxStatus] + (this.subList[orderList[0].Key].StatusList[maxSubstatus] * compensation);
+            subPower = this.subList[orderList[0].Key].StatusList[statusIndex] + (this.subList[orderList[0].Key].StatusList[subStatusIndex] * compensation);
             
             int subStatusSum = 0;
             int subSubStatusSum = 0;
 
             for (int i = 0; i < this.subList.Count; i++) {
                 if(i != orderList[0].Key) {
-                    subStatusSum += this.subList[i].StatusList[maxStatus];
-                    subSubStatusSum += this.subList[i].StatusList[maxSubstatus];
+                    subStatusSum += this.subList[i].StatusList[statusIndex];
+                    subSubStatusSum += this.subList[i].StatusList[subStatusIndex];
                 }
             }
 
