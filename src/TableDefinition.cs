@@ -79,22 +79,22 @@ public class TableDefinition : MonoBehaviour
         // Reads only the first Tables element; each child element is a table and each grandchild
         // element a column, so comments between them are passed over. Missing name or type
         // attributes throw.
-        foreach (XmlElement elem in xmlDoc.GetElementsByTagName("Tables")[0].SelectNodes("*"))
+        foreach (XmlElement tableElem in xmlDoc.GetElementsByTagName("Tables")[0].SelectNodes("*"))
         {
             // テーブル単位の処理
             var table = new Table();
-            table.Name = elem.Attributes["name"].Value;
+            table.Name = tableElem.Attributes["name"].Value;
 
-            foreach (XmlElement elem2 in elem.SelectNodes("*"))
+            foreach (XmlElement columnElem in tableElem.SelectNodes("*"))
             {
                 // カラム単位の処理
                 var column = new Column();
-                column.Name = elem2.Attributes["name"].Value;
+                column.Name = columnElem.Attributes["name"].Value;
                 // The element text becomes the caption shown beside the input.
-                column.Caption = elem2.InnerText;
+                column.Caption = columnElem.InnerText;
 
                 // 主キー属性を取得
-                if (elem2.Attributes["pk"] != null && "yes".Equals(elem2.Attributes["pk"].Value))
+                if (columnElem.Attributes["pk"] != null && "yes".Equals(columnElem.Attributes["pk"].Value))
                 {
                     column.PrimaryKey = true;
                 }
@@ -104,7 +104,7 @@ public class TableDefinition : MonoBehaviour
                 }
 
                 // Null許可属性を取得
-                if (elem2.Attributes["nullable"] != null && "yes".Equals(elem2.Attributes["nullable"].Value))
+                if (columnElem.Attributes["nullable"] != null && "yes".Equals(columnElem.Attributes["nullable"].Value))
                 {
                     column.Nullable = true;
                 }
@@ -114,7 +114,7 @@ public class TableDefinition : MonoBehaviour
                 }
 
                 // 型を取得
-                switch (elem2.Attributes["type"].Value)
+                switch (columnElem.Attributes["type"].Value)
                 {
                     case "int":
                         column.DataType = ColumnType.intValue;
@@ -124,7 +124,7 @@ public class TableDefinition : MonoBehaviour
                         break;
                     case "text":
                         // A text column becomes multi-line only with multi="yes".
-                        if (elem2.Attributes["multi"] != null && "yes".Equals(elem2.Attributes["multi"].Value))
+                        if (columnElem.Attributes["multi"] != null && "yes".Equals(columnElem.Attributes["multi"].Value))
                         {
                             column.DataType = ColumnType.multiTextValue;
                         }
