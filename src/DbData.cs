@@ -1273,13 +1273,13 @@ public class DbData : SingletonMonoBehaviour<DbData> {
         int count = 0;
         foreach(MemberData m in new List<MemberData>(SingletonMonoBehaviour<GameData>.Instance.FielderList))
         {
-            MemberEntity c = getMember(m.SerialId);
+            MemberEntity memberEntity = getMember(m.SerialId);
             // The entity is looked up again by serial id so the rebuilt MemberData picks up the
             // values just written by DbUtil.Update. The constructor is given Grade-1 while Grade
             // is then set back to m.Grade, so the constructor's argument is one lower than the
             // stored grade. For example, a member at Grade 3 is built with 2, then has Grade set
             // to 3 again.
-            SingletonMonoBehaviour<GameData>.Instance.FielderList[count] = new MemberData(c, m.Grade-1);
+            SingletonMonoBehaviour<GameData>.Instance.FielderList[count] = new MemberData(memberEntity, m.Grade-1);
             // A fresh MemberData does not keep the slot's position, so it is copied over from the
             // old entry before that entry is dropped.
             SingletonMonoBehaviour<GameData>.Instance.FielderList[count].Position = m.Position;
@@ -1292,9 +1292,9 @@ public class DbData : SingletonMonoBehaviour<DbData> {
         count = 0;
         foreach(MemberData m in new List<MemberData>(SingletonMonoBehaviour<GameData>.Instance.PitcherList))
         {
-            MemberEntity c = getMember(m.SerialId);
+            MemberEntity memberEntity = getMember(m.SerialId);
             // Same Grade-1 construction as for fielders. Grade is set back to m.Grade below.
-            SingletonMonoBehaviour<GameData>.Instance.PitcherList[count] = new MemberData(c,m.Grade-1);
+            SingletonMonoBehaviour<GameData>.Instance.PitcherList[count] = new MemberData(memberEntity,m.Grade-1);
             SingletonMonoBehaviour<GameData>.Instance.PitcherList[count].Position = m.Position;
             SingletonMonoBehaviour<GameData>.Instance.PitcherList[count].Grade = m.Grade;
             count++;
@@ -1303,9 +1303,9 @@ public class DbData : SingletonMonoBehaviour<DbData> {
         count = 0;
         foreach(MemberData m in new List<MemberData>(SingletonMonoBehaviour<GameData>.Instance.SubMember1List))
         {
-            MemberEntity c = getMember(m.SerialId);
+            MemberEntity memberEntity = getMember(m.SerialId);
             // Same Grade-1 construction as for fielders. Grade is set back to m.Grade below.
-            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[count] = new MemberData(c, m.Grade-1);
+            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[count] = new MemberData(memberEntity, m.Grade-1);
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List[count].Position = m.Position;
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List[count].Grade = m.Grade;
             count++;
