@@ -1268,9 +1268,9 @@ public class DbData : SingletonMonoBehaviour<DbData> {
     public void DataUpdate(string tableName, List<TableDefinition.Column> columnList, Dictionary<string, string> data)
     {
         DbUtil.Update(DbData.dbFileName, tableName, columnList, data);
-        // count is the index of the current element. Each slot is replaced in place, so list order
+        // slot is the index of the current element. Each slot is replaced in place, so list order
         // and length stay the same.
-        int count = 0;
+        int slot = 0;
         foreach(MemberData m in new List<MemberData>(SingletonMonoBehaviour<GameData>.Instance.FielderList))
         {
             MemberEntity memberEntity = getMember(m.SerialId);
@@ -1279,36 +1279,36 @@ public class DbData : SingletonMonoBehaviour<DbData> {
             // is then set back to m.Grade, so the constructor's argument is one lower than the
             // stored grade. For example, a member at Grade 3 is built with 2, then has Grade set
             // to 3 again.
-            SingletonMonoBehaviour<GameData>.Instance.FielderList[count] = new MemberData(memberEntity, m.Grade-1);
+            SingletonMonoBehaviour<GameData>.Instance.FielderList[slot] = new MemberData(memberEntity, m.Grade-1);
             // A fresh MemberData does not keep the slot's position, so it is copied over from the
             // old entry before that entry is dropped.
-            SingletonMonoBehaviour<GameData>.Instance.FielderList[count].Position = m.Position;
+            SingletonMonoBehaviour<GameData>.Instance.FielderList[slot].Position = m.Position;
             // Grade is restored after construction so the roster keeps the grade the member had
             // before the refresh.
-            SingletonMonoBehaviour<GameData>.Instance.FielderList[count].Grade = m.Grade;
-            count++;
+            SingletonMonoBehaviour<GameData>.Instance.FielderList[slot].Grade = m.Grade;
+            slot++;
         }
         // The index is reset so the pitcher list is rebuilt from its first slot.
-        count = 0;
+        slot = 0;
         foreach(MemberData m in new List<MemberData>(SingletonMonoBehaviour<GameData>.Instance.PitcherList))
         {
             MemberEntity memberEntity = getMember(m.SerialId);
             // Same Grade-1 construction as for fielders. Grade is set back to m.Grade below.
-            SingletonMonoBehaviour<GameData>.Instance.PitcherList[count] = new MemberData(memberEntity,m.Grade-1);
-            SingletonMonoBehaviour<GameData>.Instance.PitcherList[count].Position = m.Position;
-            SingletonMonoBehaviour<GameData>.Instance.PitcherList[count].Grade = m.Grade;
-            count++;
+            SingletonMonoBehaviour<GameData>.Instance.PitcherList[slot] = new MemberData(memberEntity,m.Grade-1);
+            SingletonMonoBehaviour<GameData>.Instance.PitcherList[slot].Position = m.Position;
+            SingletonMonoBehaviour<GameData>.Instance.PitcherList[slot].Grade = m.Grade;
+            slot++;
         }
         // The index is reset so the first sub list is rebuilt from its first slot.
-        count = 0;
+        slot = 0;
         foreach(MemberData m in new List<MemberData>(SingletonMonoBehaviour<GameData>.Instance.SubMember1List))
         {
             MemberEntity memberEntity = getMember(m.SerialId);
             // Same Grade-1 construction as for fielders. Grade is set back to m.Grade below.
-            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[count] = new MemberData(memberEntity, m.Grade-1);
-            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[count].Position = m.Position;
-            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[count].Grade = m.Grade;
-            count++;
+            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[slot] = new MemberData(memberEntity, m.Grade-1);
+            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[slot].Position = m.Position;
+            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[slot].Grade = m.Grade;
+            slot++;
         }
     }
 }
