@@ -583,9 +583,9 @@ public class DbData : SingletonMonoBehaviour<DbData> {
             info.Sinker = (int)row["sinker"];
             info.Shoot = (int)row["shoot"];
 
-            // The skill_id column fills SkillList. A null value leaves it at its default.
+            // The skill_id column fills SkillId. A null value leaves it at its default.
             if (row["skill_id"] != null) {
-                info.SkillList = (int)row["skill_id"];
+                info.SkillId = (int)row["skill_id"];
             }
             info.PictureId = (string)row["picture_id"];
             if (row["personality"] != null) {
@@ -651,7 +651,7 @@ public class DbData : SingletonMonoBehaviour<DbData> {
             info.Shoot = (int)row["shoot"];
 
             if (row["skill_id"] != null) {
-                info.SkillList = (int)row["skill_id"];
+                info.SkillId = (int)row["skill_id"];
             }
             info.PictureId = (string)row["picture_id"];
             if (row["personality"] != null) {

@@ -41,7 +41,7 @@ public class EnemyEntity
     public int Sinker { get; set; }
     public int Shoot { get; set; }
     // Filled from the column skill_id; left at 0 when that column is NULL.
-    public int SkillList { get; set; }
+    public int SkillId { get; set; }
     public string PictureId { get; set; }
     // Left null when personality is NULL.
     public string Personality { get; set; }
