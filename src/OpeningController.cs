@@ -39,15 +39,15 @@ public class OpeningController : MonoBehaviour
     gameDataUpdate.SetDefaultGameData();
 
     // ターンに合わせたシナリオを取得する
-    List<EventEntity> list = SingletonMonoBehaviour<DbData>.Instance.getEventDataList(SingletonMonoBehaviour<GameData>.Instance.Turn);
+    List<EventEntity> eventList = SingletonMonoBehaviour<DbData>.Instance.getEventDataList(SingletonMonoBehaviour<GameData>.Instance.Turn);
 
     // The scenarios and pictures are built in the same order, so message i pairs with picture i.
-    if (0 < list.Count)
+    if (0 < eventList.Count)
     {
       // ローカル変数
       List<string> scenarios = new List<string>();
       List<string> pictures = new List<string>();
-      foreach (EventEntity eventEntity in list)
+      foreach (EventEntity eventEntity in eventList)
       {
         scenarios.Add(eventEntity.Message);
         pictures.Add(eventEntity.PictureId);
