@@ -541,14 +541,14 @@ public class CollectionController : MonoBehaviour
     {
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
 
-        SceneUtil.SceneChange(othersScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(othersScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     public void OnClick_BackToMainButton()
     {
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
 
-        SceneUtil.SceneChange(mainScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(mainScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     public void OnClick_BackToTitleButton()
@@ -562,7 +562,7 @@ public class CollectionController : MonoBehaviour
 
         SingletonMonoBehaviour<SoundManager>.Instance.StopBGM();
 
-        SceneUtil.SceneChange(titleScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(titleScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //選手

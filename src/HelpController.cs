@@ -97,7 +97,7 @@ public class HelpController : MonoBehaviour
     // シーン遷移
     SingletonMonoBehaviour<FadeFilter>.Instance.FadeOutFadeIn(
       Color.black,
-      0.2f,
+      CommonConstants.FADE_TIME,
       1.0f,
       () =>
       {
@@ -116,7 +116,7 @@ public class HelpController : MonoBehaviour
     // シーン遷移
     SingletonMonoBehaviour<FadeFilter>.Instance.FadeOutFadeIn(
       Color.black,
-      0.2f,
+      CommonConstants.FADE_TIME,
       1.0f,
       () =>
       {
@@ -135,7 +135,7 @@ public class HelpController : MonoBehaviour
     // シーン遷移
     SingletonMonoBehaviour<FadeFilter>.Instance.FadeOutFadeIn(
       Color.black,
-      0.2f,
+      CommonConstants.FADE_TIME,
       1.0f,
       () =>
       {

@@ -76,7 +76,7 @@ public class OpeningController : MonoBehaviour
       
 
       // シーン移行
-      SceneUtil.SceneChange(DefaultMemberScenesName, 0.2f, Color.black);
+      SceneUtil.SceneChange(DefaultMemberScenesName, CommonConstants.FADE_TIME, Color.black);
     }
   }
 
@@ -92,6 +92,6 @@ public class OpeningController : MonoBehaviour
     SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0.0f);
     // The button is disabled and the tap locked first, so repeated presses or a tap start only
     // one transition.
-    SceneUtil.SceneChange(DefaultMemberScenesName, 0.2f, Color.black);
+    SceneUtil.SceneChange(DefaultMemberScenesName, CommonConstants.FADE_TIME, Color.black);
   }
 }

@@ -244,7 +244,7 @@ public class OthersController : MonoBehaviour
         buttonPressed = true;
 
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
-        SceneUtil.SceneChange(collectionScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(collectionScenesName, CommonConstants.FADE_TIME, Color.black);
 
         buttonPressed = false;
     }
@@ -326,7 +326,7 @@ public class OthersController : MonoBehaviour
 
         SingletonMonoBehaviour<SoundManager>.Instance.StopBGM();
 
-        SceneUtil.SceneChange(titleScenesname, 0.2f, Color.black);
+        SceneUtil.SceneChange(titleScenesname, CommonConstants.FADE_TIME, Color.black);
 
         buttonPressed = false;
     }
@@ -352,14 +352,14 @@ public class OthersController : MonoBehaviour
                 SingletonMonoBehaviour<AdGenerationManager>.Instance.HideADG(AdGenerationManager.ADGType.Bottom);
             }
 
-            SceneUtil.SceneChange(titleScenesname, 0.2f, Color.black);
+            SceneUtil.SceneChange(titleScenesname, CommonConstants.FADE_TIME, Color.black);
         }
 
         // Any other PreviousScenesId gives no scene change, so the button plays its sound and does
         // nothing else.
         if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4)
         {
-            SceneUtil.SceneChange(mainScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(mainScenesName, CommonConstants.FADE_TIME, Color.black);
         }
 
         buttonPressed = false;
@@ -377,7 +377,7 @@ public class OthersController : MonoBehaviour
 
         // Disabled at once so the button cannot be pressed again during the 0.2 second fade.
         PasswordButton.interactable = false;
-        SceneUtil.SceneChange(InputCodeScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(InputCodeScenesName, CommonConstants.FADE_TIME, Color.black);
 
         buttonPressed = false;
     }
@@ -399,7 +399,7 @@ public class OthersController : MonoBehaviour
         }
 
         TutorialButton.interactable = false;
-        SceneUtil.SceneChange(TutorialScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(TutorialScenesName, CommonConstants.FADE_TIME, Color.black);
 
         buttonPressed = false;
     }

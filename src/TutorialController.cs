@@ -70,11 +70,11 @@ public class TutorialController : MonoBehaviour {
         // Scene id 16 returns to the others scene. Every other id returns to the main scene.
         if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId == 16)
         {
-            SceneUtil.SceneChange(this.OthersScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(this.OthersScenesName, CommonConstants.FADE_TIME, Color.black);
         }
         else
         {
-            SceneUtil.SceneChange(this.MainScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(this.MainScenesName, CommonConstants.FADE_TIME, Color.black);
         }
     }
 }
