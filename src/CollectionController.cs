@@ -70,13 +70,13 @@ public class CollectionController : MonoBehaviour
 
         // From scene 1 there is no main to return to; from scene 4 there is no title button, and
         // an interstitial is shown.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 1)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.TITLE_NO)
         {
             Head.SetActive(false);
             BackToMainButton.SetActive(false);
         }
 
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MAIN_NO)
         {
             BackToTitleButton.SetActive(false);
             SingletonMonoBehaviour<AdGenerationManager>.Instance.ShowInterstitial(2);

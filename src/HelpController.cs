@@ -70,7 +70,7 @@ public class HelpController : MonoBehaviour
     gameDataDisplay.SetTurnAndPoint();
     
     // オープニング再生時は会員証とメインボタン非表示
-    if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 1)
+    if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.TITLE_NO)
     {
       // Id 1 marks arrival from the opening. The main scene is not reachable yet, so only Back and
       // Title remain.
@@ -79,7 +79,7 @@ public class HelpController : MonoBehaviour
     }
 
     // エンディング再生時はタイトルボタン非表示
-    if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4)
+    if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MAIN_NO)
     {
       // Id 4 marks arrival from the ending. Only Back and Main remain.
       backToTitleButton.SetActive(false);

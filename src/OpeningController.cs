@@ -28,7 +28,7 @@ public class OpeningController : MonoBehaviour
   void Start()
   {
     // 最初の遷移先をセーブデータへ格納
-    SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 2;
+    SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.DEFAULTMEMBER_NO;
     // The next scene id is saved before the defaults are reset. A restart after this point resumes
     // at scene 2 rather than replaying the opening.
     SingletonMonoBehaviour<GameData>.Instance.Save();

@@ -71,7 +71,7 @@ public class OthersController : MonoBehaviour
 
         // When coming from scene 1, the header and title button are hidden and no interstitial is
         // shown; from any other scene an interstitial is requested.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 1)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.TITLE_NO)
         {
             Head.SetActive(false);
             TitleButton.SetActive(false);
@@ -343,7 +343,7 @@ public class OthersController : MonoBehaviour
 
         // Scene 1 returns to the title with the banner hidden and BGM stopped; scene 4 returns to
         // main and keeps both.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 1)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.TITLE_NO)
         {
             SingletonMonoBehaviour<SoundManager>.Instance.StopBGM();
 
@@ -357,7 +357,7 @@ public class OthersController : MonoBehaviour
 
         // Any other PreviousScenesId gives no scene change, so the button plays its sound and does
         // nothing else.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MAIN_NO)
         {
             SceneUtil.SceneChange(mainScenesName, CommonConstants.FADE_TIME, Color.black);
         }
