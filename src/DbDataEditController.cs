@@ -43,7 +43,7 @@ public class DbDataEditController : MonoBehaviour
         {
             // One button per table, named after the table so it can later be found by path for
             // recoloring.
-            obj = (GameObject)Instantiate(TableSelectButtonPrefab);
+            obj = Instantiate(TableSelectButtonPrefab);
             obj.transform.SetParent(GameObject.Find(tableListPath).transform);
             obj.transform.localScale = new Vector3(1f, 1f, 1f);
             obj.name = table.Name;
@@ -104,10 +104,10 @@ public class DbDataEditController : MonoBehaviour
                     switch (column.DataType)
                     {
                         case TableDefinition.ColumnType.textValue:
-                            obj = (GameObject)Instantiate(IntegerColumnPrefab);
+                            obj = Instantiate(IntegerColumnPrefab);
                             break;
                         default:
-                            obj = (GameObject)Instantiate(IntegerColumnPrefab);
+                            obj = Instantiate(IntegerColumnPrefab);
                             break;
                     }
                     obj.transform.SetParent(Contents.transform);
@@ -125,13 +125,13 @@ public class DbDataEditController : MonoBehaviour
                     switch (column.DataType)
                     {
                         case TableDefinition.ColumnType.textValue:
-                            obj = (GameObject)Instantiate(TextColumnPrefab);
+                            obj = Instantiate(TextColumnPrefab);
                             break;
                         case TableDefinition.ColumnType.multiTextValue:
-                            obj = (GameObject)Instantiate(MultiTextColumnPrefab);
+                            obj = Instantiate(MultiTextColumnPrefab);
                             break;
                         default:
-                            obj = (GameObject)Instantiate(IntegerColumnPrefab);
+                            obj = Instantiate(IntegerColumnPrefab);
                             break;
                     }
                     obj.transform.SetParent(Contents.transform);
