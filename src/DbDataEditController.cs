@@ -179,7 +179,7 @@ public class DbDataEditController : MonoBehaviour
 
         if (loadData)
         {
-            var dataList = DbData.Instance.SelectByKeys(table.Name, table.ColumnList, columnAndValue);
+            var rowData = DbData.Instance.SelectByKeys(table.Name, table.ColumnList, columnAndValue);
 
             foreach (var column in table.ColumnList)
             {
@@ -187,7 +187,7 @@ public class DbDataEditController : MonoBehaviour
                 var obj = GameObject.Find(path);
 
                 // A null stored in a nullable column is shown as an empty input.
-                if (column.Nullable && dataList[column.Name] == null)
+                if (column.Nullable && rowData[column.Name] == null)
                 {
                     obj.GetComponent<InputField>().text = string.Empty;
                 }
@@ -199,10 +199,10 @@ public class DbDataEditController : MonoBehaviour
                     {
                         case TableDefinition.ColumnType.intValue:
                         case TableDefinition.ColumnType.realValue:
-                            obj.GetComponent<InputField>().text = dataList[column.Name].ToString();
+                            obj.GetComponent<InputField>().text = rowData[column.Name].ToString();
                             break;
                         default:
-                            obj.GetComponent<InputField>().text = (string)dataList[column.Name];
+                            obj.GetComponent<InputField>().text = (string)rowData[column.Name];
                             break;
                     }
                 }
