@@ -93,10 +93,10 @@ public class DebugController : MonoBehaviour
         GameData.Instance.Debug_LastScore = true;
         Infomation2.text = "有効化しました。";
         // Empty or non-numeric text keeps the number set before.
-        int num;
-        if (int.TryParse(Input1.text, out num))
+        int lastScoreNum;
+        if (int.TryParse(Input1.text, out lastScoreNum))
         {
-            GameData.Instance.Debug_LastScoreNum = num;
+            GameData.Instance.Debug_LastScoreNum = lastScoreNum;
         }
     }
 
@@ -111,10 +111,10 @@ public class DebugController : MonoBehaviour
     public void OnClick_EventTriggerONButton4()
     {
         GameData.Instance.Debug_LastTeamPower = true;
-        int num;
-        if (int.TryParse(Input2.text, out num))
+        int lastTeamPowerNum;
+        if (int.TryParse(Input2.text, out lastTeamPowerNum))
         {
-            GameData.Instance.Debug_LastTeamPowerNum = num;
+            GameData.Instance.Debug_LastTeamPowerNum = lastTeamPowerNum;
         }
         Infomation2.text = "有効化しました。";
     }
