@@ -70,13 +70,13 @@ public class CollectionController : MonoBehaviour
 
         // From scene 1 there is no main to return to; from scene 4 there is no title button, and
         // an interstitial is shown.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 1)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.TITLE_NO)
         {
             Head.SetActive(false);
             BackToMainButton.SetActive(false);
         }
 
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MAIN_NO)
         {
             BackToTitleButton.SetActive(false);
             SingletonMonoBehaviour<AdGenerationManager>.Instance.ShowInterstitial(2);
@@ -541,14 +541,14 @@ public class CollectionController : MonoBehaviour
     {
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
 
-        SceneUtil.SceneChange(othersScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(othersScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     public void OnClick_BackToMainButton()
     {
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
 
-        SceneUtil.SceneChange(mainScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(mainScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     public void OnClick_BackToTitleButton()
@@ -562,7 +562,7 @@ public class CollectionController : MonoBehaviour
 
         SingletonMonoBehaviour<SoundManager>.Instance.StopBGM();
 
-        SceneUtil.SceneChange(titleScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(titleScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //選手

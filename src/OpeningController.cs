@@ -28,7 +28,7 @@ public class OpeningController : MonoBehaviour
   void Start()
   {
     // 最初の遷移先をセーブデータへ格納
-    SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 2;
+    SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.DEFAULTMEMBER_NO;
     // The next scene id is saved before the defaults are reset. A restart after this point resumes
     // at scene 2 rather than replaying the opening.
     SingletonMonoBehaviour<GameData>.Instance.Save();
@@ -39,15 +39,15 @@ public class OpeningController : MonoBehaviour
     gameDataUpdate.SetDefaultGameData();
 
     // ターンに合わせたシナリオを取得する
-    List<EventEntity> list = SingletonMonoBehaviour<DbData>.Instance.getEventDataList(SingletonMonoBehaviour<GameData>.Instance.Turn);
+    List<EventEntity> eventList = SingletonMonoBehaviour<DbData>.Instance.getEventDataList(SingletonMonoBehaviour<GameData>.Instance.Turn);
 
     // The scenarios and pictures are built in the same order, so message i pairs with picture i.
-    if (0 < list.Count)
+    if (0 < eventList.Count)
     {
       // ローカル変数
       List<string> scenarios = new List<string>();
       List<string> pictures = new List<string>();
-      foreach (EventEntity eventEntity in list)
+      foreach (EventEntity eventEntity in eventList)
       {
         scenarios.Add(eventEntity.Message);
         pictures.Add(eventEntity.PictureId);
@@ -76,7 +76,7 @@ public class OpeningController : MonoBehaviour
       
 
       // シーン移行
-      SceneUtil.SceneChange(DefaultMemberScenesName, 0.2f, Color.black);
+      SceneUtil.SceneChange(DefaultMemberScenesName, CommonConstants.FADE_TIME, Color.black);
     }
   }
 
@@ -92,6 +92,6 @@ public class OpeningController : MonoBehaviour
     SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0.0f);
     // The button is disabled and the tap locked first, so repeated presses or a tap start only
     // one transition.
-    SceneUtil.SceneChange(DefaultMemberScenesName, 0.2f, Color.black);
+    SceneUtil.SceneChange(DefaultMemberScenesName, CommonConstants.FADE_TIME, Color.black);
   }
 }

@@ -71,7 +71,7 @@ public class OthersController : MonoBehaviour
 
         // When coming from scene 1, the header and title button are hidden and no interstitial is
         // shown; from any other scene an interstitial is requested.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 1)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.TITLE_NO)
         {
             Head.SetActive(false);
             TitleButton.SetActive(false);
@@ -244,7 +244,7 @@ public class OthersController : MonoBehaviour
         buttonPressed = true;
 
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
-        SceneUtil.SceneChange(collectionScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(collectionScenesName, CommonConstants.FADE_TIME, Color.black);
 
         buttonPressed = false;
     }
@@ -326,7 +326,7 @@ public class OthersController : MonoBehaviour
 
         SingletonMonoBehaviour<SoundManager>.Instance.StopBGM();
 
-        SceneUtil.SceneChange(titleScenesname, 0.2f, Color.black);
+        SceneUtil.SceneChange(titleScenesname, CommonConstants.FADE_TIME, Color.black);
 
         buttonPressed = false;
     }
@@ -343,7 +343,7 @@ public class OthersController : MonoBehaviour
 
         // Scene 1 returns to the title with the banner hidden and BGM stopped; scene 4 returns to
         // main and keeps both.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 1)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.TITLE_NO)
         {
             SingletonMonoBehaviour<SoundManager>.Instance.StopBGM();
 
@@ -352,14 +352,14 @@ public class OthersController : MonoBehaviour
                 SingletonMonoBehaviour<AdGenerationManager>.Instance.HideADG(AdGenerationManager.ADGType.Bottom);
             }
 
-            SceneUtil.SceneChange(titleScenesname, 0.2f, Color.black);
+            SceneUtil.SceneChange(titleScenesname, CommonConstants.FADE_TIME, Color.black);
         }
 
         // Any other PreviousScenesId gives no scene change, so the button plays its sound and does
         // nothing else.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MAIN_NO)
         {
-            SceneUtil.SceneChange(mainScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(mainScenesName, CommonConstants.FADE_TIME, Color.black);
         }
 
         buttonPressed = false;
@@ -377,7 +377,7 @@ public class OthersController : MonoBehaviour
 
         // Disabled at once so the button cannot be pressed again during the 0.2 second fade.
         PasswordButton.interactable = false;
-        SceneUtil.SceneChange(InputCodeScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(InputCodeScenesName, CommonConstants.FADE_TIME, Color.black);
 
         buttonPressed = false;
     }
@@ -399,7 +399,7 @@ public class OthersController : MonoBehaviour
         }
 
         TutorialButton.interactable = false;
-        SceneUtil.SceneChange(TutorialScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(TutorialScenesName, CommonConstants.FADE_TIME, Color.black);
 
         buttonPressed = false;
     }
