@@ -925,9 +925,9 @@ public class ScoutController : MonoBehaviour {
             // 選手削除リストが空出ない場合
             if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
             {
-                SceneUtil.SceneChange(DeleteMemberScenesName, 0.2f, Color.black);
+                SceneUtil.SceneChange(DeleteMemberScenesName, CommonConstants.FADE_TIME, Color.black);
             } else {
-                SceneUtil.SceneChange(MainScenesName, 0.2f, Color.black);
+                SceneUtil.SceneChange(MainScenesName, CommonConstants.FADE_TIME, Color.black);
             }
         }
         // 結果ダイアログが表示中の場合
@@ -991,9 +991,9 @@ public class ScoutController : MonoBehaviour {
         // 選手削除リストが空出ない場合
         if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
         {
-            SceneUtil.SceneChange(DeleteMemberScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(DeleteMemberScenesName, CommonConstants.FADE_TIME, Color.black);
         } else {
-            SceneUtil.SceneChange(MainScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(MainScenesName, CommonConstants.FADE_TIME, Color.black);
         }
     }
 
