@@ -138,7 +138,7 @@ public class ContributeController : MonoBehaviour
     public void OnClick_BackButton()
     {
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel", 0f);
-        SceneUtil.SceneChange(MainScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(MainScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     public void OnClick_ResultButon()
