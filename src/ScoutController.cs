@@ -687,7 +687,7 @@ public class ScoutController : MonoBehaviour {
         Text ObtainingText = CollectCountTextObj.GetComponent<Text>();
         // The label shows 9 minus the number of star players still in the lottery pool. For
         // example, 3 left gives 6.
-        ObtainingText.text = (9 - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count).ToString();
+        ObtainingText.text = (ConstValue.STAR_MEMBER_COUNT - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count).ToString();
         // 星選手がいないときはボタンを押せないようにする
         if (SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count < 1)
         {
@@ -1085,14 +1085,14 @@ public class ScoutController : MonoBehaviour {
                 // scoutTargetRow is 1-based, set in SelectChara.
                 resultId = SingletonMonoBehaviour<GameData>.Instance.ScoutList[scoutTargetRow - 1].SerialId;
                 // 控え選手1が5人未満の場合
-                if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5)
+                if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SUB_COUNT)
                 {
                     SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(SingletonMonoBehaviour<GameData>.Instance.ScoutList[scoutTargetRow - 1]);
                     // ポジションの更新
                     SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Position = 10;
                 }
                 // 控え選手2が10人未満の場合
-                else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < 10)
+                else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.BENCH_COUNT)
                 {
                     SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(SingletonMonoBehaviour<GameData>.Instance.ScoutList[scoutTargetRow - 1]);
                     // ポジションの更新
@@ -1208,7 +1208,7 @@ public class ScoutController : MonoBehaviour {
         Text remainingText = CollectCountTextObj_Result.GetComponent<Text>();
         // This uses the same 9 minus remaining count as the star tab, read after any draw has been
         // removed from the pool.
-        remainingText.text = (9 - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count).ToString();
+        remainingText.text = (ConstValue.STAR_MEMBER_COUNT - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count).ToString();
 
     }
 
@@ -1426,7 +1426,7 @@ public class ScoutController : MonoBehaviour {
         LimitBreak limitBreak = new LimitBreak();
         // Placement order: pitchers up to 3 (position 0), SubMember1 up to 5 (position 10),
         // SubMember2 up to 10 (position 11), otherwise the release list (position 11).
-        if (SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count < 3)
+        if (SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count < ConstValue.PITCHER_COUNT)
         {
             int n = 1;
 
@@ -1444,7 +1444,7 @@ public class ScoutController : MonoBehaviour {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.PitcherList[SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count - 1]);
             }
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SUB_COUNT)
         {
             int n = 1;
             // 各ポジションに追加
@@ -1458,7 +1458,7 @@ public class ScoutController : MonoBehaviour {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1]);
             }
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < 10)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.BENCH_COUNT)
         {
             int n = 1;
             // 各ポジションに追加
