@@ -415,7 +415,7 @@ public class ScoutController : MonoBehaviour {
 
         for (int i = 0; i < count ; i++)
         {
-            GameObject go = (GameObject)Instantiate(DataPrefab);
+            GameObject go = Instantiate(DataPrefab);
             go.transform.SetParent(Data.transform);
 
             // Rows are named 1..count. Every GameObject.Find path in this class depends on these
