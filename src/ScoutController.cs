@@ -309,11 +309,11 @@ public class ScoutController : MonoBehaviour {
                 }
                 for (int j = 1; j < SingletonMonoBehaviour<GameData>.Instance.ScoutList.Count + 1; j++)
                 {
-                    var gameObject1 = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
+                    var priceObject = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
                                                       "/Price");
-                    if (gameObject1 != null)
+                    if (priceObject != null)
                     {
-                        Text text = gameObject1.GetComponent<Text>();
+                        Text text = priceObject.GetComponent<Text>();
                         foreach (PriceEntity p in SingletonMonoBehaviour<DbData>.Instance.PriceList)
                         {
                             if (p.PriceId == me.Price)
@@ -324,33 +324,33 @@ public class ScoutController : MonoBehaviour {
                             }
                         }
                     }
-                    var gameObject2 = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
-                                                      "/Name");
-                    if (gameObject2 != null)
+                    var nameObject = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
+                                                     "/Name");
+                    if (nameObject != null)
                     {
-                        Text text = gameObject2.GetComponent<Text>();
+                        Text text = nameObject.GetComponent<Text>();
                         text.text = me.Name.ToString();
                     }
                     // These are the number of Data columns filled for each display type: fielder
                     // 6, pitcher 9, defence 7, batting order 3.
-                    int num = 0;
+                    int columnCount = 0;
                     switch (SingletonMonoBehaviour<GameData>.Instance.ScoutSceneDisplayType)
                     {
                         // 野手
                         case 0:
-                            num = 6;
+                            columnCount = 6;
                             break;
                         // 投手
                         case 1:
-                            num = 9;
+                            columnCount = 9;
                             break;
                         // 守備
                         case 2:
-                            num = 7;
+                            columnCount = 7;
                             break;
                         // 打順
                         case 3:
-                            num = 3;
+                            columnCount = 3;
                             break;
                     }
 
@@ -358,7 +358,7 @@ public class ScoutController : MonoBehaviour {
                     GameObject DataObj = null;
                     GameDataDisplay gameDataDisplay = new GameDataDisplay();
 
-                    for (int k = 1; k < num + 1; k++)
+                    for (int k = 1; k < columnCount + 1; k++)
                     {
                         dataId = k;
                         DataObj = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
