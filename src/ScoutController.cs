@@ -1428,60 +1428,60 @@ public class ScoutController : MonoBehaviour {
         // SubMember2 up to 10 (position 11), otherwise the release list (position 11).
         if (SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count < ConstValue.PITCHER_COUNT)
         {
-            int n = 1;
+            int grade = 1;
 
             // 各ポジションに追加
             SingletonMonoBehaviour<GameData>.Instance.PitcherList.Add(new MemberData(memberEntity, 1));
             // The drawn ID is removed from the pool, so the same star player cannot be drawn
             // again.
             SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.StarMemberList[rndNum]);
-            SingletonMonoBehaviour<GameData>.Instance.PitcherList[SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count - 1].Grade = n;
+            SingletonMonoBehaviour<GameData>.Instance.PitcherList[SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count - 1].Grade = grade;
             SingletonMonoBehaviour<GameData>.Instance.PitcherList[SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count - 1].Position = 0;
 
-            // CompulsoryExpExchange runs once for each grade step. With n = 1, it runs once.
-            for (int i = 0; i < n; i++)
+            // CompulsoryExpExchange runs once for each grade step. With grade = 1, it runs once.
+            for (int i = 0; i < grade; i++)
             {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.PitcherList[SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count - 1]);
             }
         }
         else if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SUB_COUNT)
         {
-            int n = 1;
+            int grade = 1;
             // 各ポジションに追加
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(new MemberData(memberEntity, 1));
             SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.StarMemberList[rndNum]);
-            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Grade = n;
+            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Grade = grade;
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Position = 10;
 
-            for (int i = 0; i < n; i++)
+            for (int i = 0; i < grade; i++)
             {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1]);
             }
         }
         else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.BENCH_COUNT)
         {
-            int n = 1;
+            int grade = 1;
             // 各ポジションに追加
             SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(new MemberData(memberEntity, 1));
             SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.StarMemberList[rndNum]);
-            SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Grade = n;
+            SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Grade = grade;
             SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Position = 11;
 
-            for (int i = 0; i < n; i++)
+            for (int i = 0; i < grade; i++)
             {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1]);
             }
         }
         else
         {
-            int n = 1;
+            int grade = 1;
             // 各ポジションに追加
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(new MemberData(memberEntity, 1));
             SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.StarMemberList[rndNum]);                     
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1].Grade = 1;
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1].Position = 11;
 
-            for (int i = 0; i < n; i++)
+            for (int i = 0; i < grade; i++)
             {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1]);
             }
