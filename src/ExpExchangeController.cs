@@ -149,7 +149,7 @@ public class ExpExchangeController : MonoBehaviour
 
     // When the screen is entered from scene id 1, the item and cure buttons are hidden and only
     // viewing remains.
-    if(GameData.Instance.PreviousScenesId == 1 ) {
+    if(GameData.Instance.PreviousScenesId == SceneNumber.TITLE_NO ) {
       UseButtonsObj.SetActive(false);
     }
 
