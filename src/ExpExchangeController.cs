@@ -1167,19 +1167,19 @@ public class ExpExchangeController : MonoBehaviour
                   updateMember.LimitterStatusList[0] = true;
                   // Slot costs for batting abilities and for Speed, Control and Stamina are
                   // 20/30/50/70, which is 170 for all four.
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Meet0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[1] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Meet1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[2] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Meet2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[3] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Meet3;
                   break;
               }
               break;
@@ -1188,19 +1188,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[4] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Power0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[5] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Power1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[6] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Power2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[7] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Power3;
                   break;
               }
               break;
@@ -1209,19 +1209,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[8] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Run0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[9] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Run1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[10] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Run2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[11] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Run3;
                   break;
               }
               break;
@@ -1230,19 +1230,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[12] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Throw0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[13] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Throw1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[14] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Throw2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[15] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Throw3;
                   break;
               }
               break;
@@ -1251,19 +1251,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[16] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Defense0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[17] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Defense1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[18] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Defense2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[19] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Defense3;
                   break;
               }
               break;
@@ -1276,19 +1276,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[20] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Speed0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[21] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Speed1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[22] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Speed2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[23] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Speed3;
                   break;
               }
               break;
@@ -1297,19 +1297,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[24] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Control0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[25] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Control1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[26] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Control2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[27] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Control3;
                   break;
               }
               break;
@@ -1318,19 +1318,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[28] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Stamina0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[29] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Stamina1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[30] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Stamina2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[31] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Stamina3;
                   break;
               }
               break;
@@ -1341,19 +1341,19 @@ public class ExpExchangeController : MonoBehaviour
                   updateMember.LimitterStatusList[32] = true;
                   // The breaking-ball rows (pitcher rows 4-8) cost half: 10/15/25/35, which is 85
                   // for all four.
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Slider0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[33] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Slider1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[34] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Slider2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[35] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Slider3;
                   break;
               }
               break;
@@ -1362,19 +1362,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[36] = true;
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Curve0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[37] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Curve1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[38] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Curve2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[39] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Curve3;
                   break;
               }
               break;
@@ -1383,19 +1383,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[40] = true;
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Fork0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[41] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Fork1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[42] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Fork2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[43] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Fork3;
                   break;
               }
               break;
@@ -1404,19 +1404,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[44] = true;
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Sinker0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[45] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Sinker1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[46] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Sinker2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[47] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Sinker3;
                   break;
               }
               break;
@@ -1425,19 +1425,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[48] = true;
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Shoot0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[49] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Shoot1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[50] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Shoot2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[51] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Shoot3;
                   break;
               }
               break;
