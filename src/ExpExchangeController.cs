@@ -1562,25 +1562,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 6;
+          return ConstValue.PowerUpPoint_Pitcher0;
         //捕手
         case 1:
-          return 5;
+          return ConstValue.PowerUpPoint_Catcher0;
         //一塁手
         case 2:
-          return 2;
+          return ConstValue.PowerUpPoint_First0;
         //二塁手
         case 3:
-          return 4;
+          return ConstValue.PowerUpPoint_Second0;
         //三塁手
         case 4:
-          return 3;
+          return ConstValue.PowerUpPoint_Third0;
         //遊撃手
         case 5:
-          return 4;
+          return ConstValue.PowerUpPoint_Short0;
         //外野守備
         case 6:
-          return 2;
+          return ConstValue.PowerUpPoint_OutFielder0;
         default:
           return 0;
       }
@@ -1591,25 +1591,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 8;
+          return ConstValue.PowerUpPoint_Pitcher1;
         //捕手
         case 1:
-          return 7;
+          return ConstValue.PowerUpPoint_Catcher1;
         //一塁手
         case 2:
-          return 3;
+          return ConstValue.PowerUpPoint_First1;
         //二塁手
         case 3:
-          return 6;
+          return ConstValue.PowerUpPoint_Second1;
         //三塁手
         case 4:
-          return 5;
+          return ConstValue.PowerUpPoint_Third1;
         //遊撃手
         case 5:
-          return 6;
+          return ConstValue.PowerUpPoint_Short1;
         //外野守備
         case 6:
-          return 3;
+          return ConstValue.PowerUpPoint_OutFielder1;
         default:
           return 0;
       }
@@ -1620,25 +1620,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 10;
+          return ConstValue.PowerUpPoint_Pitcher2;
         //捕手
         case 1:
-          return 9;
+          return ConstValue.PowerUpPoint_Catcher2;
         //一塁手
         case 2:
-          return 4;
+          return ConstValue.PowerUpPoint_First2;
         //二塁手
         case 3:
-          return 8;
+          return ConstValue.PowerUpPoint_Second2;
         //三塁手
         case 4:
-          return 7;
+          return ConstValue.PowerUpPoint_Third2;
         //遊撃手
         case 5:
-          return 8;
+          return ConstValue.PowerUpPoint_Short2;
         //外野守備
         case 6:
-          return 4;
+          return ConstValue.PowerUpPoint_OutFielder2;
         default:
           return 0;
       }
@@ -1649,25 +1649,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 12;
+          return ConstValue.PowerUpPoint_Pitcher3;
         //捕手
         case 1:
-          return 11;
+          return ConstValue.PowerUpPoint_Catcher3;
         //一塁手
         case 2:
-          return 5;
+          return ConstValue.PowerUpPoint_First3;
         //二塁手
         case 3:
-          return 10;
+          return ConstValue.PowerUpPoint_Second3;
         //三塁手
         case 4:
-          return 9;
+          return ConstValue.PowerUpPoint_Third3;
         //遊撃手
         case 5:
-          return 10;
+          return ConstValue.PowerUpPoint_Short3;
         //外野守備
         case 6:
-          return 6;
+          return ConstValue.PowerUpPoint_OutFielder3;
         default:
           return 0;
       }
@@ -1678,25 +1678,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 18;
+          return ConstValue.PowerUpPoint_Pitcher4;
         //捕手
         case 1:
-          return 16;
+          return ConstValue.PowerUpPoint_Catcher4;
         //一塁手
         case 2:
-          return 8;
+          return ConstValue.PowerUpPoint_First4;
         //二塁手
         case 3:
-          return 14;
+          return ConstValue.PowerUpPoint_Second4;
         //三塁手
         case 4:
-          return 13;
+          return ConstValue.PowerUpPoint_Third4;
         //遊撃手
         case 5:
-          return 14;
+          return ConstValue.PowerUpPoint_Short4;
         //外野守備
         case 6:
-          return 10;
+          return ConstValue.PowerUpPoint_OutFielder4;
         default:
           return 0;
       }
@@ -1707,25 +1707,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 22;
+          return ConstValue.PowerUpPoint_Pitcher5;
         //捕手
         case 1:
-          return 20;
+          return ConstValue.PowerUpPoint_Catcher5;
         //一塁手
         case 2:
-          return 12;
+          return ConstValue.PowerUpPoint_First5;
         //二塁手
         case 3:
-          return 18;
+          return ConstValue.PowerUpPoint_Second5;
         //三塁手
         case 4:
-          return 17;
+          return ConstValue.PowerUpPoint_Third5;
         //遊撃手
         case 5:
-          return 18;
+          return ConstValue.PowerUpPoint_Short5;
         //外野守備
         case 6:
-          return 14;
+          return ConstValue.PowerUpPoint_OutFielder5;
         default:
           return 0;
       }
@@ -1736,25 +1736,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 26;
+          return ConstValue.PowerUpPoint_Pitcher6;
         //捕手
         case 1:
-          return 24;
+          return ConstValue.PowerUpPoint_Catcher6;
         //一塁手
         case 2:
-          return 14;
+          return ConstValue.PowerUpPoint_First6;
         //二塁手
         case 3:
-          return 22;
+          return ConstValue.PowerUpPoint_Second6;
         //三塁手
         case 4:
-          return 21;
+          return ConstValue.PowerUpPoint_Third6;
         //遊撃手
         case 5:
-          return 22;
+          return ConstValue.PowerUpPoint_Short6;
         //外野守備
         case 6:
-          return 18;
+          return ConstValue.PowerUpPoint_OutFielder6;
         default:
           return 0;
       }
