@@ -269,31 +269,31 @@ public class ExpExchangeController : MonoBehaviour
   //アップデート選手情報取得
   private void SetUpdateMember() {
     //Set Update Memeber
-    List<MemberData> type = new List<MemberData>();
+    List<MemberData> memberList = new List<MemberData>();
 
-    // An index outside 0-3 leaves type as an empty list, and the lookup below throws.
+    // An index outside 0-3 leaves memberList as an empty list, and the lookup below throws.
     switch (UpdateMemberPosition[0]) {
       //Fielder
       case 0:
-        type = GameData.Instance.FielderList;
+        memberList = GameData.Instance.FielderList;
         break;
       //Pitcher
       case 1:
-        type = GameData.Instance.PitcherList;
+        memberList = GameData.Instance.PitcherList;
         break;
       //Submember1
       case 2:
-        type = GameData.Instance.SubMember1List;
+        memberList = GameData.Instance.SubMember1List;
         break;
       //Submember2
       case 3:
-        type = GameData.Instance.SubMember2List;
+        memberList = GameData.Instance.SubMember2List;
         break;
     }
 
     // The saved MemberData is referenced, not copied. Edits to updateMember change the list entry
     // that Save writes.
-    updateMember = type[UpdateMemberPosition[1]-1];
+    updateMember = memberList[UpdateMemberPosition[1]-1];
     originalMember = DbData.Instance.getMember(updateMember.SerialId);
 
     Image memberImage = MemberImageObj.GetComponent<Image>();
