@@ -690,10 +690,10 @@ public class ExpExchangeController : MonoBehaviour
 
         // All rows start locked with the gray sprite. CheckCanLimitBreak then only unlocks rows,
         // so this reset is what keeps stale unlocks from carrying over.
-        for (int hideBoarders = 0; hideBoarders < count; hideBoarders++) {
-          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (hideBoarders+1).ToString() + "/Button");
-          Button getExpExchangeButton = expButton.GetComponent<Button>();
-          getExpExchangeButton.interactable = false;
+        for (int row = 0; row < count; row++) {
+          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (row+1).ToString() + "/Button");
+          Button button = expButton.GetComponent<Button>();
+          button.interactable = false;
 
           Image buttonImage = expButton.GetComponent<Image>();
           buttonImage.sprite = Resources.Load<Sprite> ("Sprites/S7/S7_btn_4");
@@ -708,10 +708,10 @@ public class ExpExchangeController : MonoBehaviour
       case 1:
         count = 8;
         rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x, 370);
-        for (int hideBoarders = 0; hideBoarders < count; hideBoarders++) {
-          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (hideBoarders+1).ToString() + "/Button");
-          Button getExpExchangeButton = expButton.GetComponent<Button>();
-          getExpExchangeButton.interactable = false;
+        for (int row = 0; row < count; row++) {
+          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (row+1).ToString() + "/Button");
+          Button button = expButton.GetComponent<Button>();
+          button.interactable = false;
 
           Image buttonImage = expButton.GetComponent<Image>();
           buttonImage.sprite = Resources.Load<Sprite> ("Sprites/S7/S7_btn_4");
@@ -728,21 +728,21 @@ public class ExpExchangeController : MonoBehaviour
         rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x, 325);
         Field8.SetActive(false);
 
-        for (int hideBoarders = 0; hideBoarders < count; hideBoarders++) {
-          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (hideBoarders+1).ToString() + "/Button");
-          Button getExpExchangeButton = expButton.GetComponent<Button>();
+        for (int row = 0; row < count; row++) {
+          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (row+1).ToString() + "/Button");
+          Button button = expButton.GetComponent<Button>();
           Image buttonImage = expButton.GetComponent<Image>();
           buttonImage.sprite = Resources.Load<Sprite> ("Sprites/S7/S7_btn_3");
           // Fielding rows unlock only while the value is under 100 and the current cost is
           // affordable.
           if(updateMember.Rot != 2) {
-            if(CheckCanDefenseAbilityExpExchange(hideBoarders)) {
-              getExpExchangeButton.interactable = true;
+            if(CheckCanDefenseAbilityExpExchange(row)) {
+              button.interactable = true;
             } else {
-              getExpExchangeButton.interactable = false;
+              button.interactable = false;
             }
           } else {
-            getExpExchangeButton.interactable = false;
+            button.interactable = false;
           }
         }
         break;
@@ -1798,8 +1798,8 @@ public class ExpExchangeController : MonoBehaviour
           if(limitBreakFlg) {
             GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (i+1).ToString() + "/Button");
 
-            Button getExpExchangeButton = expButton.GetComponent<Button>();
-            getExpExchangeButton.interactable = true;
+            Button button = expButton.GetComponent<Button>();
+            button.interactable = true;
           }
           limitBreakFlg = false;
         }
@@ -1845,8 +1845,8 @@ public class ExpExchangeController : MonoBehaviour
           if(limitBreakFlg) {
             GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (i+1).ToString() + "/Button");
 
-            Button getExpExchangeButton = expButton.GetComponent<Button>();
-            getExpExchangeButton.interactable = true;
+            Button button = expButton.GetComponent<Button>();
+            button.interactable = true;
           }
           limitBreakFlg = false;
         }
@@ -1930,7 +1930,7 @@ public class ExpExchangeController : MonoBehaviour
   }
 
   //Set Interactable
-   private void SetInteractable(bool flg) {
+   private void SetInteractable(bool interactable) {
 
     // Only the fielder and pitcher tabs are covered. In the defence tab count stays 0 and nothing
     // changes.
@@ -1947,10 +1947,10 @@ public class ExpExchangeController : MonoBehaviour
       break;
     }
 
-    for (int hideBoarders = 0; hideBoarders < count; hideBoarders++) {
-      GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (hideBoarders+1).ToString() + "/Button");
-      Button getExpExchangeButton = expButton.GetComponent<Button>();
-      getExpExchangeButton.interactable = flg;
+    for (int row = 0; row < count; row++) {
+      GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (row+1).ToString() + "/Button");
+      Button button = expButton.GetComponent<Button>();
+      button.interactable = interactable;
     }
   }
 }
