@@ -231,7 +231,7 @@ public class ExpExchangeController : MonoBehaviour
 
   //くさりかけ状態かどうか判定
   private void CheckRotStatus() {
-    Button Preservative = UsePreservativeButtonObj.GetComponent<Button>();
+    Button preservativeButton = UsePreservativeButtonObj.GetComponent<Button>();
     Image rotImage = RotObj.GetComponent<Image>();
 
     // Rot states: 0 fresh, 1 half-rotten (cure allowed), 2 fully rotten (cure not offered and
@@ -242,14 +242,14 @@ public class ExpExchangeController : MonoBehaviour
         if (rotImage.isActiveAndEnabled) {
           RotObj.SetActive(false);
         }
-        Preservative.interactable = false;
+        preservativeButton.interactable = false;
         break;
       //くさりかけ
       case 1:
         if (!RotObj.activeInHierarchy) {
           RotObj.SetActive(true);
         }
-        Preservative.interactable = true;
+        preservativeButton.interactable = true;
         rotImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Infomation/icon_rot_1");
         break;
       //くさり切り
@@ -257,7 +257,7 @@ public class ExpExchangeController : MonoBehaviour
         if (!RotObj.activeInHierarchy) {
           RotObj.SetActive(true);
         }
-        Preservative.interactable = false;
+        preservativeButton.interactable = false;
         rotImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Infomation/icon_rot_2");
         // Locks only the fielder or pitcher rows of the current displayType. SetData also skips
         // enabling for Rot 2, so the lock holds after a redraw.
