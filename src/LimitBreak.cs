@@ -18,12 +18,12 @@ public class LimitBreak
         MemberEntity memberedit = SingletonMonoBehaviour<DbData>.Instance.getMember(updateMember.SerialId);
 
 		//作業用List[基礎能力]=経験点;
-		List<int> lastCancelExpPoint = new List<int>();
+		List<int> brokenStageCounts = new List<int>();
 		// The -1 start value is always overwritten, because the first pass writes every ability's
 		// slot.
 		for (int i = 0; i < 13; i++)
 		{
-			lastCancelExpPoint.Add(-1);
+			brokenStageCounts.Add(-1);
 		}
 
 		// Counts the consecutive broken stages seen so far within the current ability's group of
@@ -37,7 +37,7 @@ public class LimitBreak
 			{
 				// Records how many leading stages were broken before this first unbroken one. For
 				// example, flags T,T,F,? give 2, and all-false flags give 0.
-				lastCancelExpPoint[i / 4] = baseCounter;
+				brokenStageCounts[i / 4] = baseCounter;
 				baseCounter = 0;
 
 				if (i % 4 != 3)
@@ -52,7 +52,7 @@ public class LimitBreak
 			{
 				// A set fourth flag means the stage is capped at 3. Three set flags followed by a
 				// clear one also give 3, through the branch above.
-				lastCancelExpPoint[i / 4] = 3;
+				brokenStageCounts[i / 4] = 3;
 				baseCounter = 0;
 
 				if (i % 4 != 3)
@@ -81,7 +81,7 @@ public class LimitBreak
                     {
                         // Stage count 0 uses the first value and 3 uses the fourth. The flag at
                         // the recorded stage index is set, so a count of 2 also sets flag 2.
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Meet1;
@@ -105,7 +105,7 @@ public class LimitBreak
                 case 1:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Power))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Power1;
@@ -129,7 +129,7 @@ public class LimitBreak
                 case 2:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Run))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Run1;
@@ -153,7 +153,7 @@ public class LimitBreak
                 case 3:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Throw))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Throw1;
@@ -177,7 +177,7 @@ public class LimitBreak
                 case 4:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Defensive))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Defensive1;
@@ -201,7 +201,7 @@ public class LimitBreak
                 case 5:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Speed))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Speed1;
@@ -225,7 +225,7 @@ public class LimitBreak
                 case 6:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Control))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Control1;
@@ -249,7 +249,7 @@ public class LimitBreak
                 case 7:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Stamina))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Stamina1;
@@ -273,7 +273,7 @@ public class LimitBreak
                 case 8:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Slider))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Slider1;
@@ -298,7 +298,7 @@ public class LimitBreak
                 case 9:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Curve))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Curve1;
@@ -322,7 +322,7 @@ public class LimitBreak
                 case 10:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Fork))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Fork1;
@@ -346,7 +346,7 @@ public class LimitBreak
                 case 11:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Sinker))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Sinker1;
@@ -370,7 +370,7 @@ public class LimitBreak
                 case 12:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Shoot))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
                                 updateMember.StatusList[status] = memberedit.Shoot1;
