@@ -15,7 +15,7 @@ public class LimitBreak
     public MemberData CompulsoryExpExchange(MemberData updateMember)
 	{
         // Supplies the four per-stage values of each ability, looked up by the member's SerialId.
-        MemberEntity memberedit = SingletonMonoBehaviour<DbData>.Instance.getMember(updateMember.SerialId);
+        MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(updateMember.SerialId);
 
 		//作業用List[基礎能力]=経験点;
 		List<int> brokenStageCounts = new List<int>();
@@ -84,19 +84,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Meet1;
+                                updateMember.StatusList[status] = memberEntity.Meet1;
                                 updateMember.LimitterStatusList[0] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Meet2;
+                                updateMember.StatusList[status] = memberEntity.Meet2;
                                 updateMember.LimitterStatusList[1] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Meet3;
+                                updateMember.StatusList[status] = memberEntity.Meet3;
                                 updateMember.LimitterStatusList[2] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Meet4;
+                                updateMember.StatusList[status] = memberEntity.Meet4;
                                 updateMember.LimitterStatusList[3] = true;
                                 break;
                         }
@@ -108,19 +108,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Power1;
+                                updateMember.StatusList[status] = memberEntity.Power1;
                                 updateMember.LimitterStatusList[4] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Power2;
+                                updateMember.StatusList[status] = memberEntity.Power2;
                                 updateMember.LimitterStatusList[5] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Power3;
+                                updateMember.StatusList[status] = memberEntity.Power3;
                                 updateMember.LimitterStatusList[6] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Power4;
+                                updateMember.StatusList[status] = memberEntity.Power4;
                                 updateMember.LimitterStatusList[7] = true;
                                 break;
                         }
@@ -132,19 +132,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Run1;
+                                updateMember.StatusList[status] = memberEntity.Run1;
                                 updateMember.LimitterStatusList[8] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Run2;
+                                updateMember.StatusList[status] = memberEntity.Run2;
                                 updateMember.LimitterStatusList[9] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Run3;
+                                updateMember.StatusList[status] = memberEntity.Run3;
                                 updateMember.LimitterStatusList[10] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Run4;
+                                updateMember.StatusList[status] = memberEntity.Run4;
                                 updateMember.LimitterStatusList[11] = true;
                                 break;
                         }
@@ -156,19 +156,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Throw1;
+                                updateMember.StatusList[status] = memberEntity.Throw1;
                                 updateMember.LimitterStatusList[12] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Throw2;
+                                updateMember.StatusList[status] = memberEntity.Throw2;
                                 updateMember.LimitterStatusList[13] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Throw3;
+                                updateMember.StatusList[status] = memberEntity.Throw3;
                                 updateMember.LimitterStatusList[14] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Throw4;
+                                updateMember.StatusList[status] = memberEntity.Throw4;
                                 updateMember.LimitterStatusList[15] = true;
                                 break;
                         }
@@ -180,19 +180,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Defensive1;
+                                updateMember.StatusList[status] = memberEntity.Defensive1;
                                 updateMember.LimitterStatusList[16] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Defensive2;
+                                updateMember.StatusList[status] = memberEntity.Defensive2;
                                 updateMember.LimitterStatusList[17] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Defensive3;
+                                updateMember.StatusList[status] = memberEntity.Defensive3;
                                 updateMember.LimitterStatusList[18] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Defensive4;
+                                updateMember.StatusList[status] = memberEntity.Defensive4;
                                 updateMember.LimitterStatusList[19] = true;
                                 break;
                         }
@@ -204,19 +204,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Speed1;
+                                updateMember.StatusList[status] = memberEntity.Speed1;
                                 updateMember.LimitterStatusList[20] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Speed2;
+                                updateMember.StatusList[status] = memberEntity.Speed2;
                                 updateMember.LimitterStatusList[21] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Speed3;
+                                updateMember.StatusList[status] = memberEntity.Speed3;
                                 updateMember.LimitterStatusList[22] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Speed4;
+                                updateMember.StatusList[status] = memberEntity.Speed4;
                                 updateMember.LimitterStatusList[23] = true;
                                 break;
                         }
@@ -228,19 +228,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Control1;
+                                updateMember.StatusList[status] = memberEntity.Control1;
                                 updateMember.LimitterStatusList[24] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Control2;
+                                updateMember.StatusList[status] = memberEntity.Control2;
                                 updateMember.LimitterStatusList[25] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Control3;
+                                updateMember.StatusList[status] = memberEntity.Control3;
                                 updateMember.LimitterStatusList[26] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Control4;
+                                updateMember.StatusList[status] = memberEntity.Control4;
                                 updateMember.LimitterStatusList[27] = true;
                                 break;
                         }
@@ -252,19 +252,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Stamina1;
+                                updateMember.StatusList[status] = memberEntity.Stamina1;
                                 updateMember.LimitterStatusList[28] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Stamina2;
+                                updateMember.StatusList[status] = memberEntity.Stamina2;
                                 updateMember.LimitterStatusList[29] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Stamina3;
+                                updateMember.StatusList[status] = memberEntity.Stamina3;
                                 updateMember.LimitterStatusList[30] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Stamina4;
+                                updateMember.StatusList[status] = memberEntity.Stamina4;
                                 updateMember.LimitterStatusList[31] = true;
                                 break;
                         }
@@ -276,19 +276,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Slider1;
+                                updateMember.StatusList[status] = memberEntity.Slider1;
                                 updateMember.LimitterStatusList[32] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Slider2;
+                                updateMember.StatusList[status] = memberEntity.Slider2;
                                 updateMember.LimitterStatusList[33] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Slider3;
+                                updateMember.StatusList[status] = memberEntity.Slider3;
                                 updateMember.LimitterStatusList[34] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Slider4;
+                                updateMember.StatusList[status] = memberEntity.Slider4;
                                 updateMember.LimitterStatusList[35] = true;
                                 break;
                         }
@@ -301,19 +301,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Curve1;
+                                updateMember.StatusList[status] = memberEntity.Curve1;
                                 updateMember.LimitterStatusList[36] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Curve2;
+                                updateMember.StatusList[status] = memberEntity.Curve2;
                                 updateMember.LimitterStatusList[37] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Curve3;
+                                updateMember.StatusList[status] = memberEntity.Curve3;
                                 updateMember.LimitterStatusList[38] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Curve4;
+                                updateMember.StatusList[status] = memberEntity.Curve4;
                                 updateMember.LimitterStatusList[39] = true;
                                 break;
                         }
@@ -325,19 +325,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Fork1;
+                                updateMember.StatusList[status] = memberEntity.Fork1;
                                 updateMember.LimitterStatusList[40] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Fork2;
+                                updateMember.StatusList[status] = memberEntity.Fork2;
                                 updateMember.LimitterStatusList[41] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Fork3;
+                                updateMember.StatusList[status] = memberEntity.Fork3;
                                 updateMember.LimitterStatusList[42] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Fork4;
+                                updateMember.StatusList[status] = memberEntity.Fork4;
                                 updateMember.LimitterStatusList[43] = true;
                                 break;
                         }
@@ -349,19 +349,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Sinker1;
+                                updateMember.StatusList[status] = memberEntity.Sinker1;
                                 updateMember.LimitterStatusList[44] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Sinker2;
+                                updateMember.StatusList[status] = memberEntity.Sinker2;
                                 updateMember.LimitterStatusList[45] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Sinker3;
+                                updateMember.StatusList[status] = memberEntity.Sinker3;
                                 updateMember.LimitterStatusList[46] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Sinker4;
+                                updateMember.StatusList[status] = memberEntity.Sinker4;
                                 updateMember.LimitterStatusList[47] = true;
                                 break;
                         }
@@ -373,19 +373,19 @@ public class LimitBreak
                         switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Shoot1;
+                                updateMember.StatusList[status] = memberEntity.Shoot1;
                                 updateMember.LimitterStatusList[48] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Shoot2;
+                                updateMember.StatusList[status] = memberEntity.Shoot2;
                                 updateMember.LimitterStatusList[49] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Shoot3;
+                                updateMember.StatusList[status] = memberEntity.Shoot3;
                                 updateMember.LimitterStatusList[50] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Shoot4;
+                                updateMember.StatusList[status] = memberEntity.Shoot4;
                                 updateMember.LimitterStatusList[51] = true;
                                 break;
                         }
