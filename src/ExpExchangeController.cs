@@ -149,7 +149,7 @@ public class ExpExchangeController : MonoBehaviour
 
     // When the screen is entered from scene id 1, the item and cure buttons are hidden and only
     // viewing remains.
-    if(GameData.Instance.PreviousScenesId == 1 ) {
+    if(GameData.Instance.PreviousScenesId == SceneNumber.TITLE_NO ) {
       UseButtonsObj.SetActive(false);
     }
 
@@ -231,7 +231,7 @@ public class ExpExchangeController : MonoBehaviour
 
   //くさりかけ状態かどうか判定
   private void CheckRotStatus() {
-    Button Preservative = UsePreservativeButtonObj.GetComponent<Button>();
+    Button preservativeButton = UsePreservativeButtonObj.GetComponent<Button>();
     Image rotImage = RotObj.GetComponent<Image>();
 
     // Rot states: 0 fresh, 1 half-rotten (cure allowed), 2 fully rotten (cure not offered and
@@ -242,14 +242,14 @@ public class ExpExchangeController : MonoBehaviour
         if (rotImage.isActiveAndEnabled) {
           RotObj.SetActive(false);
         }
-        Preservative.interactable = false;
+        preservativeButton.interactable = false;
         break;
       //くさりかけ
       case 1:
         if (!RotObj.activeInHierarchy) {
           RotObj.SetActive(true);
         }
-        Preservative.interactable = true;
+        preservativeButton.interactable = true;
         rotImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Infomation/icon_rot_1");
         break;
       //くさり切り
@@ -257,7 +257,7 @@ public class ExpExchangeController : MonoBehaviour
         if (!RotObj.activeInHierarchy) {
           RotObj.SetActive(true);
         }
-        Preservative.interactable = false;
+        preservativeButton.interactable = false;
         rotImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Infomation/icon_rot_2");
         // Locks only the fielder or pitcher rows of the current displayType. SetData also skips
         // enabling for Rot 2, so the lock holds after a redraw.
@@ -269,31 +269,31 @@ public class ExpExchangeController : MonoBehaviour
   //アップデート選手情報取得
   private void SetUpdateMember() {
     //Set Update Memeber
-    List<MemberData> type = new List<MemberData>();
+    List<MemberData> memberList = new List<MemberData>();
 
-    // An index outside 0-3 leaves type as an empty list, and the lookup below throws.
+    // An index outside 0-3 leaves memberList as an empty list, and the lookup below throws.
     switch (UpdateMemberPosition[0]) {
       //Fielder
       case 0:
-        type = GameData.Instance.FielderList;
+        memberList = GameData.Instance.FielderList;
         break;
       //Pitcher
       case 1:
-        type = GameData.Instance.PitcherList;
+        memberList = GameData.Instance.PitcherList;
         break;
       //Submember1
       case 2:
-        type = GameData.Instance.SubMember1List;
+        memberList = GameData.Instance.SubMember1List;
         break;
       //Submember2
       case 3:
-        type = GameData.Instance.SubMember2List;
+        memberList = GameData.Instance.SubMember2List;
         break;
     }
 
     // The saved MemberData is referenced, not copied. Edits to updateMember change the list entry
     // that Save writes.
-    updateMember = type[UpdateMemberPosition[1]-1];
+    updateMember = memberList[UpdateMemberPosition[1]-1];
     originalMember = DbData.Instance.getMember(updateMember.SerialId);
 
     Image memberImage = MemberImageObj.GetComponent<Image>();
@@ -690,10 +690,10 @@ public class ExpExchangeController : MonoBehaviour
 
         // All rows start locked with the gray sprite. CheckCanLimitBreak then only unlocks rows,
         // so this reset is what keeps stale unlocks from carrying over.
-        for (int hideBoarders = 0; hideBoarders < count; hideBoarders++) {
-          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (hideBoarders+1).ToString() + "/Button");
-          Button getExpExchangeButton = expButton.GetComponent<Button>();
-          getExpExchangeButton.interactable = false;
+        for (int row = 0; row < count; row++) {
+          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (row+1).ToString() + "/Button");
+          Button button = expButton.GetComponent<Button>();
+          button.interactable = false;
 
           Image buttonImage = expButton.GetComponent<Image>();
           buttonImage.sprite = Resources.Load<Sprite> ("Sprites/S7/S7_btn_4");
@@ -708,10 +708,10 @@ public class ExpExchangeController : MonoBehaviour
       case 1:
         count = 8;
         rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x, 370);
-        for (int hideBoarders = 0; hideBoarders < count; hideBoarders++) {
-          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (hideBoarders+1).ToString() + "/Button");
-          Button getExpExchangeButton = expButton.GetComponent<Button>();
-          getExpExchangeButton.interactable = false;
+        for (int row = 0; row < count; row++) {
+          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (row+1).ToString() + "/Button");
+          Button button = expButton.GetComponent<Button>();
+          button.interactable = false;
 
           Image buttonImage = expButton.GetComponent<Image>();
           buttonImage.sprite = Resources.Load<Sprite> ("Sprites/S7/S7_btn_4");
@@ -728,21 +728,21 @@ public class ExpExchangeController : MonoBehaviour
         rectTransform.sizeDelta = new Vector2(rectTransform.sizeDelta.x, 325);
         Field8.SetActive(false);
 
-        for (int hideBoarders = 0; hideBoarders < count; hideBoarders++) {
-          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (hideBoarders+1).ToString() + "/Button");
-          Button getExpExchangeButton = expButton.GetComponent<Button>();
+        for (int row = 0; row < count; row++) {
+          GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (row+1).ToString() + "/Button");
+          Button button = expButton.GetComponent<Button>();
           Image buttonImage = expButton.GetComponent<Image>();
           buttonImage.sprite = Resources.Load<Sprite> ("Sprites/S7/S7_btn_3");
           // Fielding rows unlock only while the value is under 100 and the current cost is
           // affordable.
           if(updateMember.Rot != 2) {
-            if(CheckCanDefenseAbilityExpExchange(hideBoarders)) {
-              getExpExchangeButton.interactable = true;
+            if(CheckCanDefenseAbilityExpExchange(row)) {
+              button.interactable = true;
             } else {
-              getExpExchangeButton.interactable = false;
+              button.interactable = false;
             }
           } else {
-            getExpExchangeButton.interactable = false;
+            button.interactable = false;
           }
         }
         break;
@@ -1167,19 +1167,19 @@ public class ExpExchangeController : MonoBehaviour
                   updateMember.LimitterStatusList[0] = true;
                   // Slot costs for batting abilities and for Speed, Control and Stamina are
                   // 20/30/50/70, which is 170 for all four.
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Meet0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[1] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Meet1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[2] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Meet2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[3] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Meet3;
                   break;
               }
               break;
@@ -1188,19 +1188,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[4] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Power0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[5] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Power1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[6] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Power2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[7] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Power3;
                   break;
               }
               break;
@@ -1209,19 +1209,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[8] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Run0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[9] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Run1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[10] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Run2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[11] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Run3;
                   break;
               }
               break;
@@ -1230,19 +1230,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[12] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Throw0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[13] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Throw1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[14] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Throw2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[15] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Throw3;
                   break;
               }
               break;
@@ -1251,19 +1251,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[16] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Defense0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[17] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Defense1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[18] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Defense2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[19] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Defense3;
                   break;
               }
               break;
@@ -1276,19 +1276,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[20] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Speed0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[21] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Speed1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[22] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Speed2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[23] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Speed3;
                   break;
               }
               break;
@@ -1297,19 +1297,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[24] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Control0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[25] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Control1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[26] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Control2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[27] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Control3;
                   break;
               }
               break;
@@ -1318,19 +1318,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[28] = true;
-                  updatePoint = 20;
+                  updatePoint = ConstValue.LimitBreakPoint_Stamina0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[29] = true;
-                  updatePoint = 30;
+                  updatePoint = ConstValue.LimitBreakPoint_Stamina1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[30] = true;
-                  updatePoint = 50;
+                  updatePoint = ConstValue.LimitBreakPoint_Stamina2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[31] = true;
-                  updatePoint = 70;
+                  updatePoint = ConstValue.LimitBreakPoint_Stamina3;
                   break;
               }
               break;
@@ -1341,19 +1341,19 @@ public class ExpExchangeController : MonoBehaviour
                   updateMember.LimitterStatusList[32] = true;
                   // The breaking-ball rows (pitcher rows 4-8) cost half: 10/15/25/35, which is 85
                   // for all four.
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Slider0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[33] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Slider1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[34] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Slider2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[35] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Slider3;
                   break;
               }
               break;
@@ -1362,19 +1362,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[36] = true;
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Curve0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[37] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Curve1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[38] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Curve2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[39] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Curve3;
                   break;
               }
               break;
@@ -1383,19 +1383,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[40] = true;
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Fork0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[41] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Fork1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[42] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Fork2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[43] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Fork3;
                   break;
               }
               break;
@@ -1404,19 +1404,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[44] = true;
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Sinker0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[45] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Sinker1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[46] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Sinker2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[47] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Sinker3;
                   break;
               }
               break;
@@ -1425,19 +1425,19 @@ public class ExpExchangeController : MonoBehaviour
               switch (count) {
                 case 0:
                   updateMember.LimitterStatusList[48] = true;
-                  updatePoint = 10;
+                  updatePoint = ConstValue.LimitBreakPoint_Shoot0;
                   break;
                 case 1:
                   updateMember.LimitterStatusList[49] = true;
-                  updatePoint = 15;
+                  updatePoint = ConstValue.LimitBreakPoint_Shoot1;
                   break;
                 case 2:
                   updateMember.LimitterStatusList[50] = true;
-                  updatePoint = 25;
+                  updatePoint = ConstValue.LimitBreakPoint_Shoot2;
                   break;
                 case 3:
                   updateMember.LimitterStatusList[51] = true;
-                  updatePoint = 35;
+                  updatePoint = ConstValue.LimitBreakPoint_Shoot3;
                   break;
               }
               break;
@@ -1562,25 +1562,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 6;
+          return ConstValue.PowerUpPoint_Pitcher0;
         //捕手
         case 1:
-          return 5;
+          return ConstValue.PowerUpPoint_Catcher0;
         //一塁手
         case 2:
-          return 2;
+          return ConstValue.PowerUpPoint_First0;
         //二塁手
         case 3:
-          return 4;
+          return ConstValue.PowerUpPoint_Second0;
         //三塁手
         case 4:
-          return 3;
+          return ConstValue.PowerUpPoint_Third0;
         //遊撃手
         case 5:
-          return 4;
+          return ConstValue.PowerUpPoint_Short0;
         //外野守備
         case 6:
-          return 2;
+          return ConstValue.PowerUpPoint_OutFielder0;
         default:
           return 0;
       }
@@ -1591,25 +1591,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 8;
+          return ConstValue.PowerUpPoint_Pitcher1;
         //捕手
         case 1:
-          return 7;
+          return ConstValue.PowerUpPoint_Catcher1;
         //一塁手
         case 2:
-          return 3;
+          return ConstValue.PowerUpPoint_First1;
         //二塁手
         case 3:
-          return 6;
+          return ConstValue.PowerUpPoint_Second1;
         //三塁手
         case 4:
-          return 5;
+          return ConstValue.PowerUpPoint_Third1;
         //遊撃手
         case 5:
-          return 6;
+          return ConstValue.PowerUpPoint_Short1;
         //外野守備
         case 6:
-          return 3;
+          return ConstValue.PowerUpPoint_OutFielder1;
         default:
           return 0;
       }
@@ -1620,25 +1620,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 10;
+          return ConstValue.PowerUpPoint_Pitcher2;
         //捕手
         case 1:
-          return 9;
+          return ConstValue.PowerUpPoint_Catcher2;
         //一塁手
         case 2:
-          return 4;
+          return ConstValue.PowerUpPoint_First2;
         //二塁手
         case 3:
-          return 8;
+          return ConstValue.PowerUpPoint_Second2;
         //三塁手
         case 4:
-          return 7;
+          return ConstValue.PowerUpPoint_Third2;
         //遊撃手
         case 5:
-          return 8;
+          return ConstValue.PowerUpPoint_Short2;
         //外野守備
         case 6:
-          return 4;
+          return ConstValue.PowerUpPoint_OutFielder2;
         default:
           return 0;
       }
@@ -1649,25 +1649,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 12;
+          return ConstValue.PowerUpPoint_Pitcher3;
         //捕手
         case 1:
-          return 11;
+          return ConstValue.PowerUpPoint_Catcher3;
         //一塁手
         case 2:
-          return 5;
+          return ConstValue.PowerUpPoint_First3;
         //二塁手
         case 3:
-          return 10;
+          return ConstValue.PowerUpPoint_Second3;
         //三塁手
         case 4:
-          return 9;
+          return ConstValue.PowerUpPoint_Third3;
         //遊撃手
         case 5:
-          return 10;
+          return ConstValue.PowerUpPoint_Short3;
         //外野守備
         case 6:
-          return 6;
+          return ConstValue.PowerUpPoint_OutFielder3;
         default:
           return 0;
       }
@@ -1678,25 +1678,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 18;
+          return ConstValue.PowerUpPoint_Pitcher4;
         //捕手
         case 1:
-          return 16;
+          return ConstValue.PowerUpPoint_Catcher4;
         //一塁手
         case 2:
-          return 8;
+          return ConstValue.PowerUpPoint_First4;
         //二塁手
         case 3:
-          return 14;
+          return ConstValue.PowerUpPoint_Second4;
         //三塁手
         case 4:
-          return 13;
+          return ConstValue.PowerUpPoint_Third4;
         //遊撃手
         case 5:
-          return 14;
+          return ConstValue.PowerUpPoint_Short4;
         //外野守備
         case 6:
-          return 10;
+          return ConstValue.PowerUpPoint_OutFielder4;
         default:
           return 0;
       }
@@ -1707,25 +1707,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 22;
+          return ConstValue.PowerUpPoint_Pitcher5;
         //捕手
         case 1:
-          return 20;
+          return ConstValue.PowerUpPoint_Catcher5;
         //一塁手
         case 2:
-          return 12;
+          return ConstValue.PowerUpPoint_First5;
         //二塁手
         case 3:
-          return 18;
+          return ConstValue.PowerUpPoint_Second5;
         //三塁手
         case 4:
-          return 17;
+          return ConstValue.PowerUpPoint_Third5;
         //遊撃手
         case 5:
-          return 18;
+          return ConstValue.PowerUpPoint_Short5;
         //外野守備
         case 6:
-          return 14;
+          return ConstValue.PowerUpPoint_OutFielder5;
         default:
           return 0;
       }
@@ -1736,25 +1736,25 @@ public class ExpExchangeController : MonoBehaviour
       switch(statusType) {
         //投手
         case 0:
-          return 26;
+          return ConstValue.PowerUpPoint_Pitcher6;
         //捕手
         case 1:
-          return 24;
+          return ConstValue.PowerUpPoint_Catcher6;
         //一塁手
         case 2:
-          return 14;
+          return ConstValue.PowerUpPoint_First6;
         //二塁手
         case 3:
-          return 22;
+          return ConstValue.PowerUpPoint_Second6;
         //三塁手
         case 4:
-          return 21;
+          return ConstValue.PowerUpPoint_Third6;
         //遊撃手
         case 5:
-          return 22;
+          return ConstValue.PowerUpPoint_Short6;
         //外野守備
         case 6:
-          return 18;
+          return ConstValue.PowerUpPoint_OutFielder6;
         default:
           return 0;
       }
@@ -1798,8 +1798,8 @@ public class ExpExchangeController : MonoBehaviour
           if(limitBreakFlg) {
             GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (i+1).ToString() + "/Button");
 
-            Button getExpExchangeButton = expButton.GetComponent<Button>();
-            getExpExchangeButton.interactable = true;
+            Button button = expButton.GetComponent<Button>();
+            button.interactable = true;
           }
           limitBreakFlg = false;
         }
@@ -1845,8 +1845,8 @@ public class ExpExchangeController : MonoBehaviour
           if(limitBreakFlg) {
             GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (i+1).ToString() + "/Button");
 
-            Button getExpExchangeButton = expButton.GetComponent<Button>();
-            getExpExchangeButton.interactable = true;
+            Button button = expButton.GetComponent<Button>();
+            button.interactable = true;
           }
           limitBreakFlg = false;
         }
@@ -1930,7 +1930,7 @@ public class ExpExchangeController : MonoBehaviour
   }
 
   //Set Interactable
-   private void SetInteractable(bool flg) {
+   private void SetInteractable(bool interactable) {
 
     // Only the fielder and pitcher tabs are covered. In the defence tab count stays 0 and nothing
     // changes.
@@ -1947,10 +1947,10 @@ public class ExpExchangeController : MonoBehaviour
       break;
     }
 
-    for (int hideBoarders = 0; hideBoarders < count; hideBoarders++) {
-      GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (hideBoarders+1).ToString() + "/Button");
-      Button getExpExchangeButton = expButton.GetComponent<Button>();
-      getExpExchangeButton.interactable = flg;
+    for (int row = 0; row < count; row++) {
+      GameObject expButton = GameObject.Find("Canvas/ExpExchange/ExpExchangeField/AbilityField/Abilitys/Field" + (row+1).ToString() + "/Button");
+      Button button = expButton.GetComponent<Button>();
+      button.interactable = interactable;
     }
   }
 }

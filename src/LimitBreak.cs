@@ -15,15 +15,15 @@ public class LimitBreak
     public MemberData CompulsoryExpExchange(MemberData updateMember)
 	{
         // Supplies the four per-stage values of each ability, looked up by the member's SerialId.
-        MemberEntity memberedit = SingletonMonoBehaviour<DbData>.Instance.getMember(updateMember.SerialId);
+        MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(updateMember.SerialId);
 
 		//作業用List[基礎能力]=経験点;
-		List<int> lastCancelExpPoint = new List<int>();
+		List<int> brokenStageCounts = new List<int>();
 		// The -1 start value is always overwritten, because the first pass writes every ability's
 		// slot.
 		for (int i = 0; i < 13; i++)
 		{
-			lastCancelExpPoint.Add(-1);
+			brokenStageCounts.Add(-1);
 		}
 
 		// Counts the consecutive broken stages seen so far within the current ability's group of
@@ -37,7 +37,7 @@ public class LimitBreak
 			{
 				// Records how many leading stages were broken before this first unbroken one. For
 				// example, flags T,T,F,? give 2, and all-false flags give 0.
-				lastCancelExpPoint[i / 4] = baseCounter;
+				brokenStageCounts[i / 4] = baseCounter;
 				baseCounter = 0;
 
 				if (i % 4 != 3)
@@ -52,7 +52,7 @@ public class LimitBreak
 			{
 				// A set fourth flag means the stage is capped at 3. Three set flags followed by a
 				// clear one also give 3, through the branch above.
-				lastCancelExpPoint[i / 4] = 3;
+				brokenStageCounts[i / 4] = 3;
 				baseCounter = 0;
 
 				if (i % 4 != 3)
@@ -81,22 +81,22 @@ public class LimitBreak
                     {
                         // Stage count 0 uses the first value and 3 uses the fourth. The flag at
                         // the recorded stage index is set, so a count of 2 also sets flag 2.
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Meet1;
+                                updateMember.StatusList[status] = memberEntity.Meet1;
                                 updateMember.LimitterStatusList[0] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Meet2;
+                                updateMember.StatusList[status] = memberEntity.Meet2;
                                 updateMember.LimitterStatusList[1] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Meet3;
+                                updateMember.StatusList[status] = memberEntity.Meet3;
                                 updateMember.LimitterStatusList[2] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Meet4;
+                                updateMember.StatusList[status] = memberEntity.Meet4;
                                 updateMember.LimitterStatusList[3] = true;
                                 break;
                         }
@@ -105,22 +105,22 @@ public class LimitBreak
                 case 1:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Power))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Power1;
+                                updateMember.StatusList[status] = memberEntity.Power1;
                                 updateMember.LimitterStatusList[4] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Power2;
+                                updateMember.StatusList[status] = memberEntity.Power2;
                                 updateMember.LimitterStatusList[5] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Power3;
+                                updateMember.StatusList[status] = memberEntity.Power3;
                                 updateMember.LimitterStatusList[6] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Power4;
+                                updateMember.StatusList[status] = memberEntity.Power4;
                                 updateMember.LimitterStatusList[7] = true;
                                 break;
                         }
@@ -129,22 +129,22 @@ public class LimitBreak
                 case 2:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Run))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Run1;
+                                updateMember.StatusList[status] = memberEntity.Run1;
                                 updateMember.LimitterStatusList[8] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Run2;
+                                updateMember.StatusList[status] = memberEntity.Run2;
                                 updateMember.LimitterStatusList[9] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Run3;
+                                updateMember.StatusList[status] = memberEntity.Run3;
                                 updateMember.LimitterStatusList[10] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Run4;
+                                updateMember.StatusList[status] = memberEntity.Run4;
                                 updateMember.LimitterStatusList[11] = true;
                                 break;
                         }
@@ -153,22 +153,22 @@ public class LimitBreak
                 case 3:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Throw))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Throw1;
+                                updateMember.StatusList[status] = memberEntity.Throw1;
                                 updateMember.LimitterStatusList[12] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Throw2;
+                                updateMember.StatusList[status] = memberEntity.Throw2;
                                 updateMember.LimitterStatusList[13] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Throw3;
+                                updateMember.StatusList[status] = memberEntity.Throw3;
                                 updateMember.LimitterStatusList[14] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Throw4;
+                                updateMember.StatusList[status] = memberEntity.Throw4;
                                 updateMember.LimitterStatusList[15] = true;
                                 break;
                         }
@@ -177,22 +177,22 @@ public class LimitBreak
                 case 4:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Defensive))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Defensive1;
+                                updateMember.StatusList[status] = memberEntity.Defensive1;
                                 updateMember.LimitterStatusList[16] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Defensive2;
+                                updateMember.StatusList[status] = memberEntity.Defensive2;
                                 updateMember.LimitterStatusList[17] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Defensive3;
+                                updateMember.StatusList[status] = memberEntity.Defensive3;
                                 updateMember.LimitterStatusList[18] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Defensive4;
+                                updateMember.StatusList[status] = memberEntity.Defensive4;
                                 updateMember.LimitterStatusList[19] = true;
                                 break;
                         }
@@ -201,22 +201,22 @@ public class LimitBreak
                 case 5:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Speed))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Speed1;
+                                updateMember.StatusList[status] = memberEntity.Speed1;
                                 updateMember.LimitterStatusList[20] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Speed2;
+                                updateMember.StatusList[status] = memberEntity.Speed2;
                                 updateMember.LimitterStatusList[21] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Speed3;
+                                updateMember.StatusList[status] = memberEntity.Speed3;
                                 updateMember.LimitterStatusList[22] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Speed4;
+                                updateMember.StatusList[status] = memberEntity.Speed4;
                                 updateMember.LimitterStatusList[23] = true;
                                 break;
                         }
@@ -225,22 +225,22 @@ public class LimitBreak
                 case 6:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Control))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Control1;
+                                updateMember.StatusList[status] = memberEntity.Control1;
                                 updateMember.LimitterStatusList[24] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Control2;
+                                updateMember.StatusList[status] = memberEntity.Control2;
                                 updateMember.LimitterStatusList[25] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Control3;
+                                updateMember.StatusList[status] = memberEntity.Control3;
                                 updateMember.LimitterStatusList[26] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Control4;
+                                updateMember.StatusList[status] = memberEntity.Control4;
                                 updateMember.LimitterStatusList[27] = true;
                                 break;
                         }
@@ -249,22 +249,22 @@ public class LimitBreak
                 case 7:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Stamina))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Stamina1;
+                                updateMember.StatusList[status] = memberEntity.Stamina1;
                                 updateMember.LimitterStatusList[28] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Stamina2;
+                                updateMember.StatusList[status] = memberEntity.Stamina2;
                                 updateMember.LimitterStatusList[29] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Stamina3;
+                                updateMember.StatusList[status] = memberEntity.Stamina3;
                                 updateMember.LimitterStatusList[30] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Stamina4;
+                                updateMember.StatusList[status] = memberEntity.Stamina4;
                                 updateMember.LimitterStatusList[31] = true;
                                 break;
                         }
@@ -273,22 +273,22 @@ public class LimitBreak
                 case 8:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Slider))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Slider1;
+                                updateMember.StatusList[status] = memberEntity.Slider1;
                                 updateMember.LimitterStatusList[32] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Slider2;
+                                updateMember.StatusList[status] = memberEntity.Slider2;
                                 updateMember.LimitterStatusList[33] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Slider3;
+                                updateMember.StatusList[status] = memberEntity.Slider3;
                                 updateMember.LimitterStatusList[34] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Slider4;
+                                updateMember.StatusList[status] = memberEntity.Slider4;
                                 updateMember.LimitterStatusList[35] = true;
                                 break;
                         }
@@ -298,22 +298,22 @@ public class LimitBreak
                 case 9:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Curve))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Curve1;
+                                updateMember.StatusList[status] = memberEntity.Curve1;
                                 updateMember.LimitterStatusList[36] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Curve2;
+                                updateMember.StatusList[status] = memberEntity.Curve2;
                                 updateMember.LimitterStatusList[37] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Curve3;
+                                updateMember.StatusList[status] = memberEntity.Curve3;
                                 updateMember.LimitterStatusList[38] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Curve4;
+                                updateMember.StatusList[status] = memberEntity.Curve4;
                                 updateMember.LimitterStatusList[39] = true;
                                 break;
                         }
@@ -322,22 +322,22 @@ public class LimitBreak
                 case 10:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Fork))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Fork1;
+                                updateMember.StatusList[status] = memberEntity.Fork1;
                                 updateMember.LimitterStatusList[40] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Fork2;
+                                updateMember.StatusList[status] = memberEntity.Fork2;
                                 updateMember.LimitterStatusList[41] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Fork3;
+                                updateMember.StatusList[status] = memberEntity.Fork3;
                                 updateMember.LimitterStatusList[42] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Fork4;
+                                updateMember.StatusList[status] = memberEntity.Fork4;
                                 updateMember.LimitterStatusList[43] = true;
                                 break;
                         }
@@ -346,22 +346,22 @@ public class LimitBreak
                 case 11:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Sinker))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Sinker1;
+                                updateMember.StatusList[status] = memberEntity.Sinker1;
                                 updateMember.LimitterStatusList[44] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Sinker2;
+                                updateMember.StatusList[status] = memberEntity.Sinker2;
                                 updateMember.LimitterStatusList[45] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Sinker3;
+                                updateMember.StatusList[status] = memberEntity.Sinker3;
                                 updateMember.LimitterStatusList[46] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Sinker4;
+                                updateMember.StatusList[status] = memberEntity.Sinker4;
                                 updateMember.LimitterStatusList[47] = true;
                                 break;
                         }
@@ -370,22 +370,22 @@ public class LimitBreak
                 case 12:
                     if (updateMember.IsCanUseSeasoning(MemberEntity.StatusType.Shoot))
                     {
-                        switch (lastCancelExpPoint[status])
+                        switch (brokenStageCounts[status])
                         {
                             case 0:
-                                updateMember.StatusList[status] = memberedit.Shoot1;
+                                updateMember.StatusList[status] = memberEntity.Shoot1;
                                 updateMember.LimitterStatusList[48] = true;
                                 break;
                             case 1:
-                                updateMember.StatusList[status] = memberedit.Shoot2;
+                                updateMember.StatusList[status] = memberEntity.Shoot2;
                                 updateMember.LimitterStatusList[49] = true;
                                 break;
                             case 2:
-                                updateMember.StatusList[status] = memberedit.Shoot3;
+                                updateMember.StatusList[status] = memberEntity.Shoot3;
                                 updateMember.LimitterStatusList[50] = true;
                                 break;
                             case 3:
-                                updateMember.StatusList[status] = memberedit.Shoot4;
+                                updateMember.StatusList[status] = memberEntity.Shoot4;
                                 updateMember.LimitterStatusList[51] = true;
                                 break;
                         }

@@ -309,11 +309,11 @@ public class ScoutController : MonoBehaviour {
                 }
                 for (int j = 1; j < SingletonMonoBehaviour<GameData>.Instance.ScoutList.Count + 1; j++)
                 {
-                    var gameObject1 = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
+                    var priceObject = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
                                                       "/Price");
-                    if (gameObject1 != null)
+                    if (priceObject != null)
                     {
-                        Text text = gameObject1.GetComponent<Text>();
+                        Text text = priceObject.GetComponent<Text>();
                         foreach (PriceEntity p in SingletonMonoBehaviour<DbData>.Instance.PriceList)
                         {
                             if (p.PriceId == me.Price)
@@ -324,33 +324,33 @@ public class ScoutController : MonoBehaviour {
                             }
                         }
                     }
-                    var gameObject2 = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
-                                                      "/Name");
-                    if (gameObject2 != null)
+                    var nameObject = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
+                                                     "/Name");
+                    if (nameObject != null)
                     {
-                        Text text = gameObject2.GetComponent<Text>();
+                        Text text = nameObject.GetComponent<Text>();
                         text.text = me.Name.ToString();
                     }
                     // These are the number of Data columns filled for each display type: fielder
                     // 6, pitcher 9, defence 7, batting order 3.
-                    int num = 0;
+                    int columnCount = 0;
                     switch (SingletonMonoBehaviour<GameData>.Instance.ScoutSceneDisplayType)
                     {
                         // 野手
                         case 0:
-                            num = 6;
+                            columnCount = 6;
                             break;
                         // 投手
                         case 1:
-                            num = 9;
+                            columnCount = 9;
                             break;
                         // 守備
                         case 2:
-                            num = 7;
+                            columnCount = 7;
                             break;
                         // 打順
                         case 3:
-                            num = 3;
+                            columnCount = 3;
                             break;
                     }
 
@@ -358,7 +358,7 @@ public class ScoutController : MonoBehaviour {
                     GameObject DataObj = null;
                     GameDataDisplay gameDataDisplay = new GameDataDisplay();
 
-                    for (int k = 1; k < num + 1; k++)
+                    for (int k = 1; k < columnCount + 1; k++)
                     {
                         dataId = k;
                         DataObj = GameObject.Find("Canvas/Scout/MemberField/Member/DataField/Data/" + i +
@@ -415,7 +415,7 @@ public class ScoutController : MonoBehaviour {
 
         for (int i = 0; i < count ; i++)
         {
-            GameObject go = (GameObject)Instantiate(DataPrefab);
+            GameObject go = Instantiate(DataPrefab);
             go.transform.SetParent(Data.transform);
 
             // Rows are named 1..count. Every GameObject.Find path in this class depends on these
@@ -687,7 +687,7 @@ public class ScoutController : MonoBehaviour {
         Text ObtainingText = CollectCountTextObj.GetComponent<Text>();
         // The label shows 9 minus the number of star players still in the lottery pool. For
         // example, 3 left gives 6.
-        ObtainingText.text = (9 - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count).ToString();
+        ObtainingText.text = (ConstValue.STAR_MEMBER_COUNT - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count).ToString();
         // 星選手がいないときはボタンを押せないようにする
         if (SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count < 1)
         {
@@ -925,9 +925,9 @@ public class ScoutController : MonoBehaviour {
             // 選手削除リストが空出ない場合
             if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
             {
-                SceneUtil.SceneChange(DeleteMemberScenesName, 0.2f, Color.black);
+                SceneUtil.SceneChange(DeleteMemberScenesName, CommonConstants.FADE_TIME, Color.black);
             } else {
-                SceneUtil.SceneChange(MainScenesName, 0.2f, Color.black);
+                SceneUtil.SceneChange(MainScenesName, CommonConstants.FADE_TIME, Color.black);
             }
         }
         // 結果ダイアログが表示中の場合
@@ -991,9 +991,9 @@ public class ScoutController : MonoBehaviour {
         // 選手削除リストが空出ない場合
         if (0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
         {
-            SceneUtil.SceneChange(DeleteMemberScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(DeleteMemberScenesName, CommonConstants.FADE_TIME, Color.black);
         } else {
-            SceneUtil.SceneChange(MainScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(MainScenesName, CommonConstants.FADE_TIME, Color.black);
         }
     }
 
@@ -1085,14 +1085,14 @@ public class ScoutController : MonoBehaviour {
                 // scoutTargetRow is 1-based, set in SelectChara.
                 resultId = SingletonMonoBehaviour<GameData>.Instance.ScoutList[scoutTargetRow - 1].SerialId;
                 // 控え選手1が5人未満の場合
-                if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5)
+                if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SUB_COUNT)
                 {
                     SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(SingletonMonoBehaviour<GameData>.Instance.ScoutList[scoutTargetRow - 1]);
                     // ポジションの更新
                     SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Position = 10;
                 }
                 // 控え選手2が10人未満の場合
-                else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < 10)
+                else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.BENCH_COUNT)
                 {
                     SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(SingletonMonoBehaviour<GameData>.Instance.ScoutList[scoutTargetRow - 1]);
                     // ポジションの更新
@@ -1208,7 +1208,7 @@ public class ScoutController : MonoBehaviour {
         Text remainingText = CollectCountTextObj_Result.GetComponent<Text>();
         // This uses the same 9 minus remaining count as the star tab, read after any draw has been
         // removed from the pool.
-        remainingText.text = (9 - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count).ToString();
+        remainingText.text = (ConstValue.STAR_MEMBER_COUNT - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count).ToString();
 
     }
 
@@ -1426,62 +1426,62 @@ public class ScoutController : MonoBehaviour {
         LimitBreak limitBreak = new LimitBreak();
         // Placement order: pitchers up to 3 (position 0), SubMember1 up to 5 (position 10),
         // SubMember2 up to 10 (position 11), otherwise the release list (position 11).
-        if (SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count < 3)
+        if (SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count < ConstValue.PITCHER_COUNT)
         {
-            int n = 1;
+            int grade = 1;
 
             // 各ポジションに追加
             SingletonMonoBehaviour<GameData>.Instance.PitcherList.Add(new MemberData(memberEntity, 1));
             // The drawn ID is removed from the pool, so the same star player cannot be drawn
             // again.
             SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.StarMemberList[rndNum]);
-            SingletonMonoBehaviour<GameData>.Instance.PitcherList[SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count - 1].Grade = n;
+            SingletonMonoBehaviour<GameData>.Instance.PitcherList[SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count - 1].Grade = grade;
             SingletonMonoBehaviour<GameData>.Instance.PitcherList[SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count - 1].Position = 0;
 
-            // CompulsoryExpExchange runs once for each grade step. With n = 1, it runs once.
-            for (int i = 0; i < n; i++)
+            // CompulsoryExpExchange runs once for each grade step. With grade = 1, it runs once.
+            for (int i = 0; i < grade; i++)
             {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.PitcherList[SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count - 1]);
             }
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < 5)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count < ConstValue.SUB_COUNT)
         {
-            int n = 1;
+            int grade = 1;
             // 各ポジションに追加
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Add(new MemberData(memberEntity, 1));
             SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.StarMemberList[rndNum]);
-            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Grade = n;
+            SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Grade = grade;
             SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1].Position = 10;
 
-            for (int i = 0; i < n; i++)
+            for (int i = 0; i < grade; i++)
             {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.SubMember1List[SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count - 1]);
             }
         }
-        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < 10)
+        else if (SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count < ConstValue.BENCH_COUNT)
         {
-            int n = 1;
+            int grade = 1;
             // 各ポジションに追加
             SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Add(new MemberData(memberEntity, 1));
             SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.StarMemberList[rndNum]);
-            SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Grade = n;
+            SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Grade = grade;
             SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1].Position = 11;
 
-            for (int i = 0; i < n; i++)
+            for (int i = 0; i < grade; i++)
             {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.SubMember2List[SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count - 1]);
             }
         }
         else
         {
-            int n = 1;
+            int grade = 1;
             // 各ポジションに追加
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(new MemberData(memberEntity, 1));
             SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.StarMemberList[rndNum]);                     
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1].Grade = 1;
             SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1].Position = 11;
 
-            for (int i = 0; i < n; i++)
+            for (int i = 0; i < grade; i++)
             {
                 limitBreak.CompulsoryExpExchange(SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count - 1]);
             }
