@@ -145,7 +145,7 @@ public class DraftController : MonoBehaviour
 					draftMember.Position = 11;
 					SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(draftMember);
 					SingletonMonoBehaviour<GameData>.Instance.Save();
-					SceneUtil.SceneChange(deleteMemberScenesName,0.2f, Color.black);
+					SceneUtil.SceneChange(deleteMemberScenesName,CommonConstants.FADE_TIME, Color.black);
 		    	}else{
 					draftMember.Position = 11;
 					SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Add(draftMember);

@@ -100,15 +100,15 @@ public class EventNextScenesProcess : MonoBehaviour {
             SingletonMonoBehaviour<GameData>.Instance.Save();
 
             if (SingletonMonoBehaviour<GameData>.Instance.Turn < 49) {
-                SceneUtil.SceneChange(nextScenesName, MainScenesBgm1, 0.2f, Color.black);
+                SceneUtil.SceneChange(nextScenesName, MainScenesBgm1, CommonConstants.FADE_TIME, Color.black);
             } else if (49 <= SingletonMonoBehaviour<GameData>.Instance.Turn && SingletonMonoBehaviour<GameData>.Instance.Turn < 97) {
-                SceneUtil.SceneChange(nextScenesName, MainScenesBgm2, 0.2f, Color.black);
+                SceneUtil.SceneChange(nextScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
             } else if (97 <= SingletonMonoBehaviour<GameData>.Instance.Turn) {
-                SceneUtil.SceneChange(nextScenesName, MainScenesBgm3, 0.2f, Color.black);
+                SceneUtil.SceneChange(nextScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
             }
         } else {
             SingletonMonoBehaviour<GameData>.Instance.Save();
-            SceneUtil.SceneChange(nextScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(nextScenesName, CommonConstants.FADE_TIME, Color.black);
         }
     }
 }

@@ -261,7 +261,7 @@ public class MatchController : MonoBehaviour {
 		OrderSettingButton.interactable = false;
 		// サウンド
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
-		SceneUtil.SceneChange(mainScenesName, 0.2f);
+		SceneUtil.SceneChange(mainScenesName, CommonConstants.FADE_TIME);
 	}
 
 	// 対戦相手ボタン押下時
@@ -269,7 +269,7 @@ public class MatchController : MonoBehaviour {
 		EnemyTeamButton.interactable = false;
 		// サウンド
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
-		SceneUtil.SceneChange(enemyTeamScenesName, 0.2f);
+		SceneUtil.SceneChange(enemyTeamScenesName, CommonConstants.FADE_TIME);
 	}
 
 	// Facebook投稿ボタン押下時

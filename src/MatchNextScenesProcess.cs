@@ -222,12 +222,12 @@ public class MatchNextScenesProcess : MonoBehaviour {
 
                         // With the continue flag set, the draft scene is entered with the
                         // late-season BGM; otherwise the BGM in use is kept.
-                        SceneUtil.SceneChange(DraftScenesName, MainScenesBgm3, 0.2f, Color.black);
+                        SceneUtil.SceneChange(DraftScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                     }
                     else {
                         SingletonMonoBehaviour<GameData>.Instance.Save();
 
-                        SceneUtil.SceneChange(DraftScenesName, 0.2f, Color.black);
+                        SceneUtil.SceneChange(DraftScenesName, CommonConstants.FADE_TIME, Color.black);
                     }
 
                     break;
@@ -262,7 +262,7 @@ public class MatchNextScenesProcess : MonoBehaviour {
                             GameData.Instance.Save();
 
                             // 強化イベントシーンへ
-                            SceneUtil.SceneChange(EventScenesName, MainScenesBgm2, 0.2f, Color.black);
+                            SceneUtil.SceneChange(EventScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
 
                             break;
 
@@ -273,7 +273,7 @@ public class MatchNextScenesProcess : MonoBehaviour {
                             GameData.Instance.Save();
 
                             // 強化イベントシーンへ
-                            SceneUtil.SceneChange(EventScenesName, MainScenesBgm3, 0.2f, Color.black);
+                            SceneUtil.SceneChange(EventScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                             break;
 
                         default:
@@ -287,21 +287,21 @@ public class MatchNextScenesProcess : MonoBehaviour {
                                 // plays MainScenesBgm2.
                                 if (SingletonMonoBehaviour<GameData>.Instance.Turn < 49) {
                                     // 前半
-                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm1, 0.2f, Color.black);
+                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm1, CommonConstants.FADE_TIME, Color.black);
                                 }
                                 else if (49 <= SingletonMonoBehaviour<GameData>.Instance.Turn && SingletonMonoBehaviour<GameData>.Instance.Turn < 97) {
                                     // 中盤
-                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm2, 0.2f, Color.black);
+                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
                                 }
                                 else if (97 <= SingletonMonoBehaviour<GameData>.Instance.Turn) {
                                     // 後半
-                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm3, 0.2f, Color.black);
+                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                                 }
                             }
                             else {
                                 SingletonMonoBehaviour<GameData>.Instance.Save();
 
-                                SceneUtil.SceneChange(nextScenesName, 0.2f, Color.black);
+                                SceneUtil.SceneChange(nextScenesName, CommonConstants.FADE_TIME, Color.black);
                             }
                             break;
                     }
@@ -331,11 +331,11 @@ public class MatchNextScenesProcess : MonoBehaviour {
                         GameData.Instance.IsContinueScene = false;          // 前半・後半操作で日程消化後、次の日付に行く場合は記録用フラグはfalseに戻しておく
                         SingletonMonoBehaviour<GameData>.Instance.Save();
 
-                        SceneUtil.SceneChange(DraftScenesName, MainScenesBgm3, 0.2f, Color.black);
+                        SceneUtil.SceneChange(DraftScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                     }
                     else {
                         SingletonMonoBehaviour<GameData>.Instance.Save();
-                        SceneUtil.SceneChange(DraftScenesName, 0.2f, Color.black);
+                        SceneUtil.SceneChange(DraftScenesName, CommonConstants.FADE_TIME, Color.black);
                     }
 
                     break;
@@ -364,7 +364,7 @@ public class MatchNextScenesProcess : MonoBehaviour {
                             GameData.Instance.Save();
 
                             // 強化イベントシーンへ
-                            SceneUtil.SceneChange(EventScenesName, MainScenesBgm2, 0.2f, Color.black);            
+                            SceneUtil.SceneChange(EventScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);            
                             break;
 
                         case 97:
@@ -374,7 +374,7 @@ public class MatchNextScenesProcess : MonoBehaviour {
                             GameData.Instance.Save();
 
                             // 強化イベントシーンへ
-                            SceneUtil.SceneChange(EventScenesName, MainScenesBgm3, 0.2f, Color.black);       
+                            SceneUtil.SceneChange(EventScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);       
                             break;
 
                         default:
@@ -385,21 +385,21 @@ public class MatchNextScenesProcess : MonoBehaviour {
 
                                 if (SingletonMonoBehaviour<GameData>.Instance.Turn < 49) {
                                     // 前半
-                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm1, 0.2f, Color.black);
+                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm1, CommonConstants.FADE_TIME, Color.black);
                                 }
                                 else if (49 <= SingletonMonoBehaviour<GameData>.Instance.Turn && SingletonMonoBehaviour<GameData>.Instance.Turn < 97) {
                                     // 中盤
-                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm2, 0.2f, Color.black);
+                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
                                 }
                                 else if (97 <= SingletonMonoBehaviour<GameData>.Instance.Turn) {
                                     // 後半
-                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm3, 0.2f, Color.black);
+                                    SceneUtil.SceneChange(nextScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                                 }
                             }
                             else {
                                 SingletonMonoBehaviour<GameData>.Instance.Save();
 
-                                SceneUtil.SceneChange(nextScenesName, 0.2f, Color.black);
+                                SceneUtil.SceneChange(nextScenesName, CommonConstants.FADE_TIME, Color.black);
                             }
                             break;
                     }

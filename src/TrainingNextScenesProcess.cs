@@ -107,13 +107,13 @@ public class TrainingNextScenesProcess : MonoBehaviour {
                         // When continuing from a save, the season BGM is restarted explicitly,
                         // because the plain overload of SceneChange is not given a track.
                         if (SingletonMonoBehaviour<GameData>.Instance.Turn < 49) {
-                            SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm1, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm1, CommonConstants.FADE_TIME, Color.black);
                         }
                         else if (49 <= SingletonMonoBehaviour<GameData>.Instance.Turn && SingletonMonoBehaviour<GameData>.Instance.Turn < 97) {
-                            SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm2, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
                         }
                         else if (97 <= SingletonMonoBehaviour<GameData>.Instance.Turn) {
-                            SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm3, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                         }
 
                     }
@@ -122,7 +122,7 @@ public class TrainingNextScenesProcess : MonoBehaviour {
                         SingletonMonoBehaviour<GameData>.Instance.Save();
                         // The overload without a BGM argument is used on the normal path, where
                         // the music is already playing.
-                        SceneUtil.SceneChange(this.EventScenesName, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.EventScenesName, CommonConstants.FADE_TIME, Color.black);
                     }
                 }
                 else {
@@ -135,20 +135,20 @@ public class TrainingNextScenesProcess : MonoBehaviour {
                         SingletonMonoBehaviour<GameData>.Instance.Save();
 
                         if(SingletonMonoBehaviour<GameData>.Instance.Turn < 49) {
-                            SceneUtil.SceneChange(this.MatchScenesName, MainScenesBgm1, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.MatchScenesName, MainScenesBgm1, CommonConstants.FADE_TIME, Color.black);
                         }
                         else if (49 <= SingletonMonoBehaviour<GameData>.Instance.Turn && SingletonMonoBehaviour<GameData>.Instance.Turn < 97) {
-                            SceneUtil.SceneChange(this.MatchScenesName, MainScenesBgm2, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.MatchScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
                         }
                         else if(97 <= SingletonMonoBehaviour<GameData>.Instance.Turn){
-                            SceneUtil.SceneChange(this.MatchScenesName, MainScenesBgm3, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.MatchScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                         }
 
                     }
                     else {
                         //通常遷移
                         SingletonMonoBehaviour<GameData>.Instance.Save();
-                        SceneUtil.SceneChange(this.MatchScenesName, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.MatchScenesName, CommonConstants.FADE_TIME, Color.black);
                     }
                 }
 
@@ -178,14 +178,14 @@ public class TrainingNextScenesProcess : MonoBehaviour {
 
                         // Goes to the event scene with the new season's BGM; the scout event is
                         // driven only by the ScoutEvent flag, so no event row is needed.
-                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm2, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
                         break;
                     case 97:
 
                         SingletonMonoBehaviour<GameData>.Instance.ScoutEvent = true;
                         SingletonMonoBehaviour<GameData>.Instance.Save();
                         
-                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm3, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                         break;
                     default:
                         if (SingletonMonoBehaviour<GameData>.Instance.IsContinueScene){
@@ -194,24 +194,24 @@ public class TrainingNextScenesProcess : MonoBehaviour {
                             
                             if (SingletonMonoBehaviour<GameData>.Instance.Turn < 49){
                                 SingletonMonoBehaviour<GameData>.Instance.Save();
-                                SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm1, 0.2f, Color.black);
+                                SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm1, CommonConstants.FADE_TIME, Color.black);
 
                             }else if(49 <= SingletonMonoBehaviour<GameData>.Instance.Turn && SingletonMonoBehaviour<GameData>.Instance.Turn < 97) {
                                 
                                 SingletonMonoBehaviour<GameData>.Instance.Save();
-                                SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm2, 0.2f, Color.black);
+                                SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
                             
                             }
                             else if (97 <= SingletonMonoBehaviour<GameData>.Instance.Turn) {
 
                                 SingletonMonoBehaviour<GameData>.Instance.Save();
-                                SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm3, 0.2f, Color.black);
+                                SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                             }
                         }
                         else {
                             //ターンを継続する場合
                             SingletonMonoBehaviour<GameData>.Instance.Save();
-                            SceneUtil.SceneChange(this.MainScenesName, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.MainScenesName, CommonConstants.FADE_TIME, Color.black);
                         }
                         
                         break;
@@ -240,11 +240,11 @@ public class TrainingNextScenesProcess : MonoBehaviour {
                 // screen; the scout event is not started and ScoutEvent is not set.
                 if (SingletonMonoBehaviour<GameData>.Instance.Turn == 49) {
                     SingletonMonoBehaviour<GameData>.Instance.Save();
-                    SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm2, 0.2f, Color.black);
+                    SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
                 }
                 else if (SingletonMonoBehaviour<GameData>.Instance.Turn == 97) {
                     SingletonMonoBehaviour<GameData>.Instance.Save();
-                    SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm3, 0.2f, Color.black);
+                    SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                 }
                 else {
                     if (SingletonMonoBehaviour<GameData>.Instance.IsContinueScene) {
@@ -253,25 +253,25 @@ public class TrainingNextScenesProcess : MonoBehaviour {
 
                         if (SingletonMonoBehaviour<GameData>.Instance.Turn < 49) {
                             SingletonMonoBehaviour<GameData>.Instance.Save();
-                            SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm1, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm1, CommonConstants.FADE_TIME, Color.black);
 
                         }
                         else if (49 <= SingletonMonoBehaviour<GameData>.Instance.Turn && SingletonMonoBehaviour<GameData>.Instance.Turn < 97) {
 
                             SingletonMonoBehaviour<GameData>.Instance.Save();
-                            SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm2, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
 
                         }
                         else if (97 <= SingletonMonoBehaviour<GameData>.Instance.Turn) {
 
                             SingletonMonoBehaviour<GameData>.Instance.Save();
-                            SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm3, 0.2f, Color.black);
+                            SceneUtil.SceneChange(this.MainScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                         }
                     }
                     else {
                         //ターンを継続する場合
                         SingletonMonoBehaviour<GameData>.Instance.Save();
-                        SceneUtil.SceneChange(this.MainScenesName, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.MainScenesName, CommonConstants.FADE_TIME, Color.black);
                     }
                 }
             }
@@ -287,26 +287,26 @@ public class TrainingNextScenesProcess : MonoBehaviour {
 
                     if (SingletonMonoBehaviour<GameData>.Instance.Turn < 49) {
                         SingletonMonoBehaviour<GameData>.Instance.Save();
-                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm1, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm1, CommonConstants.FADE_TIME, Color.black);
 
                     }
                     else if (49 <= SingletonMonoBehaviour<GameData>.Instance.Turn && SingletonMonoBehaviour<GameData>.Instance.Turn < 97) {
 
                         SingletonMonoBehaviour<GameData>.Instance.Save();
-                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm2, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm2, CommonConstants.FADE_TIME, Color.black);
 
                     }
                     else if (97 <= SingletonMonoBehaviour<GameData>.Instance.Turn) {
 
                         SingletonMonoBehaviour<GameData>.Instance.Save();
-                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm3, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.EventScenesName, MainScenesBgm3, CommonConstants.FADE_TIME, Color.black);
                     }
 
                 }
                 else {
                     //ターンを継続する場合
                     SingletonMonoBehaviour<GameData>.Instance.Save();
-                    SceneUtil.SceneChange(this.EventScenesName, 0.2f, Color.black);
+                    SceneUtil.SceneChange(this.EventScenesName, CommonConstants.FADE_TIME, Color.black);
                 }
             }
         }
