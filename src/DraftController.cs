@@ -54,7 +54,7 @@ public class DraftController : MonoBehaviour
 	void Start()
 	{
 		// シーンIDセット
-		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 14;
+		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.DRAFT_NO;
 		SingletonMonoBehaviour<GameData>.Instance.Save();
 
 		// 表示パターンは必ず「通常」から

@@ -28,7 +28,7 @@ public class EndingController : MonoBehaviour
     {
         // Scene id 21 and turn 117 are saved before anything else, so a restart during the ending
         // resumes here. Turn 117 also picks the ending event rows in SetData.
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 21;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.ENDING_NO;
         SingletonMonoBehaviour<GameData>.Instance.Turn = 117;
         SingletonMonoBehaviour<GameData>.Instance.Save();
 

@@ -157,7 +157,7 @@ public class MatchController : MonoBehaviour {
 
 	void Start() {
 		// 現在のシーン
-		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 12;
+		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.MATCH_NO;
 
 		// Clearing IsMustMoveMatch and IsEndMatch, then saving, records that the match screen was
 		// entered but the match has not yet been played.
@@ -188,7 +188,7 @@ public class MatchController : MonoBehaviour {
 		SNS.SetActive(false);
 
 		// 前のシーン
-		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 12;
+		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = SceneNumber.MATCH_NO;
 
 		allScoreList = new List<int>();
 

@@ -101,8 +101,8 @@ public class TrainingController : MonoBehaviour {
 	void Start()
 	{
 		//シーン情報保存
-		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 5;
-		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 5;
+		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = SceneNumber.TRAINING_NO;
+		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.TRAINING_NO;
 		SingletonMonoBehaviour<GameData>.Instance.IsEndTraining = false;
 		SingletonMonoBehaviour<GameData>.Instance.Save();
 
