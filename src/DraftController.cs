@@ -107,7 +107,7 @@ public class DraftController : MonoBehaviour
 		// shows the panel would also leave the scene. The first click with no third-year players
 		// only shows the panel. The second click saves and goes to the ending. lockFlg stops
 		// further clicks from starting the scene change again.
-		if(!lockFlg && notDraftConfirm && !findGrade3Member && Input.GetMouseButtonDown(0)){
+		if(!lockFlg && notDraftConfirm && !findGrade3Member && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK)){
 			lockFlg = true;
 			SingletonMonoBehaviour<GameData>.Instance.Save();
 			
@@ -120,14 +120,14 @@ public class DraftController : MonoBehaviour
 		
 		// With no third-year player there is nothing to draft. Any click shows the notice panel
 		// instead.
-		if(!findGrade3Member && Input.GetMouseButtonDown(0)){
+		if(!findGrade3Member && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK)){
 			InfomationPanel.SetActive(true);
 			notDraftConfirm = true;
 		}
 		
 		// This only acts after a pick is confirmed (setFlg), all story text has been shown, and
 		// the result has not been handled yet (selectFlg). Clearing selectFlg makes it run once.
-		if (Input.GetMouseButtonDown(0) && setFlg && textController.IsCompleteDisplayAllTexts && selectFlg && Input.GetMouseButtonDown(0))
+		if (Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK) && setFlg && textController.IsCompleteDisplayAllTexts && selectFlg && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK))
 		{
 			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click",0f);
 			selectFlg = false;

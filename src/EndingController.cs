@@ -76,7 +76,7 @@ public class EndingController : MonoBehaviour
     {
         // Clicks do nothing until SetData has finished and every ending message is fully shown.
         // textController is assigned only when ending events exist.
-        if (setFlg && Input.GetMouseButtonDown(0) && textController.IsCompleteDisplayAllTexts)
+        if (setFlg && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK) && textController.IsCompleteDisplayAllTexts)
         {
             // The first qualifying click only opens the share panel, one second later. Later
             // clicks fall through to the check below.
@@ -88,7 +88,7 @@ public class EndingController : MonoBehaviour
 
             // Leaving the ending needs the share panel closed first (snsClickFlg). clickFlg makes
             // sure the bonus and scene change run once even if more clicks arrive during the fade.
-            if (snsClickFlg && Input.GetMouseButtonDown(0) && !clickFlg)
+            if (snsClickFlg && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK) && !clickFlg)
             {
                 clickFlg = true;
                 // IsGetLastBonus is saved with the reward, so a replayed ending does not grant the

@@ -153,7 +153,7 @@ public class TrainingController : MonoBehaviour {
 		}
 
 		//リザルト画面表示後で画面をタッチしたときにシーン交代
-		if (lockFlg == false && defaultFlg && isSaveFinished && finishFlg && textController.IsCompleteDisplayAllTexts && Input.GetMouseButtonDown(0))
+		if (lockFlg == false && defaultFlg && isSaveFinished && finishFlg && textController.IsCompleteDisplayAllTexts && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK))
 		{
 			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0f);
 			// lockFlg blocks further clicks from starting the scene change a second time.
