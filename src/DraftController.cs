@@ -139,7 +139,7 @@ public class DraftController : MonoBehaviour
 		    }else{
 		    	// A bench of 10 or more is full. The pick is queued in DeleteMemberList and the
 		    	// removal scene decides who leaves.
-		    	if(10 <= SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count){
+		    	if(ConstValue.BENCH_COUNT <= SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count){
 					// Every new pick enters at position 11, in both the full and the not-full
 					// branch.
 					draftMember.Position = 11;
@@ -324,25 +324,25 @@ public class DraftController : MonoBehaviour
 	/// </summary>
 	private void SetButtonInteractable(bool flg)
 	{
-		for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < 9; i++)
+		for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < ConstValue.FIELDER_COUNT; i++)
 		{
 			GameObject gameObj = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i+1).ToString());
 			Button imgBtn = gameObj.GetComponent<Button>();
 			imgBtn.interactable = flg;
 		}
-		for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < 3; i++)
+		for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < ConstValue.PITCHER_COUNT; i++)
 		{
 			GameObject gameObj = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i+1).ToString());
 			Button imgBtn = gameObj.GetComponent<Button>();
 			imgBtn.interactable = flg;
 		}
-		for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < 5; i++)
+		for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < ConstValue.SUB_COUNT; i++)
 		{
 			GameObject gameObj = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i+1).ToString());
 			Button imgBtn = gameObj.GetComponent<Button>();
 			imgBtn.interactable = flg;
 		}
-		for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < 10; i++)
+		for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < ConstValue.BENCH_COUNT; i++)
 		{
 			GameObject gameObj = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i+1).ToString());
 			Button imgBtn = gameObj.GetComponent<Button>();
