@@ -271,7 +271,7 @@ public class EndingController : MonoBehaviour
     private void SetLastScoreAchievementList()
     {
         // スタメン入れた選手数をセット
-        SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[5] = 9 - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count;
+        SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[5] = ConstValue.STAR_MEMBER_COUNT - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count;
         GameDataCalculate gameDataCalculate = new GameDataCalculate();
         int teamPower = gameDataCalculate.GetTeamPower(0);
         // Only one of entries 8 and 9 is set. 800 or more sets entry 8, 700 to 799 sets entry 9,
