@@ -593,8 +593,7 @@ public class DraftController : MonoBehaviour
 					SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex = index - 1;
 					SingletonMonoBehaviour<GameData>.Instance.Save();
 					
-					int serialId = member.SerialId;
-					MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(serialId);
+					MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId);
 					draftMember = member;
 					draftMemberMemberId = memberEntity.MemberId;
 					draftMemberName = memberEntity.Name;

@@ -320,9 +320,7 @@ public class EndingController : MonoBehaviour
         }
 
         // FloorToInt drops the fraction. For example, 3333 times 1.1 is 3666.3, which gives 3666.
-        int lastScore = Mathf.FloorToInt(SingletonMonoBehaviour<GameData>.Instance.LastScoreBalseValue * coefficient);
-
-        return lastScore;
+        return Mathf.FloorToInt(SingletonMonoBehaviour<GameData>.Instance.LastScoreBalseValue * coefficient);
     }
 
     IEnumerator DispSNS()

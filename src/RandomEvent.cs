@@ -26,9 +26,7 @@ public class RandomEvent {
         }
 
         //パラメータ変動処理
-        List<string> randomEventWord = UpdateStatus(targetMember);
-
-        return randomEventWord;
+        return UpdateStatus(targetMember);
     }
 
     private MemberData ChooseMember() {
@@ -92,9 +90,8 @@ public class RandomEvent {
 
         //決定した対象職の中からランダムで個人を選出
         int idx = Random.Range(0, memberDataList.Count);
-        MemberData targetMember = memberDataList[idx];
 
-        return targetMember;
+        return memberDataList[idx];
     }
 
     private float GetStaffLuckCorrectValue() {
