@@ -1937,7 +1937,7 @@ public class MatchController : MonoBehaviour {
 		// 230. The other subs together have q = 100 and r = 120, so 100 + 120 × 3 = 460. Then (230
 		// × 6 + 460) / 10 = 184, using integer division. The result is (400 + 450 × 3 + 184) / 4 =
 		// 483.
-		num = Mathf.FloorToInt((float)((b + p * 3 + Mathf.FloorToInt((float)((SubMemberNum1_1 * 6 + SubMemberNum1_2) / 10))) / divisor));
+		num = Mathf.FloorToInt((b + p * 3 + Mathf.FloorToInt((SubMemberNum1_1 * 6 + SubMemberNum1_2) / 10)) / divisor);
 		// Each partial power is capped at 1000, so a team attack or defence built from two of them
 		// tops out at 3000.
 		if (1000 < num) {
