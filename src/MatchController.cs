@@ -1434,8 +1434,8 @@ public class MatchController : MonoBehaviour {
 						// 発動判定
 						if (rndNum < any.TriggerPercentage) {
 							// 攻撃時、防御時の乱数補正値を加算
-							rndNum_Attack += System.Convert.ToInt32(any.RandomNumAttack);
-							rndNum_Defence += System.Convert.ToInt32(any.RandomNumDefence);
+							rndNum_Attack += any.RandomNumAttack;
+							rndNum_Defence += any.RandomNumDefence;
 						}
 					}
 				}
