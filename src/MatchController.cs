@@ -198,17 +198,17 @@ public class MatchController : MonoBehaviour {
 		if (0 < eventEntityList.Count) {
 			// When several events of this turn name an enemy team, the last one in the list
 			// decides the comment, picture and opponent.
-			foreach (EventEntity tmp in eventEntityList) {
-				if (tmp.EnemyTeamId.GetValueOrDefault() != 0) {
+			foreach (EventEntity eventEntity in eventEntityList) {
+				if (eventEntity.EnemyTeamId.GetValueOrDefault() != 0) {
 					// 対戦相手のセリフ
-					if(tmp.EnemyTeamId.HasValue){
+					if(eventEntity.EnemyTeamId.HasValue){
 						// 対戦相手のセリフのUI
 						Text text_obj = EnemyCommentObj.GetComponent<Text> ();
-						text_obj.text = tmp.Message;
+						text_obj.text = eventEntity.Message;
 						// 敵チームの番号
-						enemyTeamId = tmp.EnemyTeamId.Value;
+						enemyTeamId = eventEntity.EnemyTeamId.Value;
 
-						MemberImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + tmp.PictureId);
+						MemberImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + eventEntity.PictureId);
 	
 						// 敵チーム名UIの取得
 						Text enemyTeam = EnemyTeamNameObj.GetComponent<Text>();
