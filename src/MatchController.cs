@@ -418,22 +418,22 @@ public class MatchController : MonoBehaviour {
 		enemyTeam.text = enemyTeamData.ScoreboardName;
 
 		// 試合結果（自分の得点）
-		Text result = MyTeamScoreTextObj.GetComponent<Text>();
-		result.text = totalScore2.ToString();
+		Text myTeamScoreText = MyTeamScoreTextObj.GetComponent<Text>();
+		myTeamScoreText.text = totalScore2.ToString();
 
 		// 試合結果（ハイフン）
 		ResultHyphenText.text = "-";
 
 		// 試合結果（対戦相手の得点）
-		Text result1 = EnemyTeamScoreTextObj.GetComponent<Text>();
-		result1.text = totalScore1.ToString();
+		Text enemyTeamScoreText = EnemyTeamScoreTextObj.GetComponent<Text>();
+		enemyTeamScoreText.text = totalScore1.ToString();
 
 		// 試合結果（勝利か敗北かを示す画像）
-		Image result2 = ResultImageObj.GetComponent<Image>();
+		Image resultImage = ResultImageObj.GetComponent<Image>();
 		if(totalScore2 < totalScore1){
-			result2.sprite = LoseImage;
+			resultImage.sprite = LoseImage;
 		} else {
-			result2.sprite = WinImage;
+			resultImage.sprite = WinImage;
 		}
 
 		// 点数表部分の点数計算
