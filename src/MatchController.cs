@@ -351,9 +351,9 @@ public class MatchController : MonoBehaviour {
 
 		// スキル
 		if (0 < AllSkillList.Count) {
-			foreach (string tmp in AllSkillList) {
+			foreach (string skill in AllSkillList) {
 				// スキルUIの取得
-				SkillText.text += tmp + "\n";
+				SkillText.text += skill + "\n";
 			}
 		} else {
 			SkillText.text = "選手同士の特殊スキルは発動しませんでした。";
@@ -480,8 +480,8 @@ public class MatchController : MonoBehaviour {
 
 		// 試合結果文言
 		Text resultText = ResultTextObj.GetComponent<Text> ();
-		foreach (string tmp in allResultText) {
-			resultText.text += tmp + "\r\n";
+		foreach (string line in allResultText) {
+			resultText.text += line + "\r\n";
 		}
 
 		// ADG全面
@@ -2548,8 +2548,8 @@ public class MatchController : MonoBehaviour {
 					+ "\r\n\r\n\r\n自攻撃スキル乱数補正値 : " + rndNum_Attack
 					+ "\r\n自防御スキル乱数補正値 : " + rndNum_Defence + "\r\n\r\n";
 
-		foreach (string tmp in AllSkillList) {
-			text.text += tmp + "\r\n";
+		foreach (string skill in AllSkillList) {
+			text.text += skill + "\r\n";
 		}
 	}
 
