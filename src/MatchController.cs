@@ -696,8 +696,8 @@ public class MatchController : MonoBehaviour {
 	/// 得点計算
 	/// </summary>
 	/// <returns></returns>
-	/// <param name="value">Value.</param>
-	private int SetScore(int value) {
+	/// <param name="halfInning">Value.</param>
+	private int SetScore(int halfInning) {
 		// 0.01～0.3のランダム値
 		float rndDamageRate = UnityEngine.Random.Range(0.01f, 0.3f);
 		float rndDefenceRate = UnityEngine.Random.Range(0.01f, 0.3f);
@@ -706,7 +706,7 @@ public class MatchController : MonoBehaviour {
 		float damage = 0.0f;
 		// Odd half-innings are the top, where the enemy bats. The own team's skill bonus
 		// rndNum_Defence is added to its random defence rate as a percentage.
-		if(value % 2 == 1){
+		if(halfInning % 2 == 1){
 			attack = ToRoundDown(enemyTeamAttackPower + enemyTeamAttackPower * rndDamageRate, 1);
 			// Example: my defence 1200, random rate 0.10 and a skill bonus of 5 give 1200 + 1200 ×
 			// 0.15 = 1380.
@@ -739,16 +739,16 @@ public class MatchController : MonoBehaviour {
 		} else if (5 <= rndDamageNum && rndDamageNum <= 7) {
 			score = CalculateScore (2);
 		}
-		int tmp = 7;
-		// tmp starts at 7 and rises with i, so table i is chosen exactly when rndDamageNum == i +
+		int lowerBound = 7;
+		// lowerBound starts at 7 and rises with i, so table i is chosen exactly when rndDamageNum == i +
 		// 5. For example, damage 1.3 gives 13, which gives table 8.
 		for (int i = 3; i < 17; i++) {
-			if (tmp < rndDamageNum && rndDamageNum <= tmp + 1) {
+			if (lowerBound < rndDamageNum && rndDamageNum <= lowerBound + 1) {
 				// 抽選結果による得点の乱数計算
 				score = CalculateScore (i);
 				break;
 			}
-			tmp++;
+			lowerBound++;
 		}
 		// 抽選結果による得点の乱数計算
 		if (21 < rndDamageNum) {
@@ -1190,9 +1190,9 @@ public class MatchController : MonoBehaviour {
 		}
 
 		// 抽選用リストから乱数で選ぶ
-		int num = UnityEngine.Random.Range (0, lottery.Count);
+		int lotteryIndex = UnityEngine.Random.Range (0, lottery.Count);
 
-		return lottery[num];
+		return lottery[lotteryIndex];
 	}
 
 	/// <summary>
