@@ -1225,24 +1225,24 @@ public class MatchController : MonoBehaviour {
 			SingletonMonoBehaviour<GameData>.Instance.Save();
 
 			// 打順の順番に野手、投手、補欠のリストへ振り分けていく
-			int d = 0;
+			int assignedCount = 0;
 			// Enemy members are taken in BattingOrder 1, 2, 3 … up to the row count. The first 9
 			// found become fielders, the next 3 pitchers and the rest subs. An order number with
-			// no row is skipped without advancing d.
+			// no row is skipped without advancing assignedCount.
 			for (int j = 0; j < enemyTeams.Count; j++) {
 				// 1,2,3...
 				int order = j+1;
-				foreach(EnemyEntity tmp in enemyTeams){
-					if(tmp.BattingOrder == order){
+				foreach(EnemyEntity enemy in enemyTeams){
+					if(enemy.BattingOrder == order){
 						// DBから持ってきたデータをMemberData型にinsertしていく
-						if(d < 9){
-							fielderList.Add(new MemberData(tmp));
-						} else if(9 <= d && d < 12){
-							pitcherList.Add(new MemberData(tmp));
-						} else if(12 <= d){
-							subList.Add(new MemberData(tmp));
+						if(assignedCount < 9){
+							fielderList.Add(new MemberData(enemy));
+						} else if(9 <= assignedCount && assignedCount < 12){
+							pitcherList.Add(new MemberData(enemy));
+						} else if(12 <= assignedCount){
+							subList.Add(new MemberData(enemy));
 						}
-						d++;
+						assignedCount++;
 						break;
 					}
 				}
