@@ -1428,14 +1428,14 @@ public class MatchController : MonoBehaviour {
 				// 選手スキルリスト
 				List<MemberSkillEntity> memberSkillList = SingletonMonoBehaviour<DbData>.Instance.getMemberSkills(SingletonMonoBehaviour<DbData>.Instance.getMember(data.SerialId).MemberId);
 				if (0 < memberSkillList.Count) {
-					foreach (MemberSkillEntity any in memberSkillList) {
+					foreach (MemberSkillEntity memberSkill in memberSkillList) {
 						// 抽選
 						int rndNum = UnityEngine.Random.Range(0, 100);
 						// 発動判定
-						if (rndNum < any.TriggerPercentage) {
+						if (rndNum < memberSkill.TriggerPercentage) {
 							// 攻撃時、防御時の乱数補正値を加算
-							rndNum_Attack += any.RandomNumAttack;
-							rndNum_Defence += any.RandomNumDefence;
+							rndNum_Attack += memberSkill.RandomNumAttack;
+							rndNum_Defence += memberSkill.RandomNumDefence;
 						}
 					}
 				}
