@@ -1472,31 +1472,31 @@ public class MatchController : MonoBehaviour {
 
 				CoachEntity coachData = new CoachEntity();
 				// 選んでいるコーチのデータを取得
-				foreach(CoachEntity tmp in SingletonMonoBehaviour<DbData>.Instance.CoachList) {
+				foreach(CoachEntity coach in SingletonMonoBehaviour<DbData>.Instance.CoachList) {
 					// If no coach or manager matches the saved id, the default-constructed
 					// entity's SkillId is used for the skill lookup.
-					if(tmp.SerialId == coachId) {
-						coachData = tmp;
+					if(coach.SerialId == coachId) {
+						coachData = coach;
 						break;
 					}
 				}
 
-				foreach (CoachSkillEntity tmp in SingletonMonoBehaviour<DbData>.Instance.CoachSkillList) {
+				foreach (CoachSkillEntity coachSkill in SingletonMonoBehaviour<DbData>.Instance.CoachSkillList) {
 					// コーチのスキルによる補正
-					if (coachData.SkillId == tmp.SkillId) {
-						mitTeamSkillCorrectValue    += (tmp.Meet-100) / 100f;
-						powTeamSkillCorrectValue    += (tmp.Power-100) / 100f;
-						runTeamSkillCorrectValue	+= (tmp.Run-100) / 100f;
-						throTeamSkillCorrectValue	+= (tmp.Throw-100) / 100f;
-						defTeamSkillCorrectValue	+= (tmp.Defensive-100) / 100f;
-						spdTeamSkillCorrectValue	+= (tmp.Speed-100) / 100f;
-						conTeamSkillCorrectValue	+= (tmp.Control-100) / 100f;
-						staTeamSkillCorrectValue	+= (tmp.Stamina-100) / 100f;
-						sliTeamSkillCorrectValue	+= (tmp.Slider-100) / 100f;
-						curTeamSkillCorrectValue	+= (tmp.Curve-100) / 100f;
-						forTeamSkillCorrectValue	+= (tmp.Fork-100) / 100f;
-						sinTeamSkillCorrectValue	+= (tmp.Sinker-100) / 100f;
-						shoTeamSkillCorrectValue	+= (tmp.Shoot-100) / 100f;
+					if (coachData.SkillId == coachSkill.SkillId) {
+						mitTeamSkillCorrectValue    += (coachSkill.Meet-100) / 100f;
+						powTeamSkillCorrectValue    += (coachSkill.Power-100) / 100f;
+						runTeamSkillCorrectValue	+= (coachSkill.Run-100) / 100f;
+						throTeamSkillCorrectValue	+= (coachSkill.Throw-100) / 100f;
+						defTeamSkillCorrectValue	+= (coachSkill.Defensive-100) / 100f;
+						spdTeamSkillCorrectValue	+= (coachSkill.Speed-100) / 100f;
+						conTeamSkillCorrectValue	+= (coachSkill.Control-100) / 100f;
+						staTeamSkillCorrectValue	+= (coachSkill.Stamina-100) / 100f;
+						sliTeamSkillCorrectValue	+= (coachSkill.Slider-100) / 100f;
+						curTeamSkillCorrectValue	+= (coachSkill.Curve-100) / 100f;
+						forTeamSkillCorrectValue	+= (coachSkill.Fork-100) / 100f;
+						sinTeamSkillCorrectValue	+= (coachSkill.Sinker-100) / 100f;
+						shoTeamSkillCorrectValue	+= (coachSkill.Shoot-100) / 100f;
                         break;
 					}
 				}
@@ -1507,29 +1507,29 @@ public class MatchController : MonoBehaviour {
 
 				ManagerEntity managerData = new ManagerEntity();
 				// 選んでいる監督のデータを取得
-				foreach(ManagerEntity tmp in SingletonMonoBehaviour<DbData>.Instance.ManagerList) {
-					if(tmp.SerialId == managerId) {
-						managerData = tmp;
+				foreach(ManagerEntity manager in SingletonMonoBehaviour<DbData>.Instance.ManagerList) {
+					if(manager.SerialId == managerId) {
+						managerData = manager;
 						break;
 					}
 				}
 
-				foreach (ManagerSkillEntity tmp in SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList) {
+				foreach (ManagerSkillEntity managerSkill in SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList) {
 					// 監督のスキルによる補正
-					if (managerData.SkillId == tmp.SkillId) {
-						mitTeamSkillCorrectValue    += (tmp.Meet - 100) / 100f;
-						powTeamSkillCorrectValue    += (tmp.Power - 100) / 100f;
-						runTeamSkillCorrectValue    += (tmp.Run - 100) / 100f;
-						throTeamSkillCorrectValue   += (tmp.Throw - 100) / 100f;
-						defTeamSkillCorrectValue    += (tmp.Defensive - 100) / 100f;
-						spdTeamSkillCorrectValue    += (tmp.Speed - 100) / 100f;
-						conTeamSkillCorrectValue    += (tmp.Control - 100) / 100f;
-						staTeamSkillCorrectValue    += (tmp.Stamina - 100) / 100f;
-						sliTeamSkillCorrectValue    += (tmp.Slider - 100) / 100f;
-						curTeamSkillCorrectValue    += (tmp.Curve - 100) / 100f;
-						forTeamSkillCorrectValue    += (tmp.Fork - 100) / 100f;
-						sinTeamSkillCorrectValue    += (tmp.Sinker - 100) / 100f;
-						shoTeamSkillCorrectValue    += (tmp.Shoot - 100) / 100f;
+					if (managerData.SkillId == managerSkill.SkillId) {
+						mitTeamSkillCorrectValue    += (managerSkill.Meet - 100) / 100f;
+						powTeamSkillCorrectValue    += (managerSkill.Power - 100) / 100f;
+						runTeamSkillCorrectValue    += (managerSkill.Run - 100) / 100f;
+						throTeamSkillCorrectValue   += (managerSkill.Throw - 100) / 100f;
+						defTeamSkillCorrectValue    += (managerSkill.Defensive - 100) / 100f;
+						spdTeamSkillCorrectValue    += (managerSkill.Speed - 100) / 100f;
+						conTeamSkillCorrectValue    += (managerSkill.Control - 100) / 100f;
+						staTeamSkillCorrectValue    += (managerSkill.Stamina - 100) / 100f;
+						sliTeamSkillCorrectValue    += (managerSkill.Slider - 100) / 100f;
+						curTeamSkillCorrectValue    += (managerSkill.Curve - 100) / 100f;
+						forTeamSkillCorrectValue    += (managerSkill.Fork - 100) / 100f;
+						sinTeamSkillCorrectValue    += (managerSkill.Sinker - 100) / 100f;
+						shoTeamSkillCorrectValue    += (managerSkill.Shoot - 100) / 100f;
                         break;
 					}
 				}
