@@ -1563,9 +1563,9 @@ public class MatchController : MonoBehaviour {
 			foreach (MemberData data in memberList) {
 				// Only members found in DbData.MemberList are counted. AttributeId 1–6 goes to
 				// slot 0–5, and any other id is not counted.
-				foreach (MemberEntity tmp in SingletonMonoBehaviour<DbData>.Instance.MemberList) {
-					if(data.SerialId == tmp.SerialId) {
-						switch(tmp.AttributeId) {
+				foreach (MemberEntity memberEntity in SingletonMonoBehaviour<DbData>.Instance.MemberList) {
+					if(data.SerialId == memberEntity.SerialId) {
+						switch(memberEntity.AttributeId) {
 						case 1:
 							mentoringList[0]++;
 							break;
@@ -1594,32 +1594,32 @@ public class MatchController : MonoBehaviour {
 		// 属性ごとにチーム能力の発動を判定する
 		int mentoringListNum = 0;
 		AllSkillList = new List<string> ();
-		foreach (int tmp in mentoringList) {
+		foreach (int attributeCount in mentoringList) {
 			// チーム能力が発動条件を満たしているかどうか
-			if (9 <= tmp) {
-				AttributeEntity tmp2 = SingletonMonoBehaviour<DbData>.Instance.AttributeList[mentoringListNum];
-				int percenteg = tmp2.TriggerPercentage;
+			if (9 <= attributeCount) {
+				AttributeEntity attribute = SingletonMonoBehaviour<DbData>.Instance.AttributeList[mentoringListNum];
+				int percenteg = attribute.TriggerPercentage;
 
 				// 抽選
 				int result = UnityEngine.Random.Range (0, 100);
 
 				// 発動判定
 				if (result < percenteg) {
-					AllSkillList.Add("チーム能力" + tmp2.Name + "が発動！");
+					AllSkillList.Add("チーム能力" + attribute.Name + "が発動！");
 
-					mitTeamSkillCorrectValue	+= (tmp2.Meet-100) / 100f;
-					powTeamSkillCorrectValue	+= (tmp2.Power-100) / 100f;
-					runTeamSkillCorrectValue	+= (tmp2.Run-100) / 100f;
-					throTeamSkillCorrectValue	+= (tmp2.Throw-100) / 100f;
-					defTeamSkillCorrectValue	+= (tmp2.Defensive-100) / 100f;
-					spdTeamSkillCorrectValue	+= (tmp2.Speed-100) / 100f;
-					conTeamSkillCorrectValue	+= (tmp2.Control-100) / 100f;
-					staTeamSkillCorrectValue	+= (tmp2.Stamina-100) / 100f;
-					sliTeamSkillCorrectValue	+= (tmp2.Slider-100) / 100f;
-					curTeamSkillCorrectValue	+= (tmp2.Curve-100) / 100f;
-					forTeamSkillCorrectValue	+= (tmp2.Fork-100) / 100f;
-					sinTeamSkillCorrectValue	+= (tmp2.Sinker-100) / 100f;
-					shoTeamSkillCorrectValue	+= (tmp2.Shoot-100) / 100f;
+					mitTeamSkillCorrectValue	+= (attribute.Meet-100) / 100f;
+					powTeamSkillCorrectValue	+= (attribute.Power-100) / 100f;
+					runTeamSkillCorrectValue	+= (attribute.Run-100) / 100f;
+					throTeamSkillCorrectValue	+= (attribute.Throw-100) / 100f;
+					defTeamSkillCorrectValue	+= (attribute.Defensive-100) / 100f;
+					spdTeamSkillCorrectValue	+= (attribute.Speed-100) / 100f;
+					conTeamSkillCorrectValue	+= (attribute.Control-100) / 100f;
+					staTeamSkillCorrectValue	+= (attribute.Stamina-100) / 100f;
+					sliTeamSkillCorrectValue	+= (attribute.Slider-100) / 100f;
+					curTeamSkillCorrectValue	+= (attribute.Curve-100) / 100f;
+					forTeamSkillCorrectValue	+= (attribute.Fork-100) / 100f;
+					sinTeamSkillCorrectValue	+= (attribute.Sinker-100) / 100f;
+					shoTeamSkillCorrectValue	+= (attribute.Shoot-100) / 100f;
 				}
 			}
 			mentoringListNum++;
