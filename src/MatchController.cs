@@ -1627,14 +1627,14 @@ public class MatchController : MonoBehaviour {
 
 		// 組み合わせスキル
 		// 組み合わせIDごとに、必要なメンバーがすべてチームにいるかを調べる
-		for (int num = 1; num < SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List[SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List.Count-1].GoodMatchId+1; num++) {
+		for (int goodMatchId = 1; goodMatchId < SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List[SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List.Count-1].GoodMatchId+1; goodMatchId++) {
 			// 組み合わせに必要なメンバーIDのリスト
 			List<int> goodMatchMemberId = new List<int>();
 			// 見つかったメンバーのリスト
 			List<MemberEntity> memberList = new List<MemberEntity>();
-			foreach (GoodMatch2Entity tmp in SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List) {
-				if (tmp.GoodMatchId == num) {
-					goodMatchMemberId.Add (tmp.MemberId);
+			foreach (GoodMatch2Entity goodMatchMember in SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List) {
+				if (goodMatchMember.GoodMatchId == goodMatchId) {
+					goodMatchMemberId.Add (goodMatchMember.MemberId);
 				}
 			}
 
@@ -1659,38 +1659,38 @@ public class MatchController : MonoBehaviour {
 					itrList = subList;
 					break;
 				}
-				int tmp3rdCountNum = 0;
+				int requiredIndex = 0;
 				// memberFindFlg is shared across the three lists, so a required member found in
 				// any of them counts. Only in the last list does the search stop at the first
 				// required member not yet found, as the combination then fails anyway.
-				foreach (int _goodMatchId in goodMatchMemberId) {
-					foreach (MemberData tmp2 in itrList) {
-						MemberEntity memberEntitiy = SingletonMonoBehaviour<DbData>.Instance.getMember(tmp2.SerialId);
-						if (_goodMatchId == memberEntitiy.MemberId) {
+				foreach (int requiredMemberId in goodMatchMemberId) {
+					foreach (MemberData member in itrList) {
+						MemberEntity memberEntitiy = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId);
+						if (requiredMemberId == memberEntitiy.MemberId) {
 							memberList.Add (memberEntitiy);
-							memberFindFlg [tmp3rdCountNum] = true;
+							memberFindFlg [requiredIndex] = true;
 						}
 					}
-					if (!memberFindFlg [tmp3rdCountNum] && i == 2) {
+					if (!memberFindFlg [requiredIndex] && i == 2) {
 						break;
 					}
-					tmp3rdCountNum++;
+					requiredIndex++;
 				}
 			}
 			// すべてのメンバーが揃っているかどうか
-			bool tmpFlg = true;
-			foreach (bool tmp in memberFindFlg) {
-				if (!tmp) {
-					tmpFlg = false;
+			bool allFound = true;
+			foreach (bool found in memberFindFlg) {
+				if (!found) {
+					allFound = false;
 					break;
 				}
 			}
 			// ここから組み合わせスキル計算の始まり
-			if(tmpFlg){
+			if(allFound){
 				// Only the first GoodMatchList row for this id that wins its roll is applied,
 				// because of the break.
 				foreach (GoodMatchEntitiy tmp in SingletonMonoBehaviour<DbData>.Instance.GoodMatchList) {
-					if (tmp.GoodMatchId == num) {
+					if (tmp.GoodMatchId == goodMatchId) {
 						int percent = tmp.TriggerPercentage;
 						// 抽選
 						int result = UnityEngine.Random.Range (0, 100);
