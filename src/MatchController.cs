@@ -1689,41 +1689,41 @@ public class MatchController : MonoBehaviour {
 			if(allFound){
 				// Only the first GoodMatchList row for this id that wins its roll is applied,
 				// because of the break.
-				foreach (GoodMatchEntitiy tmp in SingletonMonoBehaviour<DbData>.Instance.GoodMatchList) {
-					if (tmp.GoodMatchId == goodMatchId) {
-						int percent = tmp.TriggerPercentage;
+				foreach (GoodMatchEntitiy goodMatch in SingletonMonoBehaviour<DbData>.Instance.GoodMatchList) {
+					if (goodMatch.GoodMatchId == goodMatchId) {
+						int percent = goodMatch.TriggerPercentage;
 						// 抽選
 						int result = UnityEngine.Random.Range (0, 100);
 						if (result < percent) {
-							string tmp2 = string.Empty;
-							int tmp3 = 0;
+							string skillMessage = string.Empty;
+							int nameIndex = 0;
 							foreach (MemberEntity data in memberList) {
 								// The names are joined as "AとBが…" with "が" after the last name.
 								// The list can hold a member more than once if they appear in
 								// several lists.
-								if (tmp3 < memberList.Count-1) {
-									tmp2 += data.Name + "と";
+								if (nameIndex < memberList.Count-1) {
+									skillMessage += data.Name + "と";
 								} else {
-									tmp2 += data.Name + "が";
+									skillMessage += data.Name + "が";
 								}
-								tmp3++;
+								nameIndex++;
 							}
-							tmp2 += tmp.Name + "を発動！";
-							AllSkillList.Add (tmp2);
+							skillMessage += goodMatch.Name + "を発動！";
+							AllSkillList.Add (skillMessage);
 
-							mitTeamSkillCorrectValue		+= (tmp.Meet-100) / 100f;
-							powTeamSkillCorrectValue		+= (tmp.Power-100) / 100f;
-							runTeamSkillCorrectValue		+= (tmp.Run-100) / 100f;
-							throTeamSkillCorrectValue		+= (tmp.Throw-100) / 100f;
-							defTeamSkillCorrectValue		+= (tmp.Defensive-100) / 100f;
-							spdTeamSkillCorrectValue		+= (tmp.Speed-100) / 100f;
-							conTeamSkillCorrectValue		+= (tmp.Control-100) / 100f;
-							staTeamSkillCorrectValue		+= (tmp.Stamina-100) / 100f;
-							sliTeamSkillCorrectValue		+= (tmp.Slider-100) / 100f;
-							curTeamSkillCorrectValue		+= (tmp.Curve-100) / 100f;
-							forTeamSkillCorrectValue		+= (tmp.Fork-100) / 100f;
-							sinTeamSkillCorrectValue		+= (tmp.Sinker-100) / 100f;
-							shoTeamSkillCorrectValue		+= (tmp.Shoot-100) / 100f;
+							mitTeamSkillCorrectValue		+= (goodMatch.Meet-100) / 100f;
+							powTeamSkillCorrectValue		+= (goodMatch.Power-100) / 100f;
+							runTeamSkillCorrectValue		+= (goodMatch.Run-100) / 100f;
+							throTeamSkillCorrectValue		+= (goodMatch.Throw-100) / 100f;
+							defTeamSkillCorrectValue		+= (goodMatch.Defensive-100) / 100f;
+							spdTeamSkillCorrectValue		+= (goodMatch.Speed-100) / 100f;
+							conTeamSkillCorrectValue		+= (goodMatch.Control-100) / 100f;
+							staTeamSkillCorrectValue		+= (goodMatch.Stamina-100) / 100f;
+							sliTeamSkillCorrectValue		+= (goodMatch.Slider-100) / 100f;
+							curTeamSkillCorrectValue		+= (goodMatch.Curve-100) / 100f;
+							forTeamSkillCorrectValue		+= (goodMatch.Fork-100) / 100f;
+							sinTeamSkillCorrectValue		+= (goodMatch.Sinker-100) / 100f;
+							shoTeamSkillCorrectValue		+= (goodMatch.Shoot-100) / 100f;
 							break;
 						}
 					}
