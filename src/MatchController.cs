@@ -2170,14 +2170,14 @@ public class MatchController : MonoBehaviour {
 				if(1 != SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingNum] || trainingLevelAdd >= 0){
 					int trainingLevelMin = 1;
 					int trainingLevelMax = 5;
-					int tmpTrainingLevel;
+					int trainingLevelChange;
 					// 増減後のレベルが範囲外にならないように増減値を調整する
 					if(SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] + trainingLevelAdd < trainingLevelMin){
-						tmpTrainingLevel = (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] - trainingLevelMin) * -1;
+						trainingLevelChange = (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] - trainingLevelMin) * -1;
 					} else if(trainingLevelMax < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] + trainingLevelAdd) {
-						tmpTrainingLevel = trainingLevelMax - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum];
+						trainingLevelChange = trainingLevelMax - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum];
 					} else {
-						tmpTrainingLevel = trainingLevelAdd;
+						trainingLevelChange = trainingLevelAdd;
 					}
 
 					switch(trainingNum){
@@ -2208,7 +2208,7 @@ public class MatchController : MonoBehaviour {
 					}
 					// #項目追加  UpDown
 					allResultText[allResultText.Count-1] += "" + SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingNum] + "→" +
-						+ (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingNum] + tmpTrainingLevel) + "";
+						+ (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingNum] + trainingLevelChange) + "";
 					if(trainingLevelAdd < 0){
 						// #項目追加
 						allResultText[allResultText.Count-1] += "にダウン・・・\r\n";
@@ -2217,7 +2217,7 @@ public class MatchController : MonoBehaviour {
 						// ベルを鳴らす用フラグ
 						trainingLevelAddFlg = true;
 					}
-					SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] += tmpTrainingLevel;
+					SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] += trainingLevelChange;
 				}
 			}
 		}
