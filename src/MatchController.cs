@@ -2223,16 +2223,16 @@ public class MatchController : MonoBehaviour {
 		}
 
 		// 選手の活躍・不調の処理
-		int playerNum = 0;
+		int resultIndex = 0;
 		List<int> playerOccurred = new List<int>();
-		GameDataUpdate calc = new GameDataUpdate();
+		GameDataUpdate gameDataUpdate = new GameDataUpdate();
 		// Events roll independently with their own percent chance. Each affected player is drawn
 		// from the live GameData lists, so the stat changes are kept in the saved team.
-		calc.SetRot();
-		foreach (int tmp in matchResultList) {
-			bool loopFlg = false;
+		gameDataUpdate.SetRot();
+		foreach (int percentage in matchResultList) {
+			bool memberChosen = false;
 			int rndNum1 = UnityEngine.Random.Range(1, 101);
-			if (rndNum1 <= tmp) {
+			if (rndNum1 <= percentage) {
 				MemberData memberData = new MemberData();
 				MemberEntity memberEntity = new MemberEntity();
 				do {
@@ -2253,34 +2253,34 @@ public class MatchController : MonoBehaviour {
 					}
 					switch(randomNum){
 					case 0:
-						int num = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.FielderList.Count);
-						memberData = SingletonMonoBehaviour<GameData>.Instance.FielderList[num];
+						int fielderIndex = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.FielderList.Count);
+						memberData = SingletonMonoBehaviour<GameData>.Instance.FielderList[fielderIndex];
 						break;
 					case 1:
-						int num1 = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count);
-						memberData = SingletonMonoBehaviour<GameData>.Instance.PitcherList[num1];
+						int pitcherIndex = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count);
+						memberData = SingletonMonoBehaviour<GameData>.Instance.PitcherList[pitcherIndex];
 						break;
 					case 2:
-						int num2 = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count);
-						memberData = SingletonMonoBehaviour<GameData>.Instance.SubMember1List[num2];
+						int subIndex = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count);
+						memberData = SingletonMonoBehaviour<GameData>.Instance.SubMember1List[subIndex];
 						break;
 					}
 
 					// まだ選ばれていない選手が出るまでループ
-					foreach (MemberEntity tmp2 in SingletonMonoBehaviour<DbData>.Instance.MemberList) {
-						if (tmp2.SerialId == memberData.SerialId) {
+					foreach (MemberEntity member in SingletonMonoBehaviour<DbData>.Instance.MemberList) {
+						if (member.SerialId == memberData.SerialId) {
 							// まだ選ばれていなければ今回の対象にする
-							if (!playerOccurred.Contains(tmp2.SerialId)) {
-								memberEntity = tmp2;
+							if (!playerOccurred.Contains(member.SerialId)) {
+								memberEntity = member;
 								playerOccurred.Add(memberEntity.SerialId);
-								loopFlg = true;
+								memberChosen = true;
 							}
 							break;
 						}
 					}
-				} while(!loopFlg);
+				} while(!memberChosen);
 				// 活躍 or 不調
-				switch(playerNum){
+				switch(resultIndex){
 				case 0:
 					allResultText.Add(memberEntity.Name + "がまあまあの活躍！");
 					// The second argument is how many distinct stats change. For injury,
@@ -2314,7 +2314,7 @@ public class MatchController : MonoBehaviour {
 					break;
 				}
 			}
-			playerNum++;
+			resultIndex++;
 		}
 
 		return allResultText;
