@@ -561,12 +561,12 @@ public class DraftController : MonoBehaviour
 					imgBtn.sprite = SelectedFrame;
 					imgBtn.color = new Color(imgBtn.color.r, imgBtn.color.g, imgBtn.color.b, 255);
 					
-					GameObject gameObj2 = GameObject.Find("Canvas/RightInfoField/Member/BackImage");
-					Image imgBtn2 = gameObj2.GetComponent<Image>();
-					imgBtn2.color = new Color(imgBtn2.color.r, imgBtn2.color.g, imgBtn2.color.b, 255);
+					GameObject backImageObj = GameObject.Find("Canvas/RightInfoField/Member/BackImage");
+					Image backImage = backImageObj.GetComponent<Image>();
+					backImage.color = new Color(backImage.color.r, backImage.color.g, backImage.color.b, 255);
 					
-					GameObject gameObj3 = GameObject.Find("Canvas/RightInfoField/Member/BackImage/MemberImage");
-					Image imgBtn3 = gameObj3.GetComponent<Image>();
+					GameObject memberImageObj = GameObject.Find("Canvas/RightInfoField/Member/BackImage/MemberImage");
+					Image memberImage = memberImageObj.GetComponent<Image>();
 
 					MemberData member = new MemberData();
 					switch (type)
@@ -598,16 +598,16 @@ public class DraftController : MonoBehaviour
 					draftMemberMemberId = memberEntity.MemberId;
 					draftMemberName = memberEntity.Name;
 
-					imgBtn3.sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + memberEntity.PictureId);
-					imgBtn3.color = new Color(imgBtn3.color.r, imgBtn3.color.g, imgBtn3.color.b, 255);
+					memberImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + memberEntity.PictureId);
+					memberImage.color = new Color(memberImage.color.r, memberImage.color.g, memberImage.color.b, 255);
 
-					GameObject gameObj4 = GameObject.Find("Canvas/RightInfoField/Member/Name");
-					Text imgBtn4 = gameObj4.GetComponent<Text>();
-					imgBtn4.text = memberEntity.Name;
+					GameObject nameObj = GameObject.Find("Canvas/RightInfoField/Member/Name");
+					Text nameText = nameObj.GetComponent<Text>();
+					nameText.text = memberEntity.Name;
 					
-					GameObject gameObj5 = GameObject.Find("Canvas/RightInfoField/Member/Grade");
-					Text imgBtn5 = gameObj5.GetComponent<Text>();
-					imgBtn5.text = member.Grade.ToString() + "年生";
+					GameObject gradeObj = GameObject.Find("Canvas/RightInfoField/Member/Grade");
+					Text gradeText = gradeObj.GetComponent<Text>();
+					gradeText.text = member.Grade.ToString() + "年生";
 					
 					GameObject DominantArmObj = GameObject.Find("Canvas/RightInfoField/Member/DominantArm");
 					Text DominantArmTxt = DominantArmObj.GetComponent<Text>();
