@@ -431,10 +431,10 @@ public class DraftController : MonoBehaviour
 			foreach (EventEntity eventEntity in eventList)
 			{
 				if(eventEntity.EnemyTeamId == 0 || eventEntity.EnemyTeamId == null){
-					string temp = eventEntity.Message.ToString();
-					temp = temp.Replace("RANK", rating.ToString());
-					temp = temp.Replace("NAME", draftMemberName);
-					nextScenarioList.Add(temp);
+					string message = eventEntity.Message.ToString();
+					message = message.Replace("RANK", rating.ToString());
+					message = message.Replace("NAME", draftMemberName);
+					nextScenarioList.Add(message);
 					nextImageIdList.Add(eventEntity.PictureId.ToString());
 				}
 			}
