@@ -624,9 +624,9 @@ public class TrainingController : MonoBehaviour {
 
 	private float GetCoachCorrectValue()
 	{
-		// If no coach matches, cc keeps default values and is matched against the skill list as it
+		// If no coach matches, coach keeps default values and is matched against the skill list as it
 		// stands; with no skill match the value is 0.
-		CoachEntity cc = new CoachEntity();
+		CoachEntity coach = new CoachEntity();
 		// A result of 0 makes every stat gain 0, because the factors are multiplied together in
 		// CalculateUpStatus.
 		float coachCorrect = 0;
@@ -635,14 +635,14 @@ public class TrainingController : MonoBehaviour {
 		{
 			if (c.SerialId == SingletonMonoBehaviour<GameData>.Instance.Coach)
 			{
-				cc = c;
+				coach = c;
 				break;
 			}
 		}
 
 		foreach (var c in SingletonMonoBehaviour<DbData>.Instance.CoachSkillList)
 		{
-			if (cc.SkillId == c.SkillId)
+			if (coach.SkillId == c.SkillId)
 			{
 				coachCorrect = c.GrowthSpeed / 100f;
 				break;
@@ -654,7 +654,7 @@ public class TrainingController : MonoBehaviour {
 
 	private float GetManagerCorrectValue()
 	{
-		ManagerEntity cc = new ManagerEntity();
+		ManagerEntity manager = new ManagerEntity();
 		// Same lookup as the coach one; a result of 0 likewise makes every gain 0.
 		float managerCorrect = 0;
 
@@ -662,14 +662,14 @@ public class TrainingController : MonoBehaviour {
 		{
 			if (c.SerialId == SingletonMonoBehaviour<GameData>.Instance.Manager)
 			{
-				cc = c;
+				manager = c;
 				break;
 			}
 		}
 
 		foreach (var c in SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList)
 		{
-			if (cc.SkillId == c.SkillId)
+			if (manager.SkillId == c.SkillId)
 			{
 				managerCorrect = c.GrowthSpeed / 100f;
 				break;
