@@ -601,10 +601,10 @@ public class TrainingController : MonoBehaviour {
 		List<string> resultList = new List<string>();
 		// Lines are grouped into pages of 17 entries each for the text controller; a new page
 		// starts at every 17th entry.
-		int tmpSpace = 0; //スペースを分ける処理(１７こでスペースが入る)
+		int entryCount = 0; //スペースを分ける処理(１７こでスペースが入る)
 		foreach (var v in allResultStatusList)
 		{
-			if (tmpSpace % 17 == 0)
+			if (entryCount % 17 == 0)
 			{
 				resultList.Add(v + "\r\n");
 			}
@@ -614,7 +614,7 @@ public class TrainingController : MonoBehaviour {
 				// page.
 				resultList[resultList.Count - 1] += v + "\r\n";
 			}
-			tmpSpace++;
+			entryCount++;
 		}
 
 
