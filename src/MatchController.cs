@@ -1839,7 +1839,7 @@ public class MatchController : MonoBehaviour {
 			break;
 		}
 
-		int num = 0;
+		int power = 0;
 		// 野手の1つ目の能力の合計
 		int b = 0;
 		// 野手の2つ目の能力の合計
@@ -1896,27 +1896,27 @@ public class MatchController : MonoBehaviour {
 		int SubMemberNum1_2 = 0;
 		if(0 < subList.Count){
 
-			List<KeyValuePair<int, int>> _tmpList = new List<KeyValuePair<int, int>>();
+			List<KeyValuePair<int, int>> rankedSubs = new List<KeyValuePair<int, int>>();
 			for (int i = 0; i < subList.Count; i++) {
 				// Each sub is ranked by the first stat plus the second stat times subRate, the
 				// same weighting used in the final formula.
-				_tmpList.Add (new KeyValuePair<int, int>(i, subList[i].StatusList[q] + subList[i].StatusList[r] * subRate));
+				rankedSubs.Add (new KeyValuePair<int, int>(i, subList[i].StatusList[q] + subList[i].StatusList[r] * subRate));
 			}
 				
-			// This is a descending selection sort on the weighted value, so _tmpList[0].Key is the
+			// This is a descending selection sort on the weighted value, so rankedSubs[0].Key is the
 			// index of the strongest sub. On a tie the earlier index stays in front.
-			for (int i = 0; i < _tmpList.Count-1; i++) {
-				for (int j = i+1; j < _tmpList.Count; j++) {
-					if(_tmpList[i].Value < _tmpList[j].Value){
-						KeyValuePair<int, int> tmp = new KeyValuePair<int, int>(_tmpList[i].Key, _tmpList[i].Value);
-						_tmpList[i] = _tmpList[j];
-						_tmpList[j] = tmp;
+			for (int i = 0; i < rankedSubs.Count-1; i++) {
+				for (int j = i+1; j < rankedSubs.Count; j++) {
+					if(rankedSubs[i].Value < rankedSubs[j].Value){
+						KeyValuePair<int, int> tmp = new KeyValuePair<int, int>(rankedSubs[i].Key, rankedSubs[i].Value);
+						rankedSubs[i] = rankedSubs[j];
+						rankedSubs[j] = tmp;
 					}
 				}
 			}
 
 			// 「最も優れた補欠」
-			SubMemberNum1_1 = subList[_tmpList[0].Key].StatusList[q] + subList[_tmpList[0].Key].StatusList[r] * subRate;
+			SubMemberNum1_1 = subList[rankedSubs[0].Key].StatusList[q] + subList[rankedSubs[0].Key].StatusList[r] * subRate;
 			// 「残りの補欠」すべての数
 			int SubMemberNum1_2_1 = 0;
 			int SubMemberNum1_2_2 = 0;
@@ -1924,7 +1924,7 @@ public class MatchController : MonoBehaviour {
 			for (int j = 0; j < subList.Count; j++) {
 				// The best sub is skipped here because it is already counted with weight 6 in
 				// SubMemberNum1_1.
-				if(j != _tmpList[0].Key){
+				if(j != rankedSubs[0].Key){
 					SubMemberNum1_2_1 += subList[j].StatusList[q];
 					SubMemberNum1_2_2 += subList[j].StatusList[r];
 				}
@@ -1937,20 +1937,20 @@ public class MatchController : MonoBehaviour {
 		// 230. The other subs together have q = 100 and r = 120, so 100 + 120 × 3 = 460. Then (230
 		// × 6 + 460) / 10 = 184, using integer division. The result is (400 + 450 × 3 + 184) / 4 =
 		// 483.
-		num = Mathf.FloorToInt((b + p * 3 + Mathf.FloorToInt((SubMemberNum1_1 * 6 + SubMemberNum1_2) / 10)) / divisor);
+		power = Mathf.FloorToInt((b + p * 3 + Mathf.FloorToInt((SubMemberNum1_1 * 6 + SubMemberNum1_2) / 10)) / divisor);
 		// Each partial power is capped at 1000, so a team attack or defence built from two of them
 		// tops out at 3000.
-		if (1000 < num) {
-			num = 1000;
+		if (1000 < power) {
+			power = 1000;
 		}
-		return num;
+		return power;
 	}
 	/// <summary>
 	/// 投手力の計算
 	/// </summary>
 	/// <returns>The power.</returns>
 	private int CalculatePower2() {
-		int num = 0;
+		int power = 0;
 		GameDataCalculate calc = new GameDataCalculate();
 
 		// 投手力に含める選手のリスト
@@ -1960,31 +1960,31 @@ public class MatchController : MonoBehaviour {
 		// Pitching strength puts the first fielder at position 0 first, then all pitchers. The
 		// weights are 6 for the first, 2 for the second and 1 for each of the rest. At least two
 		// entries are required, or index 1 is out of range.
-		foreach(MemberData tmp in fielderList){
-			if(0 == tmp.Position){
-				pitcherMemberList.Add(tmp);
+		foreach(MemberData fielder in fielderList){
+			if(0 == fielder.Position){
+				pitcherMemberList.Add(fielder);
 				break;
 			}
 		}
 
 		// 続けて投手を入れる
 		List<MemberData> pitcherList2 = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(pitcherList);
-		foreach(MemberData tmp in pitcherList2){
-			pitcherMemberList.Add(tmp);
+		foreach(MemberData pitcher in pitcherList2){
+			pitcherMemberList.Add(pitcher);
 		}
 		// 投手力 = 1人目 × 6 + 2人目 × 2 + 残りの合計
 
-		num += calc.getPitcherTotalPower(pitcherMemberList[0]) * 6;
-		num += calc.getPitcherTotalPower(pitcherMemberList[1]) * 2;
+		power += calc.getPitcherTotalPower(pitcherMemberList[0]) * 6;
+		power += calc.getPitcherTotalPower(pitcherMemberList[1]) * 2;
 		// 残り
 		for (int i = 2; i < pitcherMemberList.Count; i++) {
-			num += calc.getPitcherTotalPower(pitcherMemberList[i]);
+			power += calc.getPitcherTotalPower(pitcherMemberList[i]);
 		}
 		// This is capped at 1000 like the other partial powers.
-		if (1000 < num) {
-			num = 1000;
+		if (1000 < power) {
+			power = 1000;
 		}
-		return num;
+		return power;
 	}
 
 	/// <summary>
