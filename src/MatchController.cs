@@ -2329,7 +2329,7 @@ public class MatchController : MonoBehaviour {
 	private void StatusChange(MemberData memberData, int statusCount, int type) {
 		MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(memberData.SerialId);
 
-		int num = 0;
+		int rolledIndex = 0;
 		// ステータスの増減量
 		float addStatus = 0;
 		List<int> rndList = new List<int>();
@@ -2373,9 +2373,9 @@ public class MatchController : MonoBehaviour {
 		if (statusCount != 0) {
 			// 重複しないステータス番号を選ぶ
 			do {
-				num = UnityEngine.Random.Range(0, 13);
-				if (!rndList.Contains(num)) {
-					rndList.Add(num);
+				rolledIndex = UnityEngine.Random.Range(0, 13);
+				if (!rndList.Contains(rolledIndex)) {
+					rndList.Add(rolledIndex);
 				}
 			} while (rndList.Count < Math.Abs (statusCount));
 
@@ -2385,31 +2385,31 @@ public class MatchController : MonoBehaviour {
 					return;
 				}
 
-				foreach (int tmp in rndList) {
-					int addLimitStatus = memberData.GetLimitStatusValue ((MemberEntity.StatusType)tmp, 1);
+				foreach (int statusIndex in rndList) {
+					int addLimitStatus = memberData.GetLimitStatusValue ((MemberEntity.StatusType)statusIndex, 1);
 					int addSpeed = Mathf.FloorToInt (memberEntity.GrowthSpeed / 100f * addStatus);
 					// A gain is clamped at the upper limit, and a limit of 0 skips the stat. For
 					// example, 95 + 7 with a limit of 100 raises the stat by 3.
-					if(memberData.StatusList [tmp] < addLimitStatus && memberData.StatusList [tmp] + addSpeed <= addLimitStatus && addLimitStatus != 0){
-						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(tmp) + "が" + addSpeed + "上がった。");
-						memberData.StatusList [tmp] += addSpeed;
-					}else if(memberData.StatusList [tmp] < addLimitStatus && addLimitStatus < memberData.StatusList [tmp] + addSpeed && addLimitStatus != 0){
-						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(tmp) + "が" + (addLimitStatus - memberData.StatusList [tmp]) + "上がった。");
-						memberData.StatusList [tmp] = addLimitStatus;
+					if(memberData.StatusList [statusIndex] < addLimitStatus && memberData.StatusList [statusIndex] + addSpeed <= addLimitStatus && addLimitStatus != 0){
+						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(statusIndex) + "が" + addSpeed + "上がった。");
+						memberData.StatusList [statusIndex] += addSpeed;
+					}else if(memberData.StatusList [statusIndex] < addLimitStatus && addLimitStatus < memberData.StatusList [statusIndex] + addSpeed && addLimitStatus != 0){
+						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(statusIndex) + "が" + (addLimitStatus - memberData.StatusList [statusIndex]) + "上がった。");
+						memberData.StatusList [statusIndex] = addLimitStatus;
 					}
 				}
 			} else {
-				foreach (int tmp in rndList) {
-					int addLimitStatus = memberData.GetLimitStatusValue ((MemberEntity.StatusType)tmp, 0);
+				foreach (int statusIndex in rndList) {
+					int addLimitStatus = memberData.GetLimitStatusValue ((MemberEntity.StatusType)statusIndex, 0);
 					int addSpeed = Mathf.FloorToInt (memberEntity.GrowthSpeed / 100f * Math.Abs(addStatus));
 					// A loss is clamped at the lower limit from GetLimitStatusValue with argument
 					// 0. A stat already at or below that limit is left as it is.
-					if (addLimitStatus < memberData.StatusList [tmp] && addLimitStatus <= memberData.StatusList [tmp] - addSpeed && addLimitStatus != 0) {
-						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(tmp) + "が" + addSpeed + "下がった。");
-						memberData.StatusList [tmp] -= addSpeed;
-					}else if(addLimitStatus < memberData.StatusList [tmp] && memberData.StatusList [tmp] - addSpeed < addLimitStatus && addLimitStatus != 0){
-						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(tmp) + "が" + (memberData.StatusList[tmp] - addLimitStatus) + "下がった。");
-						memberData.StatusList [tmp] = addLimitStatus;
+					if (addLimitStatus < memberData.StatusList [statusIndex] && addLimitStatus <= memberData.StatusList [statusIndex] - addSpeed && addLimitStatus != 0) {
+						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(statusIndex) + "が" + addSpeed + "下がった。");
+						memberData.StatusList [statusIndex] -= addSpeed;
+					}else if(addLimitStatus < memberData.StatusList [statusIndex] && memberData.StatusList [statusIndex] - addSpeed < addLimitStatus && addLimitStatus != 0){
+						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(statusIndex) + "が" + (memberData.StatusList[statusIndex] - addLimitStatus) + "下がった。");
+						memberData.StatusList [statusIndex] = addLimitStatus;
 					}
 				}
 			}
