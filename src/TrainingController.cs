@@ -451,28 +451,28 @@ public class TrainingController : MonoBehaviour {
 	public void GetSize()
 	{
 		//バーの大きさを取得
-		RectTransform rect0 = target.GetComponent<RectTransform>();
+		RectTransform targetRect = target.GetComponent<RectTransform>();
 		// Half widths are stored for the bar, full widths for the zones; the layout and judge math
 		// rely on that split.
-		targetSize = rect0.rect.width / 2;
+		targetSize = targetRect.rect.width / 2;
 
 		//move zoneの大きさと座標
-		RectTransform rect1 = moveZone.GetComponent<RectTransform>();
+		RectTransform moveZoneRect = moveZone.GetComponent<RectTransform>();
 		// Move-zone bounds are in the parent's local space: centre x plus or minus half the width.
-		moveZoneMax = rect1.rect.width / 2 + moveZone.transform.localPosition.x;
-		moveZoneMin = moveZone.transform.localPosition.x - (rect1.rect.width / 2);
+		moveZoneMax = moveZoneRect.rect.width / 2 + moveZone.transform.localPosition.x;
+		moveZoneMin = moveZone.transform.localPosition.x - (moveZoneRect.rect.width / 2);
 
 		//stop zoneの大きさ
-		RectTransform rect2 = stopZone1.GetComponent<RectTransform>();
-		stopZone1Size = rect2.rect.width;
-		RectTransform rect3 = stopZone2.GetComponent<RectTransform>();
-		stopZone2Size = rect3.rect.width;
-		RectTransform rect4 = stopZone3.GetComponent<RectTransform>();
-		stopZone3Size = rect4.rect.width;
-		RectTransform rect5 = stopZone4.GetComponent<RectTransform>();
-		stopZone4Size = rect5.rect.width;
-		RectTransform rect6 = stopZone5.GetComponent<RectTransform>();
-		stopZone5Size = rect6.rect.width;
+		RectTransform stopZone1Rect = stopZone1.GetComponent<RectTransform>();
+		stopZone1Size = stopZone1Rect.rect.width;
+		RectTransform stopZone2Rect = stopZone2.GetComponent<RectTransform>();
+		stopZone2Size = stopZone2Rect.rect.width;
+		RectTransform stopZone3Rect = stopZone3.GetComponent<RectTransform>();
+		stopZone3Size = stopZone3Rect.rect.width;
+		RectTransform stopZone4Rect = stopZone4.GetComponent<RectTransform>();
+		stopZone4Size = stopZone4Rect.rect.width;
+		RectTransform stopZone5Rect = stopZone5.GetComponent<RectTransform>();
+		stopZone5Size = stopZone5Rect.rect.width;
 	}
 
 	//判定
