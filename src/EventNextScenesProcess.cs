@@ -64,7 +64,7 @@ public class EventNextScenesProcess : MonoBehaviour {
                 //メイン画面へ遷移
                 nextScenesName = MainScenesName;
                 break;
-            case 116:
+            case CommonConstants.TURN_MAX:
                 //エンディングへ遷移
                 nextScenesName = EndingScenesName;
                 break;

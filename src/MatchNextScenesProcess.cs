@@ -212,7 +212,7 @@ public class MatchNextScenesProcess : MonoBehaviour {
                     // Winning the turn 115 match skips the NextTurn increment and sets the turn
                     // straight to 116, so the turn 49/97 event checks below never run for this
                     // path.
-                    SingletonMonoBehaviour<GameData>.Instance.Turn = 116;              // 全国大会(1回戦)
+                    SingletonMonoBehaviour<GameData>.Instance.Turn = CommonConstants.TURN_MAX;              // 全国大会(1回戦)
 
                     // ロード画面へ
                     if (SingletonMonoBehaviour<GameData>.Instance.IsContinueScene) {
@@ -324,7 +324,7 @@ public class MatchNextScenesProcess : MonoBehaviour {
 
                     // A loss at any of turns 110, 111, 113, 114 or 115 ends the season's run and
                     // jumps straight to turn 116 and the draft scene.
-                    SingletonMonoBehaviour<GameData>.Instance.Turn = 116;              // 全国大会(1回戦)
+                    SingletonMonoBehaviour<GameData>.Instance.Turn = CommonConstants.TURN_MAX;              // 全国大会(1回戦)
 
                     // ロード画面へ
                     if (SingletonMonoBehaviour<GameData>.Instance.IsContinueScene) {
