@@ -19,8 +19,7 @@ public class TrainingData
         TrainingLevelList = new List<int>();
         for (int i = 0; i < 6; i++)
         {
-            int level = 0;
-            TrainingLevelList.Add(level);
+            TrainingLevelList.Add(0);
         }
     }
 
