@@ -54,7 +54,7 @@ public class DraftController : MonoBehaviour
 	void Start()
 	{
 		// シーンIDセット
-		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 14;
+		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.DRAFT_NO;
 		SingletonMonoBehaviour<GameData>.Instance.Save();
 
 		// 表示パターンは必ず「通常」から
@@ -107,7 +107,7 @@ public class DraftController : MonoBehaviour
 		// shows the panel would also leave the scene. The first click with no third-year players
 		// only shows the panel. The second click saves and goes to the ending. lockFlg stops
 		// further clicks from starting the scene change again.
-		if(!lockFlg && notDraftConfirm && !findGrade3Member && Input.GetMouseButtonDown(0)){
+		if(!lockFlg && notDraftConfirm && !findGrade3Member && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK)){
 			lockFlg = true;
 			SingletonMonoBehaviour<GameData>.Instance.Save();
 			
@@ -120,14 +120,14 @@ public class DraftController : MonoBehaviour
 		
 		// With no third-year player there is nothing to draft. Any click shows the notice panel
 		// instead.
-		if(!findGrade3Member && Input.GetMouseButtonDown(0)){
+		if(!findGrade3Member && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK)){
 			InfomationPanel.SetActive(true);
 			notDraftConfirm = true;
 		}
 		
 		// This only acts after a pick is confirmed (setFlg), all story text has been shown, and
 		// the result has not been handled yet (selectFlg). Clearing selectFlg makes it run once.
-		if (Input.GetMouseButtonDown(0) && setFlg && textController.IsCompleteDisplayAllTexts && selectFlg && Input.GetMouseButtonDown(0))
+		if (Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK) && setFlg && textController.IsCompleteDisplayAllTexts && selectFlg && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK))
 		{
 			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click",0f);
 			selectFlg = false;
@@ -139,13 +139,13 @@ public class DraftController : MonoBehaviour
 		    }else{
 		    	// A bench of 10 or more is full. The pick is queued in DeleteMemberList and the
 		    	// removal scene decides who leaves.
-		    	if(10 <= SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count){
+		    	if(ConstValue.BENCH_COUNT <= SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count){
 					// Every new pick enters at position 11, in both the full and the not-full
 					// branch.
 					draftMember.Position = 11;
 					SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Add(draftMember);
 					SingletonMonoBehaviour<GameData>.Instance.Save();
-					SceneUtil.SceneChange(deleteMemberScenesName,0.2f, Color.black);
+					SceneUtil.SceneChange(deleteMemberScenesName,CommonConstants.FADE_TIME, Color.black);
 		    	}else{
 					draftMember.Position = 11;
 					SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Add(draftMember);
@@ -324,25 +324,25 @@ public class DraftController : MonoBehaviour
 	/// </summary>
 	private void SetButtonInteractable(bool flg)
 	{
-		for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < 9; i++)
+		for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < ConstValue.FIELDER_COUNT; i++)
 		{
 			GameObject gameObj = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i+1).ToString());
 			Button imgBtn = gameObj.GetComponent<Button>();
 			imgBtn.interactable = flg;
 		}
-		for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < 3; i++)
+		for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < ConstValue.PITCHER_COUNT; i++)
 		{
 			GameObject gameObj = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i+1).ToString());
 			Button imgBtn = gameObj.GetComponent<Button>();
 			imgBtn.interactable = flg;
 		}
-		for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < 5; i++)
+		for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < ConstValue.SUB_COUNT; i++)
 		{
 			GameObject gameObj = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i+1).ToString());
 			Button imgBtn = gameObj.GetComponent<Button>();
 			imgBtn.interactable = flg;
 		}
-		for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < 10; i++)
+		for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < ConstValue.BENCH_COUNT; i++)
 		{
 			GameObject gameObj = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i+1).ToString());
 			Button imgBtn = gameObj.GetComponent<Button>();
@@ -431,10 +431,10 @@ public class DraftController : MonoBehaviour
 			foreach (EventEntity eventEntity in eventList)
 			{
 				if(eventEntity.EnemyTeamId == 0 || eventEntity.EnemyTeamId == null){
-					string temp = eventEntity.Message.ToString();
-					temp = temp.Replace("RANK", rating.ToString());
-					temp = temp.Replace("NAME", draftMemberName);
-					nextScenarioList.Add(temp);
+					string message = eventEntity.Message.ToString();
+					message = message.Replace("RANK", rating.ToString());
+					message = message.Replace("NAME", draftMemberName);
+					nextScenarioList.Add(message);
 					nextImageIdList.Add(eventEntity.PictureId.ToString());
 				}
 			}
@@ -561,12 +561,12 @@ public class DraftController : MonoBehaviour
 					imgBtn.sprite = SelectedFrame;
 					imgBtn.color = new Color(imgBtn.color.r, imgBtn.color.g, imgBtn.color.b, 255);
 					
-					GameObject gameObj2 = GameObject.Find("Canvas/RightInfoField/Member/BackImage");
-					Image imgBtn2 = gameObj2.GetComponent<Image>();
-					imgBtn2.color = new Color(imgBtn2.color.r, imgBtn2.color.g, imgBtn2.color.b, 255);
+					GameObject backImageObj = GameObject.Find("Canvas/RightInfoField/Member/BackImage");
+					Image backImage = backImageObj.GetComponent<Image>();
+					backImage.color = new Color(backImage.color.r, backImage.color.g, backImage.color.b, 255);
 					
-					GameObject gameObj3 = GameObject.Find("Canvas/RightInfoField/Member/BackImage/MemberImage");
-					Image imgBtn3 = gameObj3.GetComponent<Image>();
+					GameObject memberImageObj = GameObject.Find("Canvas/RightInfoField/Member/BackImage/MemberImage");
+					Image memberImage = memberImageObj.GetComponent<Image>();
 
 					MemberData member = new MemberData();
 					switch (type)
@@ -593,22 +593,21 @@ public class DraftController : MonoBehaviour
 					SingletonMonoBehaviour<GameData>.Instance.DraftMemberIndex = index - 1;
 					SingletonMonoBehaviour<GameData>.Instance.Save();
 					
-					int serialId = member.SerialId;
-					MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(serialId);
+					MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId);
 					draftMember = member;
 					draftMemberMemberId = memberEntity.MemberId;
 					draftMemberName = memberEntity.Name;
 
-					imgBtn3.sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + memberEntity.PictureId);
-					imgBtn3.color = new Color(imgBtn3.color.r, imgBtn3.color.g, imgBtn3.color.b, 255);
+					memberImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + memberEntity.PictureId);
+					memberImage.color = new Color(memberImage.color.r, memberImage.color.g, memberImage.color.b, 255);
 
-					GameObject gameObj4 = GameObject.Find("Canvas/RightInfoField/Member/Name");
-					Text imgBtn4 = gameObj4.GetComponent<Text>();
-					imgBtn4.text = memberEntity.Name;
+					GameObject nameObj = GameObject.Find("Canvas/RightInfoField/Member/Name");
+					Text nameText = nameObj.GetComponent<Text>();
+					nameText.text = memberEntity.Name;
 					
-					GameObject gameObj5 = GameObject.Find("Canvas/RightInfoField/Member/Grade");
-					Text imgBtn5 = gameObj5.GetComponent<Text>();
-					imgBtn5.text = member.Grade.ToString() + "年生";
+					GameObject gradeObj = GameObject.Find("Canvas/RightInfoField/Member/Grade");
+					Text gradeText = gradeObj.GetComponent<Text>();
+					gradeText.text = member.Grade.ToString() + "年生";
 					
 					GameObject DominantArmObj = GameObject.Find("Canvas/RightInfoField/Member/DominantArm");
 					Text DominantArmTxt = DominantArmObj.GetComponent<Text>();

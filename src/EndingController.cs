@@ -28,7 +28,7 @@ public class EndingController : MonoBehaviour
     {
         // Scene id 21 and turn 117 are saved before anything else, so a restart during the ending
         // resumes here. Turn 117 also picks the ending event rows in SetData.
-        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 21;
+        SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.ENDING_NO;
         SingletonMonoBehaviour<GameData>.Instance.Turn = 117;
         SingletonMonoBehaviour<GameData>.Instance.Save();
 
@@ -76,7 +76,7 @@ public class EndingController : MonoBehaviour
     {
         // Clicks do nothing until SetData has finished and every ending message is fully shown.
         // textController is assigned only when ending events exist.
-        if (setFlg && Input.GetMouseButtonDown(0) && textController.IsCompleteDisplayAllTexts)
+        if (setFlg && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK) && textController.IsCompleteDisplayAllTexts)
         {
             // The first qualifying click only opens the share panel, one second later. Later
             // clicks fall through to the check below.
@@ -88,7 +88,7 @@ public class EndingController : MonoBehaviour
 
             // Leaving the ending needs the share panel closed first (snsClickFlg). clickFlg makes
             // sure the bonus and scene change run once even if more clicks arrive during the fade.
-            if (snsClickFlg && Input.GetMouseButtonDown(0) && !clickFlg)
+            if (snsClickFlg && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK) && !clickFlg)
             {
                 clickFlg = true;
                 // IsGetLastBonus is saved with the reward, so a replayed ending does not grant the
@@ -271,7 +271,7 @@ public class EndingController : MonoBehaviour
     private void SetLastScoreAchievementList()
     {
         // スタメン入れた選手数をセット
-        SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[5] = 9 - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count;
+        SingletonMonoBehaviour<GameData>.Instance.LastScoreAchievementList[5] = ConstValue.STAR_MEMBER_COUNT - SingletonMonoBehaviour<GameData>.Instance.StarMemberList.Count;
         GameDataCalculate gameDataCalculate = new GameDataCalculate();
         int teamPower = gameDataCalculate.GetTeamPower(0);
         // Only one of entries 8 and 9 is set. 800 or more sets entry 8, 700 to 799 sets entry 9,
@@ -320,9 +320,7 @@ public class EndingController : MonoBehaviour
         }
 
         // FloorToInt drops the fraction. For example, 3333 times 1.1 is 3666.3, which gives 3666.
-        int lastScore = Mathf.FloorToInt(SingletonMonoBehaviour<GameData>.Instance.LastScoreBalseValue * coefficient);
-
-        return lastScore;
+        return Mathf.FloorToInt(SingletonMonoBehaviour<GameData>.Instance.LastScoreBalseValue * coefficient);
     }
 
     IEnumerator DispSNS()

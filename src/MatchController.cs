@@ -157,7 +157,7 @@ public class MatchController : MonoBehaviour {
 
 	void Start() {
 		// 現在のシーン
-		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 12;
+		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.MATCH_NO;
 
 		// Clearing IsMustMoveMatch and IsEndMatch, then saving, records that the match screen was
 		// entered but the match has not yet been played.
@@ -188,7 +188,7 @@ public class MatchController : MonoBehaviour {
 		SNS.SetActive(false);
 
 		// 前のシーン
-		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 12;
+		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = SceneNumber.MATCH_NO;
 
 		allScoreList = new List<int>();
 
@@ -198,17 +198,17 @@ public class MatchController : MonoBehaviour {
 		if (0 < eventEntityList.Count) {
 			// When several events of this turn name an enemy team, the last one in the list
 			// decides the comment, picture and opponent.
-			foreach (EventEntity tmp in eventEntityList) {
-				if (tmp.EnemyTeamId.GetValueOrDefault() != 0) {
+			foreach (EventEntity eventEntity in eventEntityList) {
+				if (eventEntity.EnemyTeamId.GetValueOrDefault() != 0) {
 					// 対戦相手のセリフ
-					if(tmp.EnemyTeamId.HasValue){
+					if(eventEntity.EnemyTeamId.HasValue){
 						// 対戦相手のセリフのUI
 						Text text_obj = EnemyCommentObj.GetComponent<Text> ();
-						text_obj.text = tmp.Message;
+						text_obj.text = eventEntity.Message;
 						// 敵チームの番号
-						enemyTeamId = tmp.EnemyTeamId.Value;
+						enemyTeamId = eventEntity.EnemyTeamId.Value;
 
-						MemberImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + tmp.PictureId);
+						MemberImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Member/" + eventEntity.PictureId);
 	
 						// 敵チーム名UIの取得
 						Text enemyTeam = EnemyTeamNameObj.GetComponent<Text>();
@@ -261,7 +261,7 @@ public class MatchController : MonoBehaviour {
 		OrderSettingButton.interactable = false;
 		// サウンド
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
-		SceneUtil.SceneChange(mainScenesName, 0.2f);
+		SceneUtil.SceneChange(mainScenesName, CommonConstants.FADE_TIME);
 	}
 
 	// 対戦相手ボタン押下時
@@ -269,7 +269,7 @@ public class MatchController : MonoBehaviour {
 		EnemyTeamButton.interactable = false;
 		// サウンド
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
-		SceneUtil.SceneChange(enemyTeamScenesName, 0.2f);
+		SceneUtil.SceneChange(enemyTeamScenesName, CommonConstants.FADE_TIME);
 	}
 
 	// Facebook投稿ボタン押下時
@@ -351,9 +351,9 @@ public class MatchController : MonoBehaviour {
 
 		// スキル
 		if (0 < AllSkillList.Count) {
-			foreach (string tmp in AllSkillList) {
+			foreach (string skill in AllSkillList) {
 				// スキルUIの取得
-				SkillText.text += tmp + "\n";
+				SkillText.text += skill + "\n";
 			}
 		} else {
 			SkillText.text = "選手同士の特殊スキルは発動しませんでした。";
@@ -418,22 +418,22 @@ public class MatchController : MonoBehaviour {
 		enemyTeam.text = enemyTeamData.ScoreboardName;
 
 		// 試合結果（自分の得点）
-		Text result = MyTeamScoreTextObj.GetComponent<Text>();
-		result.text = totalScore2.ToString();
+		Text myTeamScoreText = MyTeamScoreTextObj.GetComponent<Text>();
+		myTeamScoreText.text = totalScore2.ToString();
 
 		// 試合結果（ハイフン）
 		ResultHyphenText.text = "-";
 
 		// 試合結果（対戦相手の得点）
-		Text result1 = EnemyTeamScoreTextObj.GetComponent<Text>();
-		result1.text = totalScore1.ToString();
+		Text enemyTeamScoreText = EnemyTeamScoreTextObj.GetComponent<Text>();
+		enemyTeamScoreText.text = totalScore1.ToString();
 
 		// 試合結果（勝利か敗北かを示す画像）
-		Image result2 = ResultImageObj.GetComponent<Image>();
+		Image resultImage = ResultImageObj.GetComponent<Image>();
 		if(totalScore2 < totalScore1){
-			result2.sprite = LoseImage;
+			resultImage.sprite = LoseImage;
 		} else {
-			result2.sprite = WinImage;
+			resultImage.sprite = WinImage;
 		}
 
 		// 点数表部分の点数計算
@@ -480,8 +480,8 @@ public class MatchController : MonoBehaviour {
 
 		// 試合結果文言
 		Text resultText = ResultTextObj.GetComponent<Text> ();
-		foreach (string tmp in allResultText) {
-			resultText.text += tmp + "\r\n";
+		foreach (string line in allResultText) {
+			resultText.text += line + "\r\n";
 		}
 
 		// ADG全面
@@ -696,8 +696,8 @@ public class MatchController : MonoBehaviour {
 	/// 得点計算
 	/// </summary>
 	/// <returns></returns>
-	/// <param name="value">Value.</param>
-	private int SetScore(int value) {
+	/// <param name="halfInning">Value.</param>
+	private int SetScore(int halfInning) {
 		// 0.01～0.3のランダム値
 		float rndDamageRate = UnityEngine.Random.Range(0.01f, 0.3f);
 		float rndDefenceRate = UnityEngine.Random.Range(0.01f, 0.3f);
@@ -706,7 +706,7 @@ public class MatchController : MonoBehaviour {
 		float damage = 0.0f;
 		// Odd half-innings are the top, where the enemy bats. The own team's skill bonus
 		// rndNum_Defence is added to its random defence rate as a percentage.
-		if(value % 2 == 1){
+		if(halfInning % 2 == 1){
 			attack = ToRoundDown(enemyTeamAttackPower + enemyTeamAttackPower * rndDamageRate, 1);
 			// Example: my defence 1200, random rate 0.10 and a skill bonus of 5 give 1200 + 1200 ×
 			// 0.15 = 1380.
@@ -739,16 +739,16 @@ public class MatchController : MonoBehaviour {
 		} else if (5 <= rndDamageNum && rndDamageNum <= 7) {
 			score = CalculateScore (2);
 		}
-		int tmp = 7;
-		// tmp starts at 7 and rises with i, so table i is chosen exactly when rndDamageNum == i +
+		int lowerBound = 7;
+		// lowerBound starts at 7 and rises with i, so table i is chosen exactly when rndDamageNum == i +
 		// 5. For example, damage 1.3 gives 13, which gives table 8.
 		for (int i = 3; i < 17; i++) {
-			if (tmp < rndDamageNum && rndDamageNum <= tmp + 1) {
+			if (lowerBound < rndDamageNum && rndDamageNum <= lowerBound + 1) {
 				// 抽選結果による得点の乱数計算
 				score = CalculateScore (i);
 				break;
 			}
-			tmp++;
+			lowerBound++;
 		}
 		// 抽選結果による得点の乱数計算
 		if (21 < rndDamageNum) {
@@ -1190,9 +1190,9 @@ public class MatchController : MonoBehaviour {
 		}
 
 		// 抽選用リストから乱数で選ぶ
-		int num = UnityEngine.Random.Range (0, lottery.Count);
+		int lotteryIndex = UnityEngine.Random.Range (0, lottery.Count);
 
-		return lottery[num];
+		return lottery[lotteryIndex];
 	}
 
 	/// <summary>
@@ -1225,24 +1225,24 @@ public class MatchController : MonoBehaviour {
 			SingletonMonoBehaviour<GameData>.Instance.Save();
 
 			// 打順の順番に野手、投手、補欠のリストへ振り分けていく
-			int d = 0;
+			int assignedCount = 0;
 			// Enemy members are taken in BattingOrder 1, 2, 3 … up to the row count. The first 9
 			// found become fielders, the next 3 pitchers and the rest subs. An order number with
-			// no row is skipped without advancing d.
+			// no row is skipped without advancing assignedCount.
 			for (int j = 0; j < enemyTeams.Count; j++) {
 				// 1,2,3...
 				int order = j+1;
-				foreach(EnemyEntity tmp in enemyTeams){
-					if(tmp.BattingOrder == order){
+				foreach(EnemyEntity enemy in enemyTeams){
+					if(enemy.BattingOrder == order){
 						// DBから持ってきたデータをMemberData型にinsertしていく
-						if(d < 9){
-							fielderList.Add(new MemberData(tmp));
-						} else if(9 <= d && d < 12){
-							pitcherList.Add(new MemberData(tmp));
-						} else if(12 <= d){
-							subList.Add(new MemberData(tmp));
+						if(assignedCount < 9){
+							fielderList.Add(new MemberData(enemy));
+						} else if(9 <= assignedCount && assignedCount < 12){
+							pitcherList.Add(new MemberData(enemy));
+						} else if(12 <= assignedCount){
+							subList.Add(new MemberData(enemy));
 						}
-						d++;
+						assignedCount++;
 						break;
 					}
 				}
@@ -1428,14 +1428,14 @@ public class MatchController : MonoBehaviour {
 				// 選手スキルリスト
 				List<MemberSkillEntity> memberSkillList = SingletonMonoBehaviour<DbData>.Instance.getMemberSkills(SingletonMonoBehaviour<DbData>.Instance.getMember(data.SerialId).MemberId);
 				if (0 < memberSkillList.Count) {
-					foreach (MemberSkillEntity any in memberSkillList) {
+					foreach (MemberSkillEntity memberSkill in memberSkillList) {
 						// 抽選
 						int rndNum = UnityEngine.Random.Range(0, 100);
 						// 発動判定
-						if (rndNum < any.TriggerPercentage) {
+						if (rndNum < memberSkill.TriggerPercentage) {
 							// 攻撃時、防御時の乱数補正値を加算
-							rndNum_Attack += System.Convert.ToInt32(any.RandomNumAttack);
-							rndNum_Defence += System.Convert.ToInt32(any.RandomNumDefence);
+							rndNum_Attack += memberSkill.RandomNumAttack;
+							rndNum_Defence += memberSkill.RandomNumDefence;
 						}
 					}
 				}
@@ -1472,31 +1472,31 @@ public class MatchController : MonoBehaviour {
 
 				CoachEntity coachData = new CoachEntity();
 				// 選んでいるコーチのデータを取得
-				foreach(CoachEntity tmp in SingletonMonoBehaviour<DbData>.Instance.CoachList) {
+				foreach(CoachEntity coach in SingletonMonoBehaviour<DbData>.Instance.CoachList) {
 					// If no coach or manager matches the saved id, the default-constructed
 					// entity's SkillId is used for the skill lookup.
-					if(tmp.SerialId == coachId) {
-						coachData = tmp;
+					if(coach.SerialId == coachId) {
+						coachData = coach;
 						break;
 					}
 				}
 
-				foreach (CoachSkillEntity tmp in SingletonMonoBehaviour<DbData>.Instance.CoachSkillList) {
+				foreach (CoachSkillEntity coachSkill in SingletonMonoBehaviour<DbData>.Instance.CoachSkillList) {
 					// コーチのスキルによる補正
-					if (coachData.SkillId == tmp.SkillId) {
-						mitTeamSkillCorrectValue    += (tmp.Meet-100) / 100f;
-						powTeamSkillCorrectValue    += (tmp.Power-100) / 100f;
-						runTeamSkillCorrectValue	+= (tmp.Run-100) / 100f;
-						throTeamSkillCorrectValue	+= (tmp.Throw-100) / 100f;
-						defTeamSkillCorrectValue	+= (tmp.Defensive-100) / 100f;
-						spdTeamSkillCorrectValue	+= (tmp.Speed-100) / 100f;
-						conTeamSkillCorrectValue	+= (tmp.Control-100) / 100f;
-						staTeamSkillCorrectValue	+= (tmp.Stamina-100) / 100f;
-						sliTeamSkillCorrectValue	+= (tmp.Slider-100) / 100f;
-						curTeamSkillCorrectValue	+= (tmp.Curve-100) / 100f;
-						forTeamSkillCorrectValue	+= (tmp.Fork-100) / 100f;
-						sinTeamSkillCorrectValue	+= (tmp.Sinker-100) / 100f;
-						shoTeamSkillCorrectValue	+= (tmp.Shoot-100) / 100f;
+					if (coachData.SkillId == coachSkill.SkillId) {
+						mitTeamSkillCorrectValue    += (coachSkill.Meet-100) / 100f;
+						powTeamSkillCorrectValue    += (coachSkill.Power-100) / 100f;
+						runTeamSkillCorrectValue	+= (coachSkill.Run-100) / 100f;
+						throTeamSkillCorrectValue	+= (coachSkill.Throw-100) / 100f;
+						defTeamSkillCorrectValue	+= (coachSkill.Defensive-100) / 100f;
+						spdTeamSkillCorrectValue	+= (coachSkill.Speed-100) / 100f;
+						conTeamSkillCorrectValue	+= (coachSkill.Control-100) / 100f;
+						staTeamSkillCorrectValue	+= (coachSkill.Stamina-100) / 100f;
+						sliTeamSkillCorrectValue	+= (coachSkill.Slider-100) / 100f;
+						curTeamSkillCorrectValue	+= (coachSkill.Curve-100) / 100f;
+						forTeamSkillCorrectValue	+= (coachSkill.Fork-100) / 100f;
+						sinTeamSkillCorrectValue	+= (coachSkill.Sinker-100) / 100f;
+						shoTeamSkillCorrectValue	+= (coachSkill.Shoot-100) / 100f;
                         break;
 					}
 				}
@@ -1507,29 +1507,29 @@ public class MatchController : MonoBehaviour {
 
 				ManagerEntity managerData = new ManagerEntity();
 				// 選んでいる監督のデータを取得
-				foreach(ManagerEntity tmp in SingletonMonoBehaviour<DbData>.Instance.ManagerList) {
-					if(tmp.SerialId == managerId) {
-						managerData = tmp;
+				foreach(ManagerEntity manager in SingletonMonoBehaviour<DbData>.Instance.ManagerList) {
+					if(manager.SerialId == managerId) {
+						managerData = manager;
 						break;
 					}
 				}
 
-				foreach (ManagerSkillEntity tmp in SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList) {
+				foreach (ManagerSkillEntity managerSkill in SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList) {
 					// 監督のスキルによる補正
-					if (managerData.SkillId == tmp.SkillId) {
-						mitTeamSkillCorrectValue    += (tmp.Meet - 100) / 100f;
-						powTeamSkillCorrectValue    += (tmp.Power - 100) / 100f;
-						runTeamSkillCorrectValue    += (tmp.Run - 100) / 100f;
-						throTeamSkillCorrectValue   += (tmp.Throw - 100) / 100f;
-						defTeamSkillCorrectValue    += (tmp.Defensive - 100) / 100f;
-						spdTeamSkillCorrectValue    += (tmp.Speed - 100) / 100f;
-						conTeamSkillCorrectValue    += (tmp.Control - 100) / 100f;
-						staTeamSkillCorrectValue    += (tmp.Stamina - 100) / 100f;
-						sliTeamSkillCorrectValue    += (tmp.Slider - 100) / 100f;
-						curTeamSkillCorrectValue    += (tmp.Curve - 100) / 100f;
-						forTeamSkillCorrectValue    += (tmp.Fork - 100) / 100f;
-						sinTeamSkillCorrectValue    += (tmp.Sinker - 100) / 100f;
-						shoTeamSkillCorrectValue    += (tmp.Shoot - 100) / 100f;
+					if (managerData.SkillId == managerSkill.SkillId) {
+						mitTeamSkillCorrectValue    += (managerSkill.Meet - 100) / 100f;
+						powTeamSkillCorrectValue    += (managerSkill.Power - 100) / 100f;
+						runTeamSkillCorrectValue    += (managerSkill.Run - 100) / 100f;
+						throTeamSkillCorrectValue   += (managerSkill.Throw - 100) / 100f;
+						defTeamSkillCorrectValue    += (managerSkill.Defensive - 100) / 100f;
+						spdTeamSkillCorrectValue    += (managerSkill.Speed - 100) / 100f;
+						conTeamSkillCorrectValue    += (managerSkill.Control - 100) / 100f;
+						staTeamSkillCorrectValue    += (managerSkill.Stamina - 100) / 100f;
+						sliTeamSkillCorrectValue    += (managerSkill.Slider - 100) / 100f;
+						curTeamSkillCorrectValue    += (managerSkill.Curve - 100) / 100f;
+						forTeamSkillCorrectValue    += (managerSkill.Fork - 100) / 100f;
+						sinTeamSkillCorrectValue    += (managerSkill.Sinker - 100) / 100f;
+						shoTeamSkillCorrectValue    += (managerSkill.Shoot - 100) / 100f;
                         break;
 					}
 				}
@@ -1563,9 +1563,9 @@ public class MatchController : MonoBehaviour {
 			foreach (MemberData data in memberList) {
 				// Only members found in DbData.MemberList are counted. AttributeId 1–6 goes to
 				// slot 0–5, and any other id is not counted.
-				foreach (MemberEntity tmp in SingletonMonoBehaviour<DbData>.Instance.MemberList) {
-					if(data.SerialId == tmp.SerialId) {
-						switch(tmp.AttributeId) {
+				foreach (MemberEntity memberEntity in SingletonMonoBehaviour<DbData>.Instance.MemberList) {
+					if(data.SerialId == memberEntity.SerialId) {
+						switch(memberEntity.AttributeId) {
 						case 1:
 							mentoringList[0]++;
 							break;
@@ -1594,32 +1594,32 @@ public class MatchController : MonoBehaviour {
 		// 属性ごとにチーム能力の発動を判定する
 		int mentoringListNum = 0;
 		AllSkillList = new List<string> ();
-		foreach (int tmp in mentoringList) {
+		foreach (int attributeCount in mentoringList) {
 			// チーム能力が発動条件を満たしているかどうか
-			if (9 <= tmp) {
-				AttributeEntity tmp2 = SingletonMonoBehaviour<DbData>.Instance.AttributeList[mentoringListNum];
-				int percenteg = tmp2.TriggerPercentage;
+			if (9 <= attributeCount) {
+				AttributeEntity attribute = SingletonMonoBehaviour<DbData>.Instance.AttributeList[mentoringListNum];
+				int percenteg = attribute.TriggerPercentage;
 
 				// 抽選
 				int result = UnityEngine.Random.Range (0, 100);
 
 				// 発動判定
 				if (result < percenteg) {
-					AllSkillList.Add("チーム能力" + tmp2.Name + "が発動！");
+					AllSkillList.Add("チーム能力" + attribute.Name + "が発動！");
 
-					mitTeamSkillCorrectValue	+= (tmp2.Meet-100) / 100f;
-					powTeamSkillCorrectValue	+= (tmp2.Power-100) / 100f;
-					runTeamSkillCorrectValue	+= (tmp2.Run-100) / 100f;
-					throTeamSkillCorrectValue	+= (tmp2.Throw-100) / 100f;
-					defTeamSkillCorrectValue	+= (tmp2.Defensive-100) / 100f;
-					spdTeamSkillCorrectValue	+= (tmp2.Speed-100) / 100f;
-					conTeamSkillCorrectValue	+= (tmp2.Control-100) / 100f;
-					staTeamSkillCorrectValue	+= (tmp2.Stamina-100) / 100f;
-					sliTeamSkillCorrectValue	+= (tmp2.Slider-100) / 100f;
-					curTeamSkillCorrectValue	+= (tmp2.Curve-100) / 100f;
-					forTeamSkillCorrectValue	+= (tmp2.Fork-100) / 100f;
-					sinTeamSkillCorrectValue	+= (tmp2.Sinker-100) / 100f;
-					shoTeamSkillCorrectValue	+= (tmp2.Shoot-100) / 100f;
+					mitTeamSkillCorrectValue	+= (attribute.Meet-100) / 100f;
+					powTeamSkillCorrectValue	+= (attribute.Power-100) / 100f;
+					runTeamSkillCorrectValue	+= (attribute.Run-100) / 100f;
+					throTeamSkillCorrectValue	+= (attribute.Throw-100) / 100f;
+					defTeamSkillCorrectValue	+= (attribute.Defensive-100) / 100f;
+					spdTeamSkillCorrectValue	+= (attribute.Speed-100) / 100f;
+					conTeamSkillCorrectValue	+= (attribute.Control-100) / 100f;
+					staTeamSkillCorrectValue	+= (attribute.Stamina-100) / 100f;
+					sliTeamSkillCorrectValue	+= (attribute.Slider-100) / 100f;
+					curTeamSkillCorrectValue	+= (attribute.Curve-100) / 100f;
+					forTeamSkillCorrectValue	+= (attribute.Fork-100) / 100f;
+					sinTeamSkillCorrectValue	+= (attribute.Sinker-100) / 100f;
+					shoTeamSkillCorrectValue	+= (attribute.Shoot-100) / 100f;
 				}
 			}
 			mentoringListNum++;
@@ -1627,14 +1627,14 @@ public class MatchController : MonoBehaviour {
 
 		// 組み合わせスキル
 		// 組み合わせIDごとに、必要なメンバーがすべてチームにいるかを調べる
-		for (int num = 1; num < SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List[SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List.Count-1].GoodMatchId+1; num++) {
+		for (int goodMatchId = 1; goodMatchId < SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List[SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List.Count-1].GoodMatchId+1; goodMatchId++) {
 			// 組み合わせに必要なメンバーIDのリスト
 			List<int> goodMatchMemberId = new List<int>();
 			// 見つかったメンバーのリスト
 			List<MemberEntity> memberList = new List<MemberEntity>();
-			foreach (GoodMatch2Entity tmp in SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List) {
-				if (tmp.GoodMatchId == num) {
-					goodMatchMemberId.Add (tmp.MemberId);
+			foreach (GoodMatch2Entity goodMatchMember in SingletonMonoBehaviour<DbData>.Instance.GoodMatch2List) {
+				if (goodMatchMember.GoodMatchId == goodMatchId) {
+					goodMatchMemberId.Add (goodMatchMember.MemberId);
 				}
 			}
 
@@ -1659,71 +1659,71 @@ public class MatchController : MonoBehaviour {
 					itrList = subList;
 					break;
 				}
-				int tmp3rdCountNum = 0;
+				int requiredIndex = 0;
 				// memberFindFlg is shared across the three lists, so a required member found in
 				// any of them counts. Only in the last list does the search stop at the first
 				// required member not yet found, as the combination then fails anyway.
-				foreach (int _goodMatchId in goodMatchMemberId) {
-					foreach (MemberData tmp2 in itrList) {
-						MemberEntity memberEntitiy = SingletonMonoBehaviour<DbData>.Instance.getMember(tmp2.SerialId);
-						if (_goodMatchId == memberEntitiy.MemberId) {
+				foreach (int requiredMemberId in goodMatchMemberId) {
+					foreach (MemberData member in itrList) {
+						MemberEntity memberEntitiy = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId);
+						if (requiredMemberId == memberEntitiy.MemberId) {
 							memberList.Add (memberEntitiy);
-							memberFindFlg [tmp3rdCountNum] = true;
+							memberFindFlg [requiredIndex] = true;
 						}
 					}
-					if (!memberFindFlg [tmp3rdCountNum] && i == 2) {
+					if (!memberFindFlg [requiredIndex] && i == 2) {
 						break;
 					}
-					tmp3rdCountNum++;
+					requiredIndex++;
 				}
 			}
 			// すべてのメンバーが揃っているかどうか
-			bool tmpFlg = true;
-			foreach (bool tmp in memberFindFlg) {
-				if (!tmp) {
-					tmpFlg = false;
+			bool allFound = true;
+			foreach (bool found in memberFindFlg) {
+				if (!found) {
+					allFound = false;
 					break;
 				}
 			}
 			// ここから組み合わせスキル計算の始まり
-			if(tmpFlg){
+			if(allFound){
 				// Only the first GoodMatchList row for this id that wins its roll is applied,
 				// because of the break.
-				foreach (GoodMatchEntitiy tmp in SingletonMonoBehaviour<DbData>.Instance.GoodMatchList) {
-					if (tmp.GoodMatchId == num) {
-						int percent = tmp.TriggerPercentage;
+				foreach (GoodMatchEntitiy goodMatch in SingletonMonoBehaviour<DbData>.Instance.GoodMatchList) {
+					if (goodMatch.GoodMatchId == goodMatchId) {
+						int percent = goodMatch.TriggerPercentage;
 						// 抽選
 						int result = UnityEngine.Random.Range (0, 100);
 						if (result < percent) {
-							string tmp2 = string.Empty;
-							int tmp3 = 0;
+							string skillMessage = string.Empty;
+							int nameIndex = 0;
 							foreach (MemberEntity data in memberList) {
 								// The names are joined as "AとBが…" with "が" after the last name.
 								// The list can hold a member more than once if they appear in
 								// several lists.
-								if (tmp3 < memberList.Count-1) {
-									tmp2 += data.Name + "と";
+								if (nameIndex < memberList.Count-1) {
+									skillMessage += data.Name + "と";
 								} else {
-									tmp2 += data.Name + "が";
+									skillMessage += data.Name + "が";
 								}
-								tmp3++;
+								nameIndex++;
 							}
-							tmp2 += tmp.Name + "を発動！";
-							AllSkillList.Add (tmp2);
+							skillMessage += goodMatch.Name + "を発動！";
+							AllSkillList.Add (skillMessage);
 
-							mitTeamSkillCorrectValue		+= (tmp.Meet-100) / 100f;
-							powTeamSkillCorrectValue		+= (tmp.Power-100) / 100f;
-							runTeamSkillCorrectValue		+= (tmp.Run-100) / 100f;
-							throTeamSkillCorrectValue		+= (tmp.Throw-100) / 100f;
-							defTeamSkillCorrectValue		+= (tmp.Defensive-100) / 100f;
-							spdTeamSkillCorrectValue		+= (tmp.Speed-100) / 100f;
-							conTeamSkillCorrectValue		+= (tmp.Control-100) / 100f;
-							staTeamSkillCorrectValue		+= (tmp.Stamina-100) / 100f;
-							sliTeamSkillCorrectValue		+= (tmp.Slider-100) / 100f;
-							curTeamSkillCorrectValue		+= (tmp.Curve-100) / 100f;
-							forTeamSkillCorrectValue		+= (tmp.Fork-100) / 100f;
-							sinTeamSkillCorrectValue		+= (tmp.Sinker-100) / 100f;
-							shoTeamSkillCorrectValue		+= (tmp.Shoot-100) / 100f;
+							mitTeamSkillCorrectValue		+= (goodMatch.Meet-100) / 100f;
+							powTeamSkillCorrectValue		+= (goodMatch.Power-100) / 100f;
+							runTeamSkillCorrectValue		+= (goodMatch.Run-100) / 100f;
+							throTeamSkillCorrectValue		+= (goodMatch.Throw-100) / 100f;
+							defTeamSkillCorrectValue		+= (goodMatch.Defensive-100) / 100f;
+							spdTeamSkillCorrectValue		+= (goodMatch.Speed-100) / 100f;
+							conTeamSkillCorrectValue		+= (goodMatch.Control-100) / 100f;
+							staTeamSkillCorrectValue		+= (goodMatch.Stamina-100) / 100f;
+							sliTeamSkillCorrectValue		+= (goodMatch.Slider-100) / 100f;
+							curTeamSkillCorrectValue		+= (goodMatch.Curve-100) / 100f;
+							forTeamSkillCorrectValue		+= (goodMatch.Fork-100) / 100f;
+							sinTeamSkillCorrectValue		+= (goodMatch.Sinker-100) / 100f;
+							shoTeamSkillCorrectValue		+= (goodMatch.Shoot-100) / 100f;
 							break;
 						}
 					}
@@ -1839,7 +1839,7 @@ public class MatchController : MonoBehaviour {
 			break;
 		}
 
-		int num = 0;
+		int power = 0;
 		// 野手の1つ目の能力の合計
 		int b = 0;
 		// 野手の2つ目の能力の合計
@@ -1896,27 +1896,27 @@ public class MatchController : MonoBehaviour {
 		int SubMemberNum1_2 = 0;
 		if(0 < subList.Count){
 
-			List<KeyValuePair<int, int>> _tmpList = new List<KeyValuePair<int, int>>();
+			List<KeyValuePair<int, int>> rankedSubs = new List<KeyValuePair<int, int>>();
 			for (int i = 0; i < subList.Count; i++) {
 				// Each sub is ranked by the first stat plus the second stat times subRate, the
 				// same weighting used in the final formula.
-				_tmpList.Add (new KeyValuePair<int, int>(i, subList[i].StatusList[q] + subList[i].StatusList[r] * subRate));
+				rankedSubs.Add (new KeyValuePair<int, int>(i, subList[i].StatusList[q] + subList[i].StatusList[r] * subRate));
 			}
 				
-			// This is a descending selection sort on the weighted value, so _tmpList[0].Key is the
+			// This is a descending selection sort on the weighted value, so rankedSubs[0].Key is the
 			// index of the strongest sub. On a tie the earlier index stays in front.
-			for (int i = 0; i < _tmpList.Count-1; i++) {
-				for (int j = i+1; j < _tmpList.Count; j++) {
-					if(_tmpList[i].Value < _tmpList[j].Value){
-						KeyValuePair<int, int> tmp = new KeyValuePair<int, int>(_tmpList[i].Key, _tmpList[i].Value);
-						_tmpList[i] = _tmpList[j];
-						_tmpList[j] = tmp;
+			for (int i = 0; i < rankedSubs.Count-1; i++) {
+				for (int j = i+1; j < rankedSubs.Count; j++) {
+					if(rankedSubs[i].Value < rankedSubs[j].Value){
+						KeyValuePair<int, int> tmp = new KeyValuePair<int, int>(rankedSubs[i].Key, rankedSubs[i].Value);
+						rankedSubs[i] = rankedSubs[j];
+						rankedSubs[j] = tmp;
 					}
 				}
 			}
 
 			// 「最も優れた補欠」
-			SubMemberNum1_1 = subList[_tmpList[0].Key].StatusList[q] + subList[_tmpList[0].Key].StatusList[r] * subRate;
+			SubMemberNum1_1 = subList[rankedSubs[0].Key].StatusList[q] + subList[rankedSubs[0].Key].StatusList[r] * subRate;
 			// 「残りの補欠」すべての数
 			int SubMemberNum1_2_1 = 0;
 			int SubMemberNum1_2_2 = 0;
@@ -1924,7 +1924,7 @@ public class MatchController : MonoBehaviour {
 			for (int j = 0; j < subList.Count; j++) {
 				// The best sub is skipped here because it is already counted with weight 6 in
 				// SubMemberNum1_1.
-				if(j != _tmpList[0].Key){
+				if(j != rankedSubs[0].Key){
 					SubMemberNum1_2_1 += subList[j].StatusList[q];
 					SubMemberNum1_2_2 += subList[j].StatusList[r];
 				}
@@ -1937,20 +1937,20 @@ public class MatchController : MonoBehaviour {
 		// 230. The other subs together have q = 100 and r = 120, so 100 + 120 × 3 = 460. Then (230
 		// × 6 + 460) / 10 = 184, using integer division. The result is (400 + 450 × 3 + 184) / 4 =
 		// 483.
-		num = Mathf.FloorToInt((float)((b + p * 3 + Mathf.FloorToInt((float)((SubMemberNum1_1 * 6 + SubMemberNum1_2) / 10))) / divisor));
+		power = Mathf.FloorToInt((b + p * 3 + Mathf.FloorToInt((SubMemberNum1_1 * 6 + SubMemberNum1_2) / 10)) / divisor);
 		// Each partial power is capped at 1000, so a team attack or defence built from two of them
 		// tops out at 3000.
-		if (1000 < num) {
-			num = 1000;
+		if (1000 < power) {
+			power = 1000;
 		}
-		return num;
+		return power;
 	}
 	/// <summary>
 	/// 投手力の計算
 	/// </summary>
 	/// <returns>The power.</returns>
 	private int CalculatePower2() {
-		int num = 0;
+		int power = 0;
 		GameDataCalculate calc = new GameDataCalculate();
 
 		// 投手力に含める選手のリスト
@@ -1960,31 +1960,31 @@ public class MatchController : MonoBehaviour {
 		// Pitching strength puts the first fielder at position 0 first, then all pitchers. The
 		// weights are 6 for the first, 2 for the second and 1 for each of the rest. At least two
 		// entries are required, or index 1 is out of range.
-		foreach(MemberData tmp in fielderList){
-			if(0 == tmp.Position){
-				pitcherMemberList.Add(tmp);
+		foreach(MemberData fielder in fielderList){
+			if(0 == fielder.Position){
+				pitcherMemberList.Add(fielder);
 				break;
 			}
 		}
 
 		// 続けて投手を入れる
 		List<MemberData> pitcherList2 = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(pitcherList);
-		foreach(MemberData tmp in pitcherList2){
-			pitcherMemberList.Add(tmp);
+		foreach(MemberData pitcher in pitcherList2){
+			pitcherMemberList.Add(pitcher);
 		}
 		// 投手力 = 1人目 × 6 + 2人目 × 2 + 残りの合計
 
-		num += calc.getPitcherTotalPower(pitcherMemberList[0]) * 6;
-		num += calc.getPitcherTotalPower(pitcherMemberList[1]) * 2;
+		power += calc.getPitcherTotalPower(pitcherMemberList[0]) * 6;
+		power += calc.getPitcherTotalPower(pitcherMemberList[1]) * 2;
 		// 残り
 		for (int i = 2; i < pitcherMemberList.Count; i++) {
-			num += calc.getPitcherTotalPower(pitcherMemberList[i]);
+			power += calc.getPitcherTotalPower(pitcherMemberList[i]);
 		}
 		// This is capped at 1000 like the other partial powers.
-		if (1000 < num) {
-			num = 1000;
+		if (1000 < power) {
+			power = 1000;
 		}
-		return num;
+		return power;
 	}
 
 	/// <summary>
@@ -2170,14 +2170,14 @@ public class MatchController : MonoBehaviour {
 				if(1 != SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingNum] || trainingLevelAdd >= 0){
 					int trainingLevelMin = 1;
 					int trainingLevelMax = 5;
-					int tmpTrainingLevel;
+					int trainingLevelChange;
 					// 増減後のレベルが範囲外にならないように増減値を調整する
 					if(SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] + trainingLevelAdd < trainingLevelMin){
-						tmpTrainingLevel = (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] - trainingLevelMin) * -1;
+						trainingLevelChange = (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] - trainingLevelMin) * -1;
 					} else if(trainingLevelMax < SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] + trainingLevelAdd) {
-						tmpTrainingLevel = trainingLevelMax - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum];
+						trainingLevelChange = trainingLevelMax - SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum];
 					} else {
-						tmpTrainingLevel = trainingLevelAdd;
+						trainingLevelChange = trainingLevelAdd;
 					}
 
 					switch(trainingNum){
@@ -2208,7 +2208,7 @@ public class MatchController : MonoBehaviour {
 					}
 					// #項目追加  UpDown
 					allResultText[allResultText.Count-1] += "" + SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingNum] + "→" +
-						+ (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingNum] + tmpTrainingLevel) + "";
+						+ (SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList[trainingNum] + trainingLevelChange) + "";
 					if(trainingLevelAdd < 0){
 						// #項目追加
 						allResultText[allResultText.Count-1] += "にダウン・・・\r\n";
@@ -2217,22 +2217,22 @@ public class MatchController : MonoBehaviour {
 						// ベルを鳴らす用フラグ
 						trainingLevelAddFlg = true;
 					}
-					SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] += tmpTrainingLevel;
+					SingletonMonoBehaviour<GameData>.Instance.TrainingLevelList [trainingNum] += trainingLevelChange;
 				}
 			}
 		}
 
 		// 選手の活躍・不調の処理
-		int playerNum = 0;
+		int resultIndex = 0;
 		List<int> playerOccurred = new List<int>();
-		GameDataUpdate calc = new GameDataUpdate();
+		GameDataUpdate gameDataUpdate = new GameDataUpdate();
 		// Events roll independently with their own percent chance. Each affected player is drawn
 		// from the live GameData lists, so the stat changes are kept in the saved team.
-		calc.SetRot();
-		foreach (int tmp in matchResultList) {
-			bool loopFlg = false;
+		gameDataUpdate.SetRot();
+		foreach (int percentage in matchResultList) {
+			bool memberChosen = false;
 			int rndNum1 = UnityEngine.Random.Range(1, 101);
-			if (rndNum1 <= tmp) {
+			if (rndNum1 <= percentage) {
 				MemberData memberData = new MemberData();
 				MemberEntity memberEntity = new MemberEntity();
 				do {
@@ -2253,34 +2253,34 @@ public class MatchController : MonoBehaviour {
 					}
 					switch(randomNum){
 					case 0:
-						int num = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.FielderList.Count);
-						memberData = SingletonMonoBehaviour<GameData>.Instance.FielderList[num];
+						int fielderIndex = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.FielderList.Count);
+						memberData = SingletonMonoBehaviour<GameData>.Instance.FielderList[fielderIndex];
 						break;
 					case 1:
-						int num1 = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count);
-						memberData = SingletonMonoBehaviour<GameData>.Instance.PitcherList[num1];
+						int pitcherIndex = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count);
+						memberData = SingletonMonoBehaviour<GameData>.Instance.PitcherList[pitcherIndex];
 						break;
 					case 2:
-						int num2 = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count);
-						memberData = SingletonMonoBehaviour<GameData>.Instance.SubMember1List[num2];
+						int subIndex = UnityEngine.Random.Range(0, SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count);
+						memberData = SingletonMonoBehaviour<GameData>.Instance.SubMember1List[subIndex];
 						break;
 					}
 
 					// まだ選ばれていない選手が出るまでループ
-					foreach (MemberEntity tmp2 in SingletonMonoBehaviour<DbData>.Instance.MemberList) {
-						if (tmp2.SerialId == memberData.SerialId) {
+					foreach (MemberEntity member in SingletonMonoBehaviour<DbData>.Instance.MemberList) {
+						if (member.SerialId == memberData.SerialId) {
 							// まだ選ばれていなければ今回の対象にする
-							if (!playerOccurred.Contains(tmp2.SerialId)) {
-								memberEntity = tmp2;
+							if (!playerOccurred.Contains(member.SerialId)) {
+								memberEntity = member;
 								playerOccurred.Add(memberEntity.SerialId);
-								loopFlg = true;
+								memberChosen = true;
 							}
 							break;
 						}
 					}
-				} while(!loopFlg);
+				} while(!memberChosen);
 				// 活躍 or 不調
-				switch(playerNum){
+				switch(resultIndex){
 				case 0:
 					allResultText.Add(memberEntity.Name + "がまあまあの活躍！");
 					// The second argument is how many distinct stats change. For injury,
@@ -2314,7 +2314,7 @@ public class MatchController : MonoBehaviour {
 					break;
 				}
 			}
-			playerNum++;
+			resultIndex++;
 		}
 
 		return allResultText;
@@ -2329,7 +2329,7 @@ public class MatchController : MonoBehaviour {
 	private void StatusChange(MemberData memberData, int statusCount, int type) {
 		MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(memberData.SerialId);
 
-		int num = 0;
+		int rolledIndex = 0;
 		// ステータスの増減量
 		float addStatus = 0;
 		List<int> rndList = new List<int>();
@@ -2373,9 +2373,9 @@ public class MatchController : MonoBehaviour {
 		if (statusCount != 0) {
 			// 重複しないステータス番号を選ぶ
 			do {
-				num = UnityEngine.Random.Range(0, 13);
-				if (!rndList.Contains(num)) {
-					rndList.Add(num);
+				rolledIndex = UnityEngine.Random.Range(0, 13);
+				if (!rndList.Contains(rolledIndex)) {
+					rndList.Add(rolledIndex);
 				}
 			} while (rndList.Count < Math.Abs (statusCount));
 
@@ -2385,31 +2385,31 @@ public class MatchController : MonoBehaviour {
 					return;
 				}
 
-				foreach (int tmp in rndList) {
-					int addLimitStatus = memberData.GetLimitStatusValue ((MemberEntity.StatusType)tmp, 1);
+				foreach (int statusIndex in rndList) {
+					int addLimitStatus = memberData.GetLimitStatusValue ((MemberEntity.StatusType)statusIndex, 1);
 					int addSpeed = Mathf.FloorToInt (memberEntity.GrowthSpeed / 100f * addStatus);
 					// A gain is clamped at the upper limit, and a limit of 0 skips the stat. For
 					// example, 95 + 7 with a limit of 100 raises the stat by 3.
-					if(memberData.StatusList [tmp] < addLimitStatus && memberData.StatusList [tmp] + addSpeed <= addLimitStatus && addLimitStatus != 0){
-						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(tmp) + "が" + addSpeed + "上がった。");
-						memberData.StatusList [tmp] += addSpeed;
-					}else if(memberData.StatusList [tmp] < addLimitStatus && addLimitStatus < memberData.StatusList [tmp] + addSpeed && addLimitStatus != 0){
-						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(tmp) + "が" + (addLimitStatus - memberData.StatusList [tmp]) + "上がった。");
-						memberData.StatusList [tmp] = addLimitStatus;
+					if(memberData.StatusList [statusIndex] < addLimitStatus && memberData.StatusList [statusIndex] + addSpeed <= addLimitStatus && addLimitStatus != 0){
+						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(statusIndex) + "が" + addSpeed + "上がった。");
+						memberData.StatusList [statusIndex] += addSpeed;
+					}else if(memberData.StatusList [statusIndex] < addLimitStatus && addLimitStatus < memberData.StatusList [statusIndex] + addSpeed && addLimitStatus != 0){
+						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(statusIndex) + "が" + (addLimitStatus - memberData.StatusList [statusIndex]) + "上がった。");
+						memberData.StatusList [statusIndex] = addLimitStatus;
 					}
 				}
 			} else {
-				foreach (int tmp in rndList) {
-					int addLimitStatus = memberData.GetLimitStatusValue ((MemberEntity.StatusType)tmp, 0);
+				foreach (int statusIndex in rndList) {
+					int addLimitStatus = memberData.GetLimitStatusValue ((MemberEntity.StatusType)statusIndex, 0);
 					int addSpeed = Mathf.FloorToInt (memberEntity.GrowthSpeed / 100f * Math.Abs(addStatus));
 					// A loss is clamped at the lower limit from GetLimitStatusValue with argument
 					// 0. A stat already at or below that limit is left as it is.
-					if (addLimitStatus < memberData.StatusList [tmp] && addLimitStatus <= memberData.StatusList [tmp] - addSpeed && addLimitStatus != 0) {
-						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(tmp) + "が" + addSpeed + "下がった。");
-						memberData.StatusList [tmp] -= addSpeed;
-					}else if(addLimitStatus < memberData.StatusList [tmp] && memberData.StatusList [tmp] - addSpeed < addLimitStatus && addLimitStatus != 0){
-						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(tmp) + "が" + (memberData.StatusList[tmp] - addLimitStatus) + "下がった。");
-						memberData.StatusList [tmp] = addLimitStatus;
+					if (addLimitStatus < memberData.StatusList [statusIndex] && addLimitStatus <= memberData.StatusList [statusIndex] - addSpeed && addLimitStatus != 0) {
+						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(statusIndex) + "が" + addSpeed + "下がった。");
+						memberData.StatusList [statusIndex] -= addSpeed;
+					}else if(addLimitStatus < memberData.StatusList [statusIndex] && memberData.StatusList [statusIndex] - addSpeed < addLimitStatus && addLimitStatus != 0){
+						allResultText.Add(memberEntity.Name + "の" + StatusIndexToName(statusIndex) + "が" + (memberData.StatusList[statusIndex] - addLimitStatus) + "下がった。");
+						memberData.StatusList [statusIndex] = addLimitStatus;
 					}
 				}
 			}
@@ -2548,8 +2548,8 @@ public class MatchController : MonoBehaviour {
 					+ "\r\n\r\n\r\n自攻撃スキル乱数補正値 : " + rndNum_Attack
 					+ "\r\n自防御スキル乱数補正値 : " + rndNum_Defence + "\r\n\r\n";
 
-		foreach (string tmp in AllSkillList) {
-			text.text += tmp + "\r\n";
+		foreach (string skill in AllSkillList) {
+			text.text += skill + "\r\n";
 		}
 	}
 

@@ -101,8 +101,8 @@ public class TrainingController : MonoBehaviour {
 	void Start()
 	{
 		//シーン情報保存
-		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 5;
-		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 5;
+		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = SceneNumber.TRAINING_NO;
+		SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.TRAINING_NO;
 		SingletonMonoBehaviour<GameData>.Instance.IsEndTraining = false;
 		SingletonMonoBehaviour<GameData>.Instance.Save();
 
@@ -153,7 +153,7 @@ public class TrainingController : MonoBehaviour {
 		}
 
 		//リザルト画面表示後で画面をタッチしたときにシーン交代
-		if (lockFlg == false && defaultFlg && isSaveFinished && finishFlg && textController.IsCompleteDisplayAllTexts && Input.GetMouseButtonDown(0))
+		if (lockFlg == false && defaultFlg && isSaveFinished && finishFlg && textController.IsCompleteDisplayAllTexts && Input.GetMouseButtonDown((int)MouseButton.LEFT_CLICK))
 		{
 			SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click", 0f);
 			// lockFlg blocks further clicks from starting the scene change a second time.
@@ -451,28 +451,28 @@ public class TrainingController : MonoBehaviour {
 	public void GetSize()
 	{
 		//バーの大きさを取得
-		RectTransform rect0 = target.GetComponent<RectTransform>();
+		RectTransform targetRect = target.GetComponent<RectTransform>();
 		// Half widths are stored for the bar, full widths for the zones; the layout and judge math
 		// rely on that split.
-		targetSize = rect0.rect.width / 2;
+		targetSize = targetRect.rect.width / 2;
 
 		//move zoneの大きさと座標
-		RectTransform rect1 = moveZone.GetComponent<RectTransform>();
+		RectTransform moveZoneRect = moveZone.GetComponent<RectTransform>();
 		// Move-zone bounds are in the parent's local space: centre x plus or minus half the width.
-		moveZoneMax = rect1.rect.width / 2 + moveZone.transform.localPosition.x;
-		moveZoneMin = moveZone.transform.localPosition.x - (rect1.rect.width / 2);
+		moveZoneMax = moveZoneRect.rect.width / 2 + moveZone.transform.localPosition.x;
+		moveZoneMin = moveZone.transform.localPosition.x - (moveZoneRect.rect.width / 2);
 
 		//stop zoneの大きさ
-		RectTransform rect2 = stopZone1.GetComponent<RectTransform>();
-		stopZone1Size = rect2.rect.width;
-		RectTransform rect3 = stopZone2.GetComponent<RectTransform>();
-		stopZone2Size = rect3.rect.width;
-		RectTransform rect4 = stopZone3.GetComponent<RectTransform>();
-		stopZone3Size = rect4.rect.width;
-		RectTransform rect5 = stopZone4.GetComponent<RectTransform>();
-		stopZone4Size = rect5.rect.width;
-		RectTransform rect6 = stopZone5.GetComponent<RectTransform>();
-		stopZone5Size = rect6.rect.width;
+		RectTransform stopZone1Rect = stopZone1.GetComponent<RectTransform>();
+		stopZone1Size = stopZone1Rect.rect.width;
+		RectTransform stopZone2Rect = stopZone2.GetComponent<RectTransform>();
+		stopZone2Size = stopZone2Rect.rect.width;
+		RectTransform stopZone3Rect = stopZone3.GetComponent<RectTransform>();
+		stopZone3Size = stopZone3Rect.rect.width;
+		RectTransform stopZone4Rect = stopZone4.GetComponent<RectTransform>();
+		stopZone4Size = stopZone4Rect.rect.width;
+		RectTransform stopZone5Rect = stopZone5.GetComponent<RectTransform>();
+		stopZone5Size = stopZone5Rect.rect.width;
 	}
 
 	//判定
@@ -601,10 +601,10 @@ public class TrainingController : MonoBehaviour {
 		List<string> resultList = new List<string>();
 		// Lines are grouped into pages of 17 entries each for the text controller; a new page
 		// starts at every 17th entry.
-		int tmpSpace = 0; //スペースを分ける処理(１７こでスペースが入る)
+		int entryCount = 0; //スペースを分ける処理(１７こでスペースが入る)
 		foreach (var v in allResultStatusList)
 		{
-			if (tmpSpace % 17 == 0)
+			if (entryCount % 17 == 0)
 			{
 				resultList.Add(v + "\r\n");
 			}
@@ -614,7 +614,7 @@ public class TrainingController : MonoBehaviour {
 				// page.
 				resultList[resultList.Count - 1] += v + "\r\n";
 			}
-			tmpSpace++;
+			entryCount++;
 		}
 
 
@@ -624,9 +624,9 @@ public class TrainingController : MonoBehaviour {
 
 	private float GetCoachCorrectValue()
 	{
-		// If no coach matches, cc keeps default values and is matched against the skill list as it
+		// If no coach matches, coach keeps default values and is matched against the skill list as it
 		// stands; with no skill match the value is 0.
-		CoachEntity cc = new CoachEntity();
+		CoachEntity coach = new CoachEntity();
 		// A result of 0 makes every stat gain 0, because the factors are multiplied together in
 		// CalculateUpStatus.
 		float coachCorrect = 0;
@@ -635,14 +635,14 @@ public class TrainingController : MonoBehaviour {
 		{
 			if (c.SerialId == SingletonMonoBehaviour<GameData>.Instance.Coach)
 			{
-				cc = c;
+				coach = c;
 				break;
 			}
 		}
 
 		foreach (var c in SingletonMonoBehaviour<DbData>.Instance.CoachSkillList)
 		{
-			if (cc.SkillId == c.SkillId)
+			if (coach.SkillId == c.SkillId)
 			{
 				coachCorrect = c.GrowthSpeed / 100f;
 				break;
@@ -654,7 +654,7 @@ public class TrainingController : MonoBehaviour {
 
 	private float GetManagerCorrectValue()
 	{
-		ManagerEntity cc = new ManagerEntity();
+		ManagerEntity manager = new ManagerEntity();
 		// Same lookup as the coach one; a result of 0 likewise makes every gain 0.
 		float managerCorrect = 0;
 
@@ -662,14 +662,14 @@ public class TrainingController : MonoBehaviour {
 		{
 			if (c.SerialId == SingletonMonoBehaviour<GameData>.Instance.Manager)
 			{
-				cc = c;
+				manager = c;
 				break;
 			}
 		}
 
 		foreach (var c in SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList)
 		{
-			if (cc.SkillId == c.SkillId)
+			if (manager.SkillId == c.SkillId)
 			{
 				managerCorrect = c.GrowthSpeed / 100f;
 				break;
