@@ -99,10 +99,10 @@ public class MainController : MonoBehaviour
 
         // Scene id 12 is kept as the previous scene; any other arrival is stored as 4 and saved,
         // which the checks on 4 below then depend on.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 12)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != SceneNumber.MATCH_NO)
         {
-            SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 4;
-            SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 4;
+            SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = SceneNumber.MAIN_NO;
+            SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.MAIN_NO;
             SingletonMonoBehaviour<GameData>.Instance.Save();
         }
 
@@ -131,7 +131,7 @@ public class MainController : MonoBehaviour
             InfomationPanel.SetActive(false);
             // The highlight runs now only when no panel is open; otherwise it waits for the panel
             // to close in OnClick_RotInfomationButton.
-            if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4 && SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess)
+            if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MAIN_NO && SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess)
             {
                 SetEffect();
             }
@@ -141,7 +141,7 @@ public class MainController : MonoBehaviour
         }
 
         //お知らせを表示
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MAIN_NO)
         {
             Notice.SetActive(true);
             BottomBackButton.SetActive(false);
@@ -161,7 +161,7 @@ public class MainController : MonoBehaviour
 
         // Arriving from scene 12 hides the bottom menu and notice and locks the second exchange
         // button until a row is selected.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 12)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MATCH_NO)
         {
             ExpExchangeButton2.interactable = false;
             BottomMenu.SetActive(false);
@@ -1699,7 +1699,7 @@ public class MainController : MonoBehaviour
                 }
 
                 //右部能力値ボタンタップ制御
-                if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 12)
+                if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != SceneNumber.MATCH_NO)
                 {
                     expExchangButton.interactable = true;
                 }
