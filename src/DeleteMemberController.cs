@@ -83,7 +83,7 @@ public class DeleteMemberController : MonoBehaviour
         // Scene id 14 switches the screen to type 1, which uses the MyTeam lists. Any other scene
         // id uses type 0 and the regular lists. Only type 0 builds the rotation markers; type 1
         // hides them.
-        if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId != 14)
+        if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId != SceneNumber.DRAFT_NO)
         {
             //メンバー情報取得
             deleteType = 0;

@@ -267,7 +267,7 @@ public class GameDataDisplay {
 			case 3:
 				// Scene 14 uses the own-team copy of the lists. Both branches use
 				// subAndDeleteMemberList as the bench.
-				if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId != 14) {
+				if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId != SceneNumber.DRAFT_NO) {
 					fMenberCount = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count;
 					pMenberCount = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
 					sMenberCount = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
