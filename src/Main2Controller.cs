@@ -97,7 +97,7 @@ public class Main2Controller : MonoBehaviour {
 
 		// Every previous scene except id 12 is recorded as the match scene and saved. From here
 		// on, PreviousScenesId is either 12 or the match id.
-		if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 12){
+		if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != AppData.SCENES_ID_EXPERIENCE){
 			SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = AppData.SCENES_ID_MATCH;
 			SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = AppData.SCENES_ID_MATCH;
 			SingletonMonoBehaviour<GameData>.Instance.Save();
