@@ -560,11 +560,11 @@ public class DefaultMenberController : MonoBehaviour {
 		if(SingletonMonoBehaviour<AdGenerationManager>.Instance.IsBottomVisible){
 			SingletonMonoBehaviour<AdGenerationManager>.Instance.HideADG(AdGenerationManager.ADGType.Bottom);
 		}
-		SceneUtil.SceneChange(TutorialScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(TutorialScenesName, CommonConstants.FADE_TIME, Color.black);
 	}
 	public void OnClick_TutorialNo(){
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE ("se_cancel", 0);
-		SceneUtil.SceneChange(MainScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(MainScenesName, CommonConstants.FADE_TIME, Color.black);
 	}
 
 }

@@ -469,7 +469,7 @@ public class DeleteMemberController : MonoBehaviour
         if(0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
         {
             //次の戦力外を作る
-            SceneUtil.SceneChange(this.deleteMemberScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(this.deleteMemberScenesName, CommonConstants.FADE_TIME, Color.black);
         }
         else
         {
@@ -485,11 +485,11 @@ public class DeleteMemberController : MonoBehaviour
                     if (turn == eventTurn)
                     {
                         //イベント前に遷移する
-                        SceneUtil.SceneChange(this.eventScenesName,this.eventScenesBgm, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.eventScenesName,this.eventScenesBgm, CommonConstants.FADE_TIME, Color.black);
                     }
                     else
                     {
-                        SceneUtil.SceneChange(this.mainScenesName, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.mainScenesName, CommonConstants.FADE_TIME, Color.black);
                     }
                     break;
 

@@ -162,7 +162,7 @@ public class EnemyTeamController : MonoBehaviour {
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
         SingletonMonoBehaviour<GameData>.Instance.EnemyTeamSceneDisplayPattern = 0;
         SingletonMonoBehaviour<GameData>.Instance.EnemyTeamSceneDisplayType = 0;
-        SceneUtil.SceneChange(this.matchScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(this.matchScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
 

@@ -385,7 +385,7 @@ public class Main2Controller : MonoBehaviour {
 		CoachButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(CoachSelectScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(CoachSelectScenesName, CommonConstants.FADE_TIME, Color.black);
 
 	}
 	//査定ボタンを押した時
@@ -399,7 +399,7 @@ public class Main2Controller : MonoBehaviour {
 		ManagerButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(ManagerScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(ManagerScenesName, CommonConstants.FADE_TIME, Color.black);
 
 	}
 	//ボタンを押した時
@@ -433,7 +433,7 @@ public class Main2Controller : MonoBehaviour {
 		ScoutButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(ScoutScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(ScoutScenesName, CommonConstants.FADE_TIME, Color.black);
 
 
 	}
@@ -461,7 +461,7 @@ public class Main2Controller : MonoBehaviour {
 		ContributeButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(ContributeScenesName,0.2f,Color.black);
+		SceneUtil.SceneChange(ContributeScenesName,CommonConstants.FADE_TIME,Color.black);
 	}
 	//その他ボタンを押した時
 	public void OnClick_OthersButton(){
@@ -474,13 +474,13 @@ public class Main2Controller : MonoBehaviour {
 		OthersButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(OthersScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(OthersScenesName, CommonConstants.FADE_TIME, Color.black);
 	}
 	//戻るボタンを押した時
 	public void OnClick_BackButton(){
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CANCEL);
-		SceneUtil.SceneChange(MatchScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(MatchScenesName, CommonConstants.FADE_TIME, Color.black);
 	}
 	public void OnClick_BattingOrderChangeButton(){
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);

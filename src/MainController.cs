@@ -1055,7 +1055,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(CoachSelectScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(CoachSelectScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //メインボタン(監督)イベント
@@ -1072,7 +1072,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(ManagerScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(ManagerScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //メインボタン(コーチ確認)イベント
@@ -1116,7 +1116,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(ScoutScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(ScoutScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //メインボタン(特訓)イベント
@@ -1150,7 +1150,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(ContributeScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(ContributeScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //メインボタン(その他)イベント
@@ -1167,7 +1167,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(OthersScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(OthersScenesName, CommonConstants.FADE_TIME, Color.black);
     }    
     
     //下部バックボタンイベント
@@ -1181,7 +1181,7 @@ public class MainController : MonoBehaviour
         //キャンセル音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
 
-        SceneUtil.SceneChange(MatchScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(MatchScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //入れ替えボタンイベント

@@ -382,7 +382,7 @@ public class MyTeamController : MonoBehaviour {
         SingletonMonoBehaviour<GameData>.Instance.MyTeamSceneDisplayPattern = 0;
 
         // The title scene loads with a 0.2 second black fade.
-        SceneUtil.SceneChange(titleScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(titleScenesName, CommonConstants.FADE_TIME, Color.black);
 
     }
 
@@ -392,7 +392,7 @@ public class MyTeamController : MonoBehaviour {
 
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
         // TargetMemberPosition was already set by the last label click.
-        SceneUtil.SceneChange(myTeamDetailsScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(myTeamDetailsScenesName, CommonConstants.FADE_TIME, Color.black);
         return;
 
     }

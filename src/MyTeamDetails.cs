@@ -333,7 +333,7 @@ public class MyTeamDetails : MonoBehaviour {
     public void OnClick_BackButton()
     {
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
-        SceneUtil.SceneChange(this.myTeamScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(this.myTeamScenesName, CommonConstants.FADE_TIME, Color.black);
     }
     
 }
