@@ -310,22 +310,22 @@ public class MainController : MonoBehaviour
     {
         // The row counts are fixed here and throughout: 9 fielders, 3 pitchers, 5 subs, 10 bench,
         // with rows named from 1.
-        for (int num = 0; num < 9; num++)
+        for (int num = 0; num < ConstValue.FIELDER_COUNT; num++)
         {
             GameObject result = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (num + 1) + "/Rot");
             rotImageObjectsFielderList.Add(result);
         }
-        for (int num = 0; num < 3; num++)
+        for (int num = 0; num < ConstValue.PITCHER_COUNT; num++)
         {
             GameObject result = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (num + 1) + "/Rot");
             rotImageObjectsPitcherList.Add(result);
         }
-        for (int num = 0; num < 5; num++)
+        for (int num = 0; num < ConstValue.SUB_COUNT; num++)
         {
             GameObject result = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (num + 1) + "/Rot");
             rotImageObjectsSubList.Add(result);
         }
-        for (int num = 0; num < 10; num++)
+        for (int num = 0; num < ConstValue.BENCH_COUNT; num++)
         {
             GameObject result = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (num + 1) + "/Rot");
             rotImageObjectsBenchList.Add(result);
@@ -398,25 +398,25 @@ public class MainController : MonoBehaviour
     {
         // Only the empty rows past each list's Count are touched; rows holding a player keep their
         // current interactable state.
-        for (int num = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; num < 9; num++)
+        for (int num = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; num < ConstValue.FIELDER_COUNT; num++)
         {
             GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (num + 1));
             Button fielderRowObjectsParentButton = fielderRowObjectsParent.GetComponent<Button>();
             fielderRowObjectsParentButton.interactable = flg;
         }
-        for (int num = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; num < 3; num++)
+        for (int num = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; num < ConstValue.PITCHER_COUNT; num++)
         {
             GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (num + 1));
             Button pitcherRowObjectsParentButton = pitcherRowObjectsParent.GetComponent<Button>();
             pitcherRowObjectsParentButton.interactable = flg;
         }
-        for (int num = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; num < 5; num++)
+        for (int num = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; num < ConstValue.SUB_COUNT; num++)
         {
             GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (num + 1));
             Button subMember1RowObjectsParentButton = subMember1RowObjectsParent.GetComponent<Button>();
             subMember1RowObjectsParentButton.interactable = flg;
         }
-        for (int num = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; num < 10; num++)
+        for (int num = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; num < ConstValue.BENCH_COUNT; num++)
         {
             GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (num + 1));
             Button subMember2RowObjectsParentButton = subMember2RowObjectsParent.GetComponent<Button>();
@@ -459,7 +459,7 @@ public class MainController : MonoBehaviour
         }
 
         //野手候補
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < 9; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < ConstValue.FIELDER_COUNT; i++)
         {
             GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1));
             EventTrigger trigger = fielderRowObjectsParent.GetComponent<EventTrigger>();
@@ -512,7 +512,7 @@ public class MainController : MonoBehaviour
         }
 
         //先発投手候補
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < 3; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < ConstValue.PITCHER_COUNT; i++)
         {
             GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1));
             EventTrigger trigger = pitcherRowObjectsParent.GetComponent<EventTrigger>();
@@ -565,7 +565,7 @@ public class MainController : MonoBehaviour
         }
 
         //サブメンバー候補
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < 5; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < ConstValue.SUB_COUNT; i++)
         {
             GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1));
             EventTrigger trigger = subMember1RowObjectsParent.GetComponent<EventTrigger>();
@@ -618,7 +618,7 @@ public class MainController : MonoBehaviour
         }
 
         //控え候補
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < 10; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < ConstValue.BENCH_COUNT; i++)
         {
             GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1));
             EventTrigger trigger = subMember2RowObjectsParent.GetComponent<EventTrigger>();
@@ -646,7 +646,7 @@ public class MainController : MonoBehaviour
     private void DeleteAllEventTriggers()
     {
         //野手
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < ConstValue.FIELDER_COUNT; i++)
         {
             GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1));
             EventTrigger trigger = fielderRowObjectsParent.GetComponent<EventTrigger>();
@@ -666,7 +666,7 @@ public class MainController : MonoBehaviour
         }
 
         //投手
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
         {
             GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1));
             EventTrigger trigger = pitcherRowObjectsParent.GetComponent<EventTrigger>();
@@ -682,7 +682,7 @@ public class MainController : MonoBehaviour
         }
 
         //スタメン
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < ConstValue.SUB_COUNT; i++)
         {
             GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1));
             EventTrigger trigger = subMember1RowObjectsParent.GetComponent<EventTrigger>();
@@ -698,7 +698,7 @@ public class MainController : MonoBehaviour
         }
 
         //控え
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < ConstValue.BENCH_COUNT; i++)
         {
             GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1));
             EventTrigger trigger = subMember2RowObjectsParent.GetComponent<EventTrigger>();
@@ -754,7 +754,7 @@ public class MainController : MonoBehaviour
             else
             {
                 //野手候補
-                for (int i = 0; i < 9; i++)
+                for (int i = 0; i < ConstValue.FIELDER_COUNT; i++)
                 {
                     GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1));
                     EventTrigger trigger = fielderRowObjectsParent.GetComponent<EventTrigger>();
@@ -814,7 +814,7 @@ public class MainController : MonoBehaviour
             else
             {
                 //投手候補
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
                 {
                     GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1));
                     EventTrigger trigger = pitcherRowObjectsParent.GetComponent<EventTrigger>();
@@ -874,7 +874,7 @@ public class MainController : MonoBehaviour
             else
             {
                 //スタメン候補
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < ConstValue.SUB_COUNT; i++)
                 {
                     GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1));
                     EventTrigger trigger = subMember1RowObjectsParent.GetComponent<EventTrigger>();
@@ -934,7 +934,7 @@ public class MainController : MonoBehaviour
             else
             {
                 //控え候補
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < ConstValue.BENCH_COUNT; i++)
                 {
                     GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1));
                     EventTrigger trigger = subMember2RowObjectsParent.GetComponent<EventTrigger>();
@@ -1315,7 +1315,7 @@ public class MainController : MonoBehaviour
         if (index == 0 || index == 4)
         {
             //野手
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < ConstValue.FIELDER_COUNT; i++)
             {
                 GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1));
                 Button fielderRowObjectsParentButton = fielderRowObjectsParent.GetComponent<Button>();
@@ -1325,7 +1325,7 @@ public class MainController : MonoBehaviour
         else if (index == 1 || index == 4)
         {
             //投手
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
             {
                 GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1));
                 Button pitcherRowObjectsParentButton = pitcherRowObjectsParent.GetComponent<Button>();
@@ -1335,7 +1335,7 @@ public class MainController : MonoBehaviour
         else if (index == 2 || index == 4)
         {
             //スタメン
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < ConstValue.SUB_COUNT; i++)
             {
                 GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1));
                 Button subMember1RowObjectsParentButton = subMember1RowObjectsParent.GetComponent<Button>();
@@ -1345,7 +1345,7 @@ public class MainController : MonoBehaviour
         else if (index == 3 || index == 4)
         {
             //控え
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < ConstValue.BENCH_COUNT; i++)
             {
                 GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1));
                 Button subMember2RowObjectsParentButton = subMember2RowObjectsParent.GetComponent<Button>();
@@ -1551,16 +1551,16 @@ public class MainController : MonoBehaviour
             switch (i)
             {
                 case 0:
-                    max = 9;
+                    max = ConstValue.FIELDER_COUNT;
                     break;
                 case 1:
-                    max = 3;
+                    max = ConstValue.PITCHER_COUNT;
                     break;
                 case 2:
-                    max = 5;
+                    max = ConstValue.SUB_COUNT;
                     break;
                 default:
-                    max = 10;
+                    max = ConstValue.BENCH_COUNT;
                     break;
             }
             for (int j = 1; j < max + 1; j++)
