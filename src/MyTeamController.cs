@@ -176,10 +176,10 @@ public class MyTeamController : MonoBehaviour {
             switch (i)
             {
 
-                case 0: max = 9; break;
-                case 1: max = 3; break;
-                case 2: max = 5; break;
-                default: max = 10; break;
+                case 0: max = ConstValue.FIELDER_COUNT; break;
+                case 1: max = ConstValue.PITCHER_COUNT; break;
+                case 2: max = ConstValue.SUB_COUNT; break;
+                default: max = ConstValue.BENCH_COUNT; break;
 
             }
 
@@ -318,7 +318,7 @@ public class MyTeamController : MonoBehaviour {
         if (index == 0 || index == 4)
         {
 
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < ConstValue.FIELDER_COUNT; i++)
             {
                 GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1).ToString());
                 Button button = memberObj.GetComponent<Button>();
@@ -330,7 +330,7 @@ public class MyTeamController : MonoBehaviour {
         else if (index == 1 || index == 4)
         {
 
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
             {
                 GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1).ToString());
                 Button button = memberObj.GetComponent<Button>();
@@ -342,7 +342,7 @@ public class MyTeamController : MonoBehaviour {
         else if (index == 2 || index == 4)
         {
 
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < ConstValue.SUB_COUNT; i++)
             {
                 GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1).ToString());
                 Button button = memberObj.GetComponent<Button>();
@@ -354,7 +354,7 @@ public class MyTeamController : MonoBehaviour {
         else if (index == 3 || index == 4)
         {
 
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < ConstValue.BENCH_COUNT; i++)
             {
                 GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1).ToString());
                 Button button = memberObj.GetComponent<Button>();
@@ -403,25 +403,25 @@ public class MyTeamController : MonoBehaviour {
 
         // Only slots past the end of each list are touched, which are the empty rows. For example,
         // with 7 fielders, only fielder slots 8 and 9 are set.
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList.Count; i < 9; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList.Count; i < ConstValue.FIELDER_COUNT; i++)
         {
             GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1).ToString());
             Button button = memberObj.GetComponent<Button>();
             button.interactable = flg;
         }
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList.Count; i < 3; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList.Count; i < ConstValue.PITCHER_COUNT; i++)
         {
             GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1).ToString());
             Button button = memberObj.GetComponent<Button>();
             button.interactable = flg;
         }
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List.Count; i < 5; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List.Count; i < ConstValue.SUB_COUNT; i++)
         {
             GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1).ToString());
             Button button = memberObj.GetComponent<Button>();
             button.interactable = flg;
         }
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count; i < 10; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count; i < ConstValue.BENCH_COUNT; i++)
         {
             GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1).ToString());
             Button button = memberObj.GetComponent<Button>();
@@ -794,9 +794,9 @@ public class MyTeamController : MonoBehaviour {
             switch (i)
             {
 
-                case 0: memberCount = 9; break;
-                case 1: memberCount = 3; break;
-                case 2: memberCount = 5; break;
+                case 0: memberCount = ConstValue.FIELDER_COUNT; break;
+                case 1: memberCount = ConstValue.PITCHER_COUNT; break;
+                case 2: memberCount = ConstValue.SUB_COUNT; break;
                 // The bench row count here is 11, while other methods use 10.
                 default: memberCount = 11; break;
 
