@@ -118,7 +118,7 @@ public class AutoSortMembers
 		allMemberList.Remove(allMemberList[0]);
 		// These indexes are safe because the count check guarantees at least 11 remain after the
 		// starter is removed.
-		for(int i=0;i<3;i++)
+		for(int i=0;i<ConstValue.PITCHER_COUNT;i++)
 		{
 			pitcherList.Add(allMemberList[0]);
 			pitcherList[i].Position = 0;
@@ -294,7 +294,7 @@ public class AutoSortMembers
 		//左、中、右控えとop1、ｏｐ2各２名の抜き出し
 		List<MemberData> leftRightMidddleList = new List<MemberData>();
 		// The count guard lets a short roster fill fewer slots without throwing.
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < ConstValue.SUB_COUNT; i++)
 		{
 			if (0 < allMemberList.Count)
 			{
@@ -311,7 +311,7 @@ public class AutoSortMembers
 			SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List = leftRightMidddleList;
 			
 		List<MemberData> oppList = new List<MemberData>();
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < ConstValue.BENCH_COUNT; i++)
 		{
 			if (0 < allMemberList.Count)
 			{

@@ -214,15 +214,15 @@ public class DefaultMemberElection {
 			switch(i){
 			// 野手：主力
 			case 0:
-				maxCount = 9;
+				maxCount = ConstValue.FIELDER_COUNT;
 				break;
 			// 投手：主力
 			case 1:
-				maxCount = 3;
+				maxCount = ConstValue.PITCHER_COUNT;
 				break;
 			// 攻守兼サブ
 			case 2:
-				maxCount = 5;
+				maxCount = ConstValue.SUB_COUNT;
 				break;
 			}
 			for(int j=0; j < maxCount; j++){

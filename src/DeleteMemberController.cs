@@ -179,21 +179,21 @@ public class DeleteMemberController : MonoBehaviour
         // Type 1 shows no rotation marks, so every marker slot is hidden. The loop counts 9, 3, 5
         // and 11 match the row sizes used in SetMember and must stay in step with the scene
         // hierarchy.
-        for (int index = 0; index < 9; index++)
+        for (int index = 0; index < ConstValue.FIELDER_COUNT; index++)
         {
             //選手タッチボタンを見えない様にする
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (index + 1) + "/Rot");
             rot.SetActive(false);
         }
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
         {
             //選手タッチボタンを見えない様にする
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1) + "/Rot");
             rot.SetActive(false);
         }
 
-        for (int j = 0; j < 5; j++)
+        for (int j = 0; j < ConstValue.SUB_COUNT; j++)
         {
             //選手タッチボタンを見えない様にする
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (j + 1) + "/Rot");
@@ -217,7 +217,7 @@ public class DeleteMemberController : MonoBehaviour
     {
         // Stores the marker objects in slot order, so list index n refers to slot n+1 in the
         // scene. SetRotImage depends on this order to pair markers with members.
-        for (int index = 0; index < 9; index++)
+        for (int index = 0; index < ConstValue.FIELDER_COUNT; index++)
         {
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (index + 1) + "/Rot");
 
@@ -231,7 +231,7 @@ public class DeleteMemberController : MonoBehaviour
             }
         }
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
         {
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1) + "/Rot");
 
@@ -245,7 +245,7 @@ public class DeleteMemberController : MonoBehaviour
             }
         }
 
-        for (int j = 0; j < 5; j++)
+        for (int j = 0; j < ConstValue.SUB_COUNT; j++)
         {
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (j + 1) + "/Rot");
 
@@ -575,15 +575,15 @@ public class DeleteMemberController : MonoBehaviour
             {
                 //野手
                 case 0:
-                    maxMember = 9;
+                    maxMember = ConstValue.FIELDER_COUNT;
                     break;
                 //投手
                 case 1:
-                    maxMember = 3;
+                    maxMember = ConstValue.PITCHER_COUNT;
                     break;
                 //サブ
                 case 2:
-                    maxMember = 5;
+                    maxMember = ConstValue.SUB_COUNT;
                     break;
                 //待機
                 case 3:

@@ -254,13 +254,13 @@ public class EnemyTeamController : MonoBehaviour {
         int maxCount = 0;
         switch (type) {
             case 0:
-                maxCount = 9;
+                maxCount = ConstValue.FIELDER_COUNT;
                 break;
             case 1:
-                maxCount = 3;
+                maxCount = ConstValue.PITCHER_COUNT;
                 break;
             case 2:
-                maxCount = 5;
+                maxCount = ConstValue.SUB_COUNT;
                 break;
             case 3:
                 maxCount = 0;

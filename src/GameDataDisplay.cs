@@ -184,13 +184,13 @@ public class GameDataDisplay {
 			int displayCount = 0;
 			switch (i) {
 			case 0:
-				displayCount = 9;
+				displayCount = ConstValue.FIELDER_COUNT;
 				break;
 			case 1:
-				displayCount = 3;
+				displayCount = ConstValue.PITCHER_COUNT;
 				break;
 			case 2:
-				displayCount = 5;
+				displayCount = ConstValue.SUB_COUNT;
 				break;
 			case 3:
 				displayCount = 11;
