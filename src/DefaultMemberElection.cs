@@ -75,7 +75,7 @@ public class DefaultMemberElection {
 		List<MemberEntity> starMemberList = new List<MemberEntity>();
 		// This needs at least 9 distinct star MemberIds. With fewer, Random.Range(0, 0) returns 0
 		// and the index throws.
-		for(int i=0;i<9;i++){
+		for(int i=0;i<ConstValue.STAR_MEMBER_COUNT;i++){
 			var rand = Random.Range(0, wk_star_elect_member_list.Count);
 			starMemberList.Add(wk_star_elect_member_list[rand]);
 			wk_star_elect_member_list.Remove(wk_star_elect_member_list[rand]);
