@@ -324,7 +324,7 @@ public class DeleteMemberController : MonoBehaviour
                 gameObject.SetActive(true);
 
                 //表示行のオブジェクトを取得
-                Image kottopan = gameObject.GetComponent<Image>();
+                Image rotImage = gameObject.GetComponent<Image>();
 
                 //メンバーリストが最大表示枚数に満たない場合空白を格納しているので、空白で無かったら
                 if (jTotalMaxNumber < memberDataList.Count && memberDataList[jTotalMaxNumber] != null)
@@ -338,11 +338,11 @@ public class DeleteMemberController : MonoBehaviour
                             break;
                         //青画像表示
                         case 1:
-                            kottopan.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_1");
+                            rotImage.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_1");
                             break;
                         //赤画像表示
                         case 2:
-                            kottopan.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_2");
+                            rotImage.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_2");
                             break;
                         default: break;
                     }
