@@ -283,7 +283,7 @@ public class DeleteMemberController : MonoBehaviour
         for (int lineNumber = 0; lineNumber < 4; lineNumber++)
         {
             //表示行での枚数
-            int jTotalMaxNumber = 0;
+            int memberIndex = 0;
 
             //表示行での回転リスト
             List<GameObject> gameObjectList = new List<GameObject>();
@@ -327,10 +327,10 @@ public class DeleteMemberController : MonoBehaviour
                 Image rotImage = gameObject.GetComponent<Image>();
 
                 //メンバーリストが最大表示枚数に満たない場合空白を格納しているので、空白で無かったら
-                if (jTotalMaxNumber < memberDataList.Count && memberDataList[jTotalMaxNumber] != null)
+                if (memberIndex < memberDataList.Count && memberDataList[memberIndex] != null)
                 {
                     //データにセットされている回転データ全て回す(当番、休養）
-                    switch (memberDataList[jTotalMaxNumber].Rot)
+                    switch (memberDataList[memberIndex].Rot)
                     {
                         //画像表示なし
                         case 0:
@@ -354,7 +354,7 @@ public class DeleteMemberController : MonoBehaviour
 
                 // This counter is the member index for the current marker. It advances for every
                 // slot, including empty ones, so markers and members stay aligned.
-                jTotalMaxNumber++;
+                memberIndex++;
             }
         }
     }
