@@ -1121,14 +1121,14 @@ public class DeleteMemberController : MonoBehaviour
                 Image bgimage = BackImage.GetComponent<Image>();
 
                 //背景とメンバーの画像を表示
-                MemberEntity md2 = SingletonMonoBehaviour<DbData>.Instance.getMember(md.SerialId);
-                name.text = md2.Name;
+                MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(md.SerialId);
+                name.text = memberEntity.Name;
                 // Grade is not written in type 1, so the text keeps whatever it showed before.
                 if(deleteType != 1)
                 {
                     grade.text = md.Grade + "年生";
                 }
-                image.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + md2.PictureId);
+                image.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + memberEntity.PictureId);
 
                 //投手、野手の利き腕表示
                 GameObject dominantArmObject = GameObject.Find("Canvas/RightInfoField/Member/DominantArm");
@@ -1136,7 +1136,7 @@ public class DeleteMemberController : MonoBehaviour
                 // The first matching arm id wins. If none matches, the previous text stays.
                 foreach (DominantArmEntity DominantArmData in (SingletonMonoBehaviour<DbData>.Instance).DominantArmList)
                 {
-                    if (DominantArmData.DominantArmId == md2.DominantArm)
+                    if (DominantArmData.DominantArmId == memberEntity.DominantArm)
                     {
                         dominantArmText.text = DominantArmData.DominantArm;
                         break;
