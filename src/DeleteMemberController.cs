@@ -1025,41 +1025,41 @@ public class DeleteMemberController : MonoBehaviour
 
     private void SetLabelColor(int type, int index, bool selected)
     {
-        GameObject frame = null;
+        GameObject frameObject = null;
 
         //削除リストの場合
         switch (type)
         {
             //野手
             case 0:
-                frame = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + index + "/Frame");
+                frameObject = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + index + "/Frame");
                 break;
             case 1:
-                frame = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + index + "/Frame");
+                frameObject = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + index + "/Frame");
                 break;
             //サブ行
             case 2:
-                frame = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + index + "/Frame");
+                frameObject = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + index + "/Frame");
                 break;
             //サブ行(待機)
             case 3:
-                frame = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + index + "/Frame");
+                frameObject = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + index + "/Frame");
                 break;
         }
 
         //選手名のテキストオブジェクトが存在する時
-        if (frame != null)
+        if (frameObject != null)
         {
 
-            Image frameObject = frame.GetComponent<Image>();
+            Image frame = frameObject.GetComponent<Image>();
 
             //選択された場合
             if (selected)
             {
-                frameObject.sprite = this.SelectedFrame;
+                frame.sprite = this.SelectedFrame;
                 // An alpha at or above 1 is treated as fully opaque, so the selected frame shows
                 // in full.
-                frameObject.color = new Color(frameObject.color.r, frameObject.color.g, frameObject.color.b, 255f);
+                frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 255f);
                 (SingletonMonoBehaviour<SoundManager>.Instance).PlaySE("se_click", 0f);
 
                 // This placeholder is always replaced. Every type and row pair reads an entry from
@@ -1202,8 +1202,8 @@ public class DeleteMemberController : MonoBehaviour
             {
                 // Deselecting makes the frame transparent and drops its sprite. Its size and
                 // position stay the same.
-                frameObject.color = new Color(frameObject.color.r, frameObject.color.g, frameObject.color.b, 0f);
-                frameObject.sprite = null;
+                frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 0f);
+                frame.sprite = null;
             }
         }
 
