@@ -42,8 +42,8 @@ public class DeleteMemberController : MonoBehaviour
 
     private List<MemberData> subAndDeleteMemberList;
 
-    private int deleteIndex; //クリックされたメンバーのインデックス
-    private int deleteIndex2; //クリックされたインデックスのフィールドの位置
+    private int deleteRowType; //クリックされたメンバーのインデックス
+    private int deleteSlot; //クリックされたインデックスのフィールドの位置
 
     private int deleteType; //0:自分のチームを編成　1:戦力外を編成
 
@@ -393,46 +393,46 @@ public class DeleteMemberController : MonoBehaviour
                 break;
         }
 
-        // deleteIndex is the row type (0 fielder, 1 pitcher, 2 sub, 3 waiting) and deleteIndex2 is
+        // deleteRowType is the row type (0 fielder, 1 pitcher, 2 sub, 3 waiting) and deleteSlot is
         // the 1-based slot, both set by SetLabelColor. Rows 0 to 2 swap the cut member in. Row 3
         // releases the chosen waiting member.
-        switch (this.deleteIndex)
+        switch (this.deleteRowType)
         {
             //野手【はい】ボタン押下
             case 0:
                 // The slot's position is read before it is overwritten. The incoming member then
                 // takes over the position of the member it replaces, not its own.
-                position = listFielderStatus[deleteIndex2 - 1].Position;
+                position = listFielderStatus[deleteSlot - 1].Position;
 
                 // The whole waiting list is deep-copied and its last element, the cut member
                 // appended at the end, is taken, so the roster gets its own object rather than one
                 // shared with the waiting list.
-                listFielderStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
+                listFielderStatus[deleteSlot - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
 
 
-                listFielderStatus[deleteIndex2 - 1].Position = position;
+                listFielderStatus[deleteSlot - 1].Position = position;
 
                 //戦力外選手を消す
                 SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1]);
                 break;
             //投手【はい】ボタン押下
             case 1:
-                position = listPitcherStatus[deleteIndex2 - 1].Position;
+                position = listPitcherStatus[deleteSlot - 1].Position;
 
-                listPitcherStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
+                listPitcherStatus[deleteSlot - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
 
-                listPitcherStatus[deleteIndex2 - 1].Position = position;
+                listPitcherStatus[deleteSlot - 1].Position = position;
 
                 //戦力外選手を消す
                 SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1]);
                 break;
             //サブ【はい】ボタン押下
             case 2:
-                position = listSubStatus[deleteIndex2 - 1].Position;
+                position = listSubStatus[deleteSlot - 1].Position;
 
-                listSubStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
+                listSubStatus[deleteSlot - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
 
-                listSubStatus[deleteIndex2 - 1].Position = position;
+                listSubStatus[deleteSlot - 1].Position = position;
 
                 //戦力外選手を消す
                 SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1]);
@@ -441,7 +441,7 @@ public class DeleteMemberController : MonoBehaviour
             //待機【はい】ボタン押下  
             case 3:
                 //戦力外選手を消す
-                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[this.deleteIndex2 - 1]);
+                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[this.deleteSlot - 1]);
 
                 //リストに格納(手動反映対応)
                 if (deleteType == 0)
@@ -1190,8 +1190,8 @@ public class DeleteMemberController : MonoBehaviour
 
                 // The selection is kept for OnClick_YesButton, which reads it to know which slot
                 // to replace or release.
-                deleteIndex = type;
-                deleteIndex2 = index;
+                deleteRowType = type;
+                deleteSlot = index;
 
                 // The confirm dialog opens only after a valid row has been selected.
                 this.Confirm.SetActive(true);
