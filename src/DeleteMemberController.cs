@@ -477,7 +477,7 @@ public class DeleteMemberController : MonoBehaviour
             {
                 case 0:
                     //イベント前のターンならイベントへ
-                    int turn = (int)SingletonMonoBehaviour<GameData>.Instance.Turn;
+                    int turn = SingletonMonoBehaviour<GameData>.Instance.Turn;
                     // On this turn, type 0 goes to the event scene instead of the main screen, and
                     // also sets its BGM.
                     int eventTurn = 116;
