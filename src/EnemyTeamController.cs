@@ -61,10 +61,10 @@ public class EnemyTeamController : MonoBehaviour {
         this.SetMemberData();
 
         // 野手フィールドの長さを調整する
-        GameObject target2 = GameObject.Find("Canvas/MemberField/Member");
-        RectTransform r = target2.GetComponent<RectTransform>();
+        GameObject memberField = GameObject.Find("Canvas/MemberField/Member");
+        RectTransform memberFieldRect = memberField.GetComponent<RectTransform>();
         // The member field is given a fixed height of 800 so every row fits in the scroll area.
-        r.sizeDelta = new Vector2(0f, 800f);
+        memberFieldRect.sizeDelta = new Vector2(0f, 800f);
 
         /***** アドジェネ関連 *****/
         // アドジェネの表示
