@@ -269,32 +269,32 @@ public class EnemyTeamController : MonoBehaviour {
 
         if (index <= maxCount) {
 
-            GameObject targetV = null;
+            GameObject targetFrameObject = null;
 
             switch (type) {
                 case 0:
-                    targetV = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + index + "/Frame");
+                    targetFrameObject = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + index + "/Frame");
                     break;
                 case 1:
-                    targetV = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + index + "/Frame");
+                    targetFrameObject = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + index + "/Frame");
                     break;
                 case 2:
-                    targetV = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + index + "/Frame");
+                    targetFrameObject = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + index + "/Frame");
                     break;
                 case 3:
-                    targetV = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + index + "/Frame");
+                    targetFrameObject = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + index + "/Frame");
                     break;
             }
 
             // If no frame object is found at the path, the call does nothing.
-            if (targetV != null) {
-                Image targetCV = targetV.GetComponent<Image>();
+            if (targetFrameObject != null) {
+                Image targetFrame = targetFrameObject.GetComponent<Image>();
 
                 if (selected) {
-                    targetCV.sprite = SelectedFrame;
+                    targetFrame.sprite = SelectedFrame;
                     // Color takes values from 0 to 1, and Unity clamps 255f to 1 when drawing, so
                     // this shows the image fully opaque.
-                    targetCV.color = new Color(targetCV.color.r, targetCV.color.g, targetCV.color.b, 255f);
+                    targetFrame.color = new Color(targetFrame.color.r, targetFrame.color.g, targetFrame.color.b, 255f);
 
                     // 右側への表示
                     GameObject targetObject = GameObject.Find("Canvas/RightInfoField/Member/BackImage");
@@ -351,8 +351,8 @@ public class EnemyTeamController : MonoBehaviour {
                 }
                 else {
                     // Deselecting makes the frame fully transparent and removes its sprite.
-                    targetCV.color = new Color(targetCV.color.r, targetCV.color.g, targetCV.color.b, 0 / 255f);
-                    targetCV.sprite = null;
+                    targetFrame.color = new Color(targetFrame.color.r, targetFrame.color.g, targetFrame.color.b, 0 / 255f);
+                    targetFrame.sprite = null;
                 }
             }
 
