@@ -173,24 +173,24 @@ public class EnemyTeamController : MonoBehaviour {
         // then caps them at its fixed row counts.
         for (int i = 0; i < 4; i++) {
 
-            int targetIndex;
+            int targetCount;
             switch (i) {
                 case 0:
-                    targetIndex = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count;
+                    targetCount = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count;
                     break;
                 case 1:
-                    targetIndex = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
+                    targetCount = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
                     break;
                 case 2:
-                    targetIndex = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
+                    targetCount = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
                     break;
                 default:
-                    targetIndex = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count;
+                    targetCount = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count;
                     break;
             }
 
             // Rows are numbered from 1, which matches the object names under each status node.
-            for (int j = 1; j < targetIndex + 1; j++) {
+            for (int j = 1; j < targetCount + 1; j++) {
                 this.SetLabelColor(i, j, false);
             }
         }
