@@ -500,7 +500,7 @@ public class GameDataDisplay {
 
 		switch (this.displayType) {
 		//野手
-		case 0:
+		case (int)DisplayTipe.Fielder:
 			switch (index) {
 			case 1:
 				objText = obj.GetComponent<Text> ();
@@ -530,7 +530,7 @@ public class GameDataDisplay {
 			break;
 
 		//投手
-		case 1:
+		case (int)DisplayTipe.Pitcher:
 			switch (index) {
 			case 1:
 				objText = obj.GetComponent<Text> ();
@@ -572,7 +572,7 @@ public class GameDataDisplay {
 			break;
 
 		//守備
-		case 2:
+		case (int)DisplayTipe.Defence:
 			switch (index) {
 			case 1:
 				objText = obj.GetComponent<Text> ();
@@ -606,7 +606,7 @@ public class GameDataDisplay {
 			break;
 
 		//打順
-		case 3:
+		case (int)DisplayTipe.BattingOrder:
 			switch (index) {
 			case 1:
 				objText = obj.GetComponent<Text> ();
