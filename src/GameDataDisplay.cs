@@ -427,13 +427,13 @@ public class GameDataDisplay {
                 }
 
                 // Reset for each row, so a cleared row starts blanking at Data1.
-                int displayDataCount2 = 0;
+                int lastDataIndex = 0;
                 GameObject dataObj = null;
 
                 //空白箇所は空欄を表示
                 if (nameObj != null) {
                     for (int k = 1; k < displayDataCount + 1; k++) {
-                        displayDataCount2 = k;
+                        lastDataIndex = k;
                         switch (i) {
                             case 0:
                                 dataObj = GameObject.Find ("Canvas/MemberField/Member/Fielder/FielderStatus/" + (j + 1) + "/Data" + k);
@@ -458,7 +458,7 @@ public class GameDataDisplay {
                 // Blanks the columns after the last one filled, up to Data9 (the widest layout,
                 // pitcher). This removes leftovers from a previous display type. Data objects that
                 // don't exist are skipped.
-                for (int k = displayDataCount2 + 1; k < (9 + 1); k++) {
+                for (int k = lastDataIndex + 1; k < (9 + 1); k++) {
                     switch (i) {
                         case 0:
                             dataObj = GameObject.Find ("Canvas/MemberField/Member/Fielder/FielderStatus/" + (j + 1) + "/Data" + k);
