@@ -666,13 +666,13 @@ public class GameDataDisplay {
 			}
 		}
 
-		GameObject obj2 = GameObject.Find ("Canvas/RightInfoField/Staff/Manager/ManagerImage");
-        Image image2 = obj2.GetComponent<Image> ();
+		GameObject managerObj = GameObject.Find ("Canvas/RightInfoField/Staff/Manager/ManagerImage");
+        Image managerImage = managerObj.GetComponent<Image> ();
 		int managerId = SingletonMonoBehaviour<GameData> .Instance.Manager;
 		foreach (ManagerEntity entity in SingletonMonoBehaviour <DbData> .Instance.ManagerList) {
 			if (entity.SerialId == managerId) {
-				image2.sprite = Resources.Load<Sprite> ("Sprites/Common/Manager/" + entity.PictureId);
-				image2.color = new Color (image2.color.r, image2.color.g, image2.color.b, 255);
+				managerImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Manager/" + entity.PictureId);
+				managerImage.color = new Color (managerImage.color.r, managerImage.color.g, managerImage.color.b, 255);
 			}
 		}
 	}
