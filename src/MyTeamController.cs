@@ -72,10 +72,10 @@ public class MyTeamController : MonoBehaviour {
 
         // 画面展開情報初期化
         disp = new GameDataDisplay();
-        GameObject disObj = GameObject.Find("Canvas/MemberField/Member");
-        RectTransform disRect = disObj.GetComponent<RectTransform>();
+        GameObject memberField = GameObject.Find("Canvas/MemberField/Member");
+        RectTransform memberFieldRect = memberField.GetComponent<RectTransform>();
         // The member area is given a fixed height of 800 so every group fits in the scroll area.
-        disRect.sizeDelta = new Vector2(0, 800f);
+        memberFieldRect.sizeDelta = new Vector2(0, 800f);
         // チーム全体の能力値表示
         disp.SetTeamPower(1);
         // 人選手の能力値表示（表示タイプ指定）
