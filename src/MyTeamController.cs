@@ -783,7 +783,7 @@ public class MyTeamController : MonoBehaviour {
     {
 
         // メンバー情報を表示するための準備
-        int Count = 1;
+        int displayType = 1;
 
         // 表示する項目の種類でループ
         for (int i = 0; i < 4; i++)
@@ -867,7 +867,7 @@ public class MyTeamController : MonoBehaviour {
                 // 項目の表示数を取得
                 int dataMax = 0;
 
-                switch (Count)
+                switch (displayType)
                 {
 
                     case 0: dataMax = 6; break;
@@ -894,16 +894,16 @@ public class MyTeamController : MonoBehaviour {
                         {
 
                             case 0: memberObj = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (j + 1).ToString() + "/Data" + k.ToString());
-                                disp.SetMemberData(Count, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList[j]);
+                                disp.SetMemberData(displayType, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList[j]);
                                 break;
                             case 1: memberObj = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (j + 1).ToString() + "/Data" + k.ToString());
-                                disp.SetMemberData(Count, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList[j]);
+                                disp.SetMemberData(displayType, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList[j]);
                                 break;
                             case 2: memberObj = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (j + 1).ToString() + "/Data" + k.ToString());
-                                disp.SetMemberData(Count, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List[j]);
+                                disp.SetMemberData(displayType, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List[j]);
                                 break;
                             case 3: memberObj = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (j + 1).ToString() + "/Data" + k.ToString());
-                                disp.SetMemberData(Count, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List[j]);
+                                disp.SetMemberData(displayType, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List[j]);
                                 break;
 
                         }
