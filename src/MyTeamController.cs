@@ -877,10 +877,10 @@ public class MyTeamController : MonoBehaviour {
 
                 }
 
-                // tmp records the last Data field filled, so the loop below clears only the rest.
-                // For example, a filled row sets tmp to 9, which leaves nothing to clear, while an
-                // empty row keeps tmp at 0 and clears Data1 to Data9.
-                int tmp = 0;
+                // lastDataIndex records the last Data field filled, so the loop below clears only the rest.
+                // For example, a filled row sets lastDataIndex to 9, which leaves nothing to clear, while an
+                // empty row keeps lastDataIndex at 0 and clears Data1 to Data9.
+                int lastDataIndex = 0;
 
                 // 一人あたりの表示数分ループ
                 if (memberObj != null)
@@ -889,7 +889,7 @@ public class MyTeamController : MonoBehaviour {
                     for (int k = 1; k < dataMax + 1; k++)
                     {
 
-                        tmp = k;
+                        lastDataIndex = k;
                         switch (i)
                         {
 
@@ -914,7 +914,7 @@ public class MyTeamController : MonoBehaviour {
 
                 // Fields that no longer apply are blanked so values from an earlier display do not
                 // remain.
-                for (int k = tmp + 1; k < 10; k++)
+                for (int k = lastDataIndex + 1; k < 10; k++)
                 {
 
                     switch (i)
