@@ -70,7 +70,7 @@ public class MainController : MonoBehaviour
     private List<GameObject> rotImageObjectsSubList;
     private List<GameObject> rotImageObjectsBenchList;
     private bool dragFlg = false;
-    private Vector3 vc3;
+    private Vector3 dragPanelPosition;
     private float positionY1;
     private float positionY2;
     private Vector3 defaultPosition;
@@ -262,7 +262,7 @@ public class MainController : MonoBehaviour
                 positionY1 = Input.mousePosition.y;
                 // The offset is the pointer movement since the last step, added to the position
                 // saved in Drag, and positionY2 is updated afterwards for the next step.
-                Member.transform.localPosition = new Vector3(vc3.x, vc3.y + positionY1 - positionY2, vc3.z);
+                Member.transform.localPosition = new Vector3(dragPanelPosition.x, dragPanelPosition.y + positionY1 - positionY2, dragPanelPosition.z);
                 positionY2 = Input.mousePosition.y;
             }
         }
@@ -297,7 +297,7 @@ public class MainController : MonoBehaviour
     {
         dragFlg = true;
         positionY2 = Input.mousePosition.y;
-        vc3 = Member.transform.localPosition;
+        dragPanelPosition = Member.transform.localPosition;
     }
 
     public void PointerUp()
