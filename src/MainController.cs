@@ -71,8 +71,8 @@ public class MainController : MonoBehaviour
     private List<GameObject> rotImageObjectsBenchList;
     private bool dragFlg = false;
     private Vector3 dragPanelPosition;
-    private float positionY1;
-    private float positionY2;
+    private float pointerY;
+    private float lastPointerY;
     private Vector3 defaultPosition;
     private float memberFieldSizeY;
     private float memberSizeY;
@@ -259,11 +259,11 @@ public class MainController : MonoBehaviour
             }
             else
             {
-                positionY1 = Input.mousePosition.y;
+                pointerY = Input.mousePosition.y;
                 // The offset is the pointer movement since the last step, added to the position
-                // saved in Drag, and positionY2 is updated afterwards for the next step.
-                Member.transform.localPosition = new Vector3(dragPanelPosition.x, dragPanelPosition.y + positionY1 - positionY2, dragPanelPosition.z);
-                positionY2 = Input.mousePosition.y;
+                // saved in Drag, and lastPointerY is updated afterwards for the next step.
+                Member.transform.localPosition = new Vector3(dragPanelPosition.x, dragPanelPosition.y + pointerY - lastPointerY, dragPanelPosition.z);
+                lastPointerY = Input.mousePosition.y;
             }
         }
         // After release, a panel pushed past an end snaps back to that end.
@@ -296,7 +296,7 @@ public class MainController : MonoBehaviour
     public void Drag()
     {
         dragFlg = true;
-        positionY2 = Input.mousePosition.y;
+        lastPointerY = Input.mousePosition.y;
         dragPanelPosition = Member.transform.localPosition;
     }
 
