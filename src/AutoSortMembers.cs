@@ -365,16 +365,16 @@ public class AutoSortMembers
 		}
 		//これで打撃順的にポテンシャルの高い選手が並んでいる
 		
-		Dictionary<int,MemberData> MiddleGroupList = new Dictionary<int,MemberData>();
+		Dictionary<int,MemberData> BattingOrderList = new Dictionary<int,MemberData>();
 		List<int> chekcList = new List<int>();
 		// The top three go to 4th, 3rd and 5th in that order.
-		MiddleGroupList.Add(4,CopyList[0]);//４番
+		BattingOrderList.Add(4,CopyList[0]);//４番
 		chekcList.Add(CopyList[0].SerialId);
 		
-		MiddleGroupList.Add(3,CopyList[1]);//３番
+		BattingOrderList.Add(3,CopyList[1]);//３番
 		chekcList.Add(CopyList[1].SerialId);
 		
-		MiddleGroupList.Add(5,CopyList[2]);//５番
+		BattingOrderList.Add(5,CopyList[2]);//５番
 		chekcList.Add(CopyList[2].SerialId);
 		
 		//1-2番で２人決める
@@ -414,7 +414,7 @@ public class AutoSortMembers
 		
 		for(int i=0;i<2;i++)
 		{
-			MiddleGroupList.Add(i+1,CopyList2[i]);
+			BattingOrderList.Add(i+1,CopyList2[i]);
 			chekcList.Add(CopyList2[i].SerialId);
 		}
 		
@@ -454,7 +454,7 @@ public class AutoSortMembers
 		
 		for(int i=0;i<4;i++)
 		{
-			MiddleGroupList.Add(i+6,CopyList3[i]);
+			BattingOrderList.Add(i+6,CopyList3[i]);
 			chekcList.Add(CopyList3[i].SerialId);
 		}
 		
@@ -462,11 +462,11 @@ public class AutoSortMembers
 		List<MemberData> Alist = new List<MemberData>();
 		// The keys run 1 to 9. Matching by SerialId puts the roster's own entries, not the
 		// adjusted copies, into batting order.
-		for(int i=1;i<MiddleGroupList.Count+1;i++)
+		for(int i=1;i<BattingOrderList.Count+1;i++)
 		{
 			foreach(MemberData d in fielderMemberList )
 			{
-				if(d.SerialId==MiddleGroupList[i].SerialId){
+				if(d.SerialId==BattingOrderList[i].SerialId){
 					Alist.Add(d);
 				}
 			}
