@@ -459,7 +459,7 @@ public class AutoSortMembers
 		}
 		
 		//並び替え
-		List<MemberData> Alist = new List<MemberData>();
+		List<MemberData> OrderedFielderList = new List<MemberData>();
 		// The keys run 1 to 9. Matching by SerialId puts the roster's own entries, not the
 		// adjusted copies, into batting order.
 		for(int i=1;i<BattingOrderList.Count+1;i++)
@@ -467,15 +467,15 @@ public class AutoSortMembers
 			foreach(MemberData d in fielderMemberList )
 			{
 				if(d.SerialId==BattingOrderList[i].SerialId){
-					Alist.Add(d);
+					OrderedFielderList.Add(d);
 				}
 			}
 		}
 		
 		
 		if (teamType == 0)
-			SingletonMonoBehaviour<GameData>.Instance.FielderList = Alist;
+			SingletonMonoBehaviour<GameData>.Instance.FielderList = OrderedFielderList;
 		else
-			SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList = Alist;
+			SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList = OrderedFielderList;
 	}
 }
