@@ -39,7 +39,7 @@ public class DefaultMenberController : MonoBehaviour {
 
 
 	private GameDataDisplay disp;
-	private DefaultMemberElection df;
+	private DefaultMemberElection memberElection;
 
 	private int index;
 	private int type;
@@ -57,11 +57,11 @@ public class DefaultMenberController : MonoBehaviour {
 		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)GameData.SCENES_LIST.DEFAULT_MEMBER_SCENE;
 		SingletonMonoBehaviour<GameData>.Instance.Save ();
 		
-		df = new DefaultMemberElection();
+		memberElection = new DefaultMemberElection();
 
 		// 初回のみ選手決定する
 		if (!SingletonMonoBehaviour<GameData>.Instance.IsSetDefaultMemberData) {
-			df.StartMemberDecision();
+			memberElection.StartMemberDecision();
 			SingletonMonoBehaviour<GameData>.Instance.IsSetDefaultMemberData = true;
 			SingletonMonoBehaviour<GameData>.Instance.Save();
 		}
@@ -97,7 +97,7 @@ public class DefaultMenberController : MonoBehaviour {
 		// Highlights are cleared before redrawing, while the list counts still match the rows on
 		// screen.
 		ResetMemberSelect ();
-		df.StartMemberDecision();
+		memberElection.StartMemberDecision();
 		disp.SetMember (SingletonMonoBehaviour<GameData>.Instance.DisplayType, 0);
 		// ポジションの時を除き、並べ替えてスクロール位置を戻す
 		if(SingletonMonoBehaviour<GameData>.Instance.DisplayPattern == 0){
