@@ -437,7 +437,7 @@ public class DefaultMenberController : MonoBehaviour {
 					rightTopFrame.color = new Color (rightTopFrame.color.r, rightTopFrame.color.g, rightTopFrame.color.b, 255);
 					
 					GameObject imageObject = GameObject.Find ("Canvas/RightInfoField/Member/BackImage/MemberImage");
-					Image imageImage = imageObject.GetComponent<Image> ();
+					Image memberImage = imageObject.GetComponent<Image> ();
 					
 					MemberData memberData = new MemberData ();
 					
@@ -460,8 +460,8 @@ public class DefaultMenberController : MonoBehaviour {
 					
 					MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember (serialId);
 
-					imageImage.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + memberEntity.PictureId);
-					imageImage.color = new Color (imageImage.color.r, imageImage.color.g, imageImage.color.b, 255);
+					memberImage.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + memberEntity.PictureId);
+					memberImage.color = new Color (memberImage.color.r, memberImage.color.g, memberImage.color.b, 255);
 					
 					GameObject nameObject = GameObject.Find ("Canvas/RightInfoField/Member/Name");
 					Text nameText = nameObject.GetComponent<Text> ();
