@@ -186,16 +186,16 @@ public class CoachSelectController : MonoBehaviour
                 CoachFrame.sprite = SelectedFrame;
                 CoachFrame.color = new Color(CoachFrame.color.r, CoachFrame.color.g, CoachFrame.color.b, 255f);
                 // スキル・練習性表示データ代入
-                foreach (CoachEntity CoachData in SingletonMonoBehaviour<DbData>.Instance.CoachList)
+                foreach (CoachEntity coach in SingletonMonoBehaviour<DbData>.Instance.CoachList)
                 {
-                    if (CoachData.SerialId == num)
+                    if (coach.SerialId == num)
                     {
                         //グローバルデータにコーチのシリアルId設定
                         SingletonMonoBehaviour<GameData>.Instance.Coach = num;
                         // スキル・練習性表示データ代入
                         foreach (CoachSkillEntity coachSkill in SingletonMonoBehaviour<DbData>.Instance.CoachSkillList)
                         {
-                            if (coachSkill.SkillId == CoachData.SkillId)
+                            if (coachSkill.SkillId == coach.SkillId)
                             {
                                 AbilityText.text = "【支援効果】\r\n" + coachSkill.Comment;
                                 break;

@@ -184,16 +184,16 @@ public class ManagerSelectController : MonoBehaviour
                 ManagerFrame.sprite = SelectedFrame;
                 ManagerFrame.color = new Color(ManagerFrame.color.r, ManagerFrame.color.g, ManagerFrame.color.b, 255f);
                 // スキル・練習性表示データ代入
-                foreach (ManagerEntity ManagerData in SingletonMonoBehaviour<DbData>.Instance.ManagerList)
+                foreach (ManagerEntity manager in SingletonMonoBehaviour<DbData>.Instance.ManagerList)
                 {
-                    if (ManagerData.SerialId == num)
+                    if (manager.SerialId == num)
                     {
                         //グローバルデータにマネージャーのシリアルId設定
                         SingletonMonoBehaviour<GameData>.Instance.Manager = num;
                         // スキル・練習性表示データ代入
                         foreach (ManagerSkillEntity managerSkill in SingletonMonoBehaviour<DbData>.Instance.ManagerSkillList)
                         {
-                            if (managerSkill.SkillId == ManagerData.SkillId)
+                            if (managerSkill.SkillId == manager.SkillId)
                             {
                                 AbilityText.text = "【支援効果】\r\n" + managerSkill.Comment;
                                 break;
