@@ -557,11 +557,11 @@ public class DispController : MonoBehaviour{
         // SetMember then gets -1.
         switch (teamType) {
 
-            case 0:
+            case (int)GameDataCalculate.TeamType.Team:
                 dispType = SingletonMonoBehaviour<GameData>.Instance.DisplayType;
                 dispPattern = SingletonMonoBehaviour<GameData>.Instance.DisplayPattern;
                 break;
-            case 1:
+            case (int)GameDataCalculate.TeamType.Myteam:
                 dispType = SingletonMonoBehaviour<GameData>.Instance.MyTeamSceneDisplayType;
                 dispPattern = SingletonMonoBehaviour<GameData>.Instance.MyTeamSceneDisplayPattern;
                 break;
