@@ -229,23 +229,23 @@ public class MyTeamDetails : MonoBehaviour {
 
         for (int i = 1; i < repeatNum + 1; i++)
         {
-            GameObject ab1Name = GameObject.Find("Canvas/MyTeamDetails/MyTeamDetailsField/AbilityField/Abilitys/Field" + i.ToString() + "/AbilityName");
-            GameObject ab1Sg = GameObject.Find("Canvas/MyTeamDetails/MyTeamDetailsField/AbilityField/Abilitys/Field" + i.ToString() + "/Sg");
-            GameObject ab1Value = GameObject.Find("Canvas/MyTeamDetails/MyTeamDetailsField/AbilityField/Abilitys/Field" + i.ToString() + "/Value");
-            Image ab1Bar = GameObject.Find("Canvas/MyTeamDetails/MyTeamDetailsField/AbilityField/Abilitys/Field" + i.ToString() + "/Bar/Cover").GetComponent<Image>();
+            GameObject abilityNameObj = GameObject.Find("Canvas/MyTeamDetails/MyTeamDetailsField/AbilityField/Abilitys/Field" + i.ToString() + "/AbilityName");
+            GameObject abilitySgObj = GameObject.Find("Canvas/MyTeamDetails/MyTeamDetailsField/AbilityField/Abilitys/Field" + i.ToString() + "/Sg");
+            GameObject abilityValueObj = GameObject.Find("Canvas/MyTeamDetails/MyTeamDetailsField/AbilityField/Abilitys/Field" + i.ToString() + "/Value");
+            Image abilityBar = GameObject.Find("Canvas/MyTeamDetails/MyTeamDetailsField/AbilityField/Abilitys/Field" + i.ToString() + "/Bar/Cover").GetComponent<Image>();
 
-            Text fielderAb1Name = ab1Name.GetComponent<Text>();
-            Text fielderAb1Sg = ab1Sg.GetComponent<Text>();
-            Text fielderAb1Value = ab1Value.GetComponent<Text>();
+            Text abilityName = abilityNameObj.GetComponent<Text>();
+            Text abilitySg = abilitySgObj.GetComponent<Text>();
+            Text abilityValue = abilityValueObj.GetComponent<Text>();
 
             // The bar's start position is recorded once from the first row. Later calls measure
             // from that base, so repeated switches do not push the bars further.
             if (!this.setDefaultBarPosition)
             {
-                this.barPosition = ab1Bar.rectTransform.localPosition;
+                this.barPosition = abilityBar.rectTransform.localPosition;
                 this.setDefaultBarPosition = true;
             }
-            Vector3 barSizeDelta = ab1Bar.rectTransform.sizeDelta;
+            Vector3 barSizeDelta = abilityBar.rectTransform.sizeDelta;
 
             int value = 0;
 
@@ -257,27 +257,27 @@ public class MyTeamDetails : MonoBehaviour {
                     value = target.StatusList[i - 1];
 
                     // 能力名
-                    fielderAb1Name.text = FielderAbilityNames[i - 1];
+                    abilityName.text = FielderAbilityNames[i - 1];
                     // SG
-                    fielderAb1Sg.text = gdd.valueToSg(target.StatusList[i - 1]);
+                    abilitySg.text = gdd.valueToSg(target.StatusList[i - 1]);
                     // 値
-                    fielderAb1Value.text = value.ToString();
+                    abilityValue.text = value.ToString();
                     break;
                 case 1:
                     value = target.StatusList[5 + i - 1];
                     // 能力名
-                    fielderAb1Name.text = PitcherAbilityNames[i - 1];
+                    abilityName.text = PitcherAbilityNames[i - 1];
                     // SG
                     if (i == 1)
                     {
-                        fielderAb1Sg.text = gdd.valueToSg(gdd.SpeedToSgValue(target.StatusList[5 + i - 1]));
+                        abilitySg.text = gdd.valueToSg(gdd.SpeedToSgValue(target.StatusList[5 + i - 1]));
                     }
                     else
                     {
-                        fielderAb1Sg.text = gdd.valueToSg(target.StatusList[5 + i - 1]);
+                        abilitySg.text = gdd.valueToSg(target.StatusList[5 + i - 1]);
                     }
                     // 値
-                    fielderAb1Value.text = value.ToString();
+                    abilityValue.text = value.ToString();
 
                     if (i == 1)
                     {
@@ -288,14 +288,14 @@ public class MyTeamDetails : MonoBehaviour {
                     break;
                 case 2:
                     value = target.StatusList[13 + i - 1];
-                    fielderAb1Name.text = DefenceAbilityNames[i-1];
-                    fielderAb1Sg.text = gdd.valueToSg(target.StatusList[13 + i - 1]);
-                    fielderAb1Value.text = value.ToString();
+                    abilityName.text = DefenceAbilityNames[i-1];
+                    abilitySg.text = gdd.valueToSg(target.StatusList[13 + i - 1]);
+                    abilityValue.text = value.ToString();
                     break;
             }
             // The bar cover shifts right by width times value over 100. For example, a width of
             // 200 and a value of 60 move it 120.
-            ab1Bar.transform.localPosition = new Vector3(barPosition.x + (barSizeDelta.x * (value / 100f)), barPosition.y, barPosition.z);
+            abilityBar.transform.localPosition = new Vector3(barPosition.x + (barSizeDelta.x * (value / 100f)), barPosition.y, barPosition.z);
         }
     }
 
