@@ -301,8 +301,8 @@ public class MyTeamDetails : MonoBehaviour {
 
     private void ResetButtons()
     {
-        GameObject sGameObject = GameObject.Find("Scrollbar");
-        Scrollbar scrollbar = sGameObject.GetComponent<Scrollbar>();
+        GameObject scrollbarObject = GameObject.Find("Scrollbar");
+        Scrollbar scrollbar = scrollbarObject.GetComponent<Scrollbar>();
         // The scrollbar goes back to the top on each page switch.
         scrollbar.value = 1;
         Field4.SetActive(true);
