@@ -199,8 +199,7 @@ public class Main2Controller : MonoBehaviour {
 		//wait for 1sec and enable info button
 		if(!wait){
 			if(InfomationPanel.activeInHierarchy){
-				var nextGetTime = System.DateTime.Now;
-				var timeSpan = nextGetTime - preGetTime;
+				var timeSpan = System.DateTime.Now - preGetTime;
 				if(1d < timeSpan.TotalSeconds) {
 					wait = true;
 					InfomationButton.interactable = true;
