@@ -456,9 +456,7 @@ public class DefaultMenberController : MonoBehaviour {
 						break;
 					}
 					
-					int serialId = memberData.SerialId;
-					
-					MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember (serialId);
+					MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember (memberData.SerialId);
 
 					memberImage.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + memberEntity.PictureId);
 					memberImage.color = new Color (memberImage.color.r, memberImage.color.g, memberImage.color.b, 255);

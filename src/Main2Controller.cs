@@ -859,9 +859,7 @@ public class Main2Controller : MonoBehaviour {
 						break;
 				}
 
-				int serialId = member.SerialId;
-
-				MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(serialId);
+				MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId);
 
 
 				memberImage.sprite = Resources.Load<Sprite> (AppData.MEMBER_PICTURE_FILE_ROOT + memberEntity.PictureId);

@@ -738,8 +738,7 @@ public class MyTeamController : MonoBehaviour {
 
                 }
 
-                int serial = data.SerialId;
-                MemberEntity member = SingletonMonoBehaviour<DbData>.Instance.getMember(serial);
+                MemberEntity member = SingletonMonoBehaviour<DbData>.Instance.getMember(data.SerialId);
 
                 memberImage.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + member.PictureId);
                 memberImage.color = new Color(memberImage.color.r, memberImage.color.g, memberImage.color.b, 255);
