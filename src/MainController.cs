@@ -1389,36 +1389,36 @@ public class MainController : MonoBehaviour
             // so the next tap starts a new pair.
             if (2 <= changeCount)
             {
-                List<MemberData> tmpMemberDatas = new List<MemberData>();
+                List<MemberData> changeMemberData = new List<MemberData>();
                 for (int i = 0; i < 2; i++)
                 {
                     switch (changeMember[i, 0])
                     {
                         case 0:
-                            tmpMemberDatas.Add(SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[i, 1] - 1]);
+                            changeMemberData.Add(SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[i, 1] - 1]);
                             break;
                         case 1:
-                            tmpMemberDatas.Add(SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[i, 1] - 1]);
+                            changeMemberData.Add(SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[i, 1] - 1]);
                             break;
                         case 2:
-                            tmpMemberDatas.Add(SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[i, 1] - 1]);
+                            changeMemberData.Add(SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[i, 1] - 1]);
                             break;
                         case 3:
-                            tmpMemberDatas.Add(SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[i, 1] - 1]);
+                            changeMemberData.Add(SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[i, 1] - 1]);
                             break;
                     }
                 }
                 // Positions are read before either list is written, because the first assignment
-                // below replaces the slot that tmpMemberDatas[0] was read from.
-                int temp_position0 = tmpMemberDatas[0].Position;
-                int temp_position1 = tmpMemberDatas[1].Position;
+                // below replaces the slot that changeMemberData[0] was read from.
+                int temp_position0 = changeMemberData[0].Position;
+                int temp_position1 = changeMemberData[1].Position;
 
                 // The second player goes into the first slot and the first player into the second;
                 // the two switch blocks must both run or one player is lost from the lists.
                 switch (changeMember[0, 0])
                 {
                     case 0:
-                        SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[0, 1] - 1] = tmpMemberDatas[1];
+                        SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[0, 1] - 1] = changeMemberData[1];
                         // Both picks being fielders means a pure batting-order swap, so each
                         // player keeps the Position they already carry; otherwise the slot's old
                         // Position is written onto the incoming player.
@@ -1428,21 +1428,21 @@ public class MainController : MonoBehaviour
                         }
                         break;
                     case 1:
-                        SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[0, 1] - 1] = tmpMemberDatas[1];
+                        SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[0, 1] - 1] = changeMemberData[1];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[0, 1] - 1].Position = temp_position0;
                         }
                         break;
                     case 2:
-                        SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[0, 1] - 1] = tmpMemberDatas[1];
+                        SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[0, 1] - 1] = changeMemberData[1];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[0, 1] - 1].Position = temp_position0;
                         }
                         break;
                     case 3:
-                        SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[0, 1] - 1] = tmpMemberDatas[1];
+                        SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[0, 1] - 1] = changeMemberData[1];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[0, 1] - 1].Position = temp_position0;
@@ -1452,28 +1452,28 @@ public class MainController : MonoBehaviour
                 switch (changeMember[1, 0])
                 {
                     case 0:
-                        SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1] = tmpMemberDatas[0];
+                        SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1] = changeMemberData[0];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1].Position = temp_position1;
                         }
                         break;
                     case 1:
-                        SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[1, 1] - 1] = tmpMemberDatas[0];
+                        SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[1, 1] - 1] = changeMemberData[0];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[1, 1] - 1].Position = temp_position1;
                         }
                         break;
                     case 2:
-                        SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[1, 1] - 1] = tmpMemberDatas[0];
+                        SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[1, 1] - 1] = changeMemberData[0];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[1, 1] - 1].Position = temp_position1;
                         }
                         break;
                     case 3:
-                        SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[1, 1] - 1] = tmpMemberDatas[0];
+                        SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[1, 1] - 1] = changeMemberData[0];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[1, 1] - 1].Position = temp_position1;
@@ -1507,7 +1507,7 @@ public class MainController : MonoBehaviour
             if (2 <= changeCount)
             {
                 List<MemberData> tmp = new List<MemberData>();
-                List<MemberData> tmpMemberDatas = new List<MemberData>();
+                List<MemberData> changeMemberData = new List<MemberData>();
                 for (int i = 0; i < 2; i++)
                 {
                     // Only FielderList is indexed here, whatever memberType was picked, so this
@@ -1516,12 +1516,12 @@ public class MainController : MonoBehaviour
                     // Positions are taken from a deep copy so that the first write below does not
                     // change the value the second write reads. Example: positions 3 and 6 become 6
                     // and 3, not 6 and 6.
-                    tmpMemberDatas.Add(tmp[changeMember[i, 1] - 1]);
+                    changeMemberData.Add(tmp[changeMember[i, 1] - 1]);
                 }
                 // Only Position is exchanged; list order, and so the batting order, stays as it
                 // is.
-                SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[0, 1] - 1].Position = tmpMemberDatas[1].Position;
-                SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1].Position = tmpMemberDatas[0].Position;
+                SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[0, 1] - 1].Position = changeMemberData[1].Position;
+                SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1].Position = changeMemberData[0].Position;
                 SingletonMonoBehaviour<GameData>.Instance.Save();
                 disp.SetMember(SingletonMonoBehaviour<GameData>.Instance.DisplayType, 0);
                 if (SingletonMonoBehaviour<GameData>.Instance.DisplayPattern == 0)
