@@ -1506,17 +1506,17 @@ public class MainController : MonoBehaviour
             }
             if (2 <= changeCount)
             {
-                List<MemberData> tmp = new List<MemberData>();
+                List<MemberData> fielderListCopy = new List<MemberData>();
                 List<MemberData> changeMemberData = new List<MemberData>();
                 for (int i = 0; i < 2; i++)
                 {
                     // Only FielderList is indexed here, whatever memberType was picked, so this
                     // mode relies on only fielder rows being clickable while it is active.
-                    tmp = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.FielderList);
+                    fielderListCopy = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.FielderList);
                     // Positions are taken from a deep copy so that the first write below does not
                     // change the value the second write reads. Example: positions 3 and 6 become 6
                     // and 3, not 6 and 6.
-                    changeMemberData.Add(tmp[changeMember[i, 1] - 1]);
+                    changeMemberData.Add(fielderListCopy[changeMember[i, 1] - 1]);
                 }
                 // Only Position is exchanged; list order, and so the batting order, stays as it
                 // is.
