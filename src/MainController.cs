@@ -1193,9 +1193,9 @@ public class MainController : MonoBehaviour
         ResetMemberSelect();
         changeMember = new int[2, 2];
         changeCount = 0;
-        Image tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
+        Image buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
         //最初の状態だったら、入れ替えモードにする。もう一回タップしたら、もとに戻す。
-        if (tmpImg.sprite.Equals(BattingOrderChangeImage0))
+        if (buttonImage.sprite.Equals(BattingOrderChangeImage0))
         {
             HowToUseText.text = "入れ替えたい選手２名をタップしてください。打順のほか、投手→野手、控え→野手なども自由に入れ替えができます。";
             //守備入れ替えモードだったら、守備入れ替えモードを解除する。
@@ -1213,14 +1213,14 @@ public class MainController : MonoBehaviour
             // Both toggle buttons are set back to idle before this one's active sprite is applied,
             // so only one shows as active.
             ResetChangeDispImage();
-            tmpImg.sprite = BattingOrderChangeImage1;
+            buttonImage.sprite = BattingOrderChangeImage1;
         }
         else
         {
             HowToUseText.text = string.Empty;
             battingOrderChangeFlg = false;
             defenceChangeFlg = false;
-            tmpImg.sprite = BattingOrderChangeImage0;
+            buttonImage.sprite = BattingOrderChangeImage0;
             SetButtonInteractable(false);
             DeleteAllEventTriggers();
             AttachEventTriggers();
@@ -1248,22 +1248,22 @@ public class MainController : MonoBehaviour
         ResetMemberSelect();
         changeMember = new int[2, 2];
         changeCount = 0;
-        Image tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
+        Image buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
         //最初の状態だったら、入れ替えモードにする。もう一回タップしたら、もとに戻す。
-        if (tmpImg.sprite.Equals(DefenceChangeImage0))
+        if (buttonImage.sprite.Equals(DefenceChangeImage0))
         {
             HowToUseText.text = "野手９人の中でポジション入れ替えたい選手２名をタップしてください。";
             defenceChangeFlg = true;
             battingOrderChangeFlg = false;
             ResetChangeDispImage();
-            tmpImg.sprite = DefenceChangeImage1;
+            buttonImage.sprite = DefenceChangeImage1;
         }
         else
         {
             HowToUseText.text = string.Empty;
             defenceChangeFlg = false;
             battingOrderChangeFlg = false;
-            tmpImg.sprite = DefenceChangeImage0;
+            buttonImage.sprite = DefenceChangeImage0;
             Setinteractable(1, true);
             Setinteractable(2, true);
             Setinteractable(3, true);
@@ -1356,10 +1356,10 @@ public class MainController : MonoBehaviour
 
     private void ResetChangeDispImage()
     {
-        Image tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
-        tmpImg.sprite = BattingOrderChangeImage0;
-        tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
-        tmpImg.sprite = DefenceChangeImage0;
+        Image buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
+        buttonImage.sprite = BattingOrderChangeImage0;
+        buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
+        buttonImage.sprite = DefenceChangeImage0;
     }
 
     //メンバー行タップイベント
@@ -1759,22 +1759,22 @@ public class MainController : MonoBehaviour
     public void OnClick_AutoSortInfomationYes()
     {
         AutoSortInfomationPanel.SetActive(false);
-        Image tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
+        Image buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
         // Each mode is closed only when its sprite and its flag agree, so a sprite left out of
         // step with the flag is not reset here.
-        if (tmpImg.sprite == BattingOrderChangeImage1 && battingOrderChangeFlg)
+        if (buttonImage.sprite == BattingOrderChangeImage1 && battingOrderChangeFlg)
         {
             HowToUseText.text = string.Empty;
-            tmpImg.sprite = BattingOrderChangeImage0;
+            buttonImage.sprite = BattingOrderChangeImage0;
             battingOrderChangeFlg = false;
             defenceChangeFlg = false;
             SetButtonInteractable(false);
         }
-        tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
-        if (tmpImg.sprite == DefenceChangeImage1 && defenceChangeFlg)
+        buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
+        if (buttonImage.sprite == DefenceChangeImage1 && defenceChangeFlg)
         {
             HowToUseText.text = string.Empty;
-            tmpImg.sprite = DefenceChangeImage0;
+            buttonImage.sprite = DefenceChangeImage0;
             defenceChangeFlg = false;
             battingOrderChangeFlg = false;
         }
