@@ -336,10 +336,10 @@ public class AutoSortMembers
 		fielderMemberList = SortBySerialId(fielderMemberList);
 		
 		//deepコピー履生成
-		List<MemberData> CopyList=SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(fielderMemberList);
+		List<MemberData> MiddleCopyList=SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(fielderMemberList);
 		GameDataCalculate gdc = new GameDataCalculate();
 		//DBの方で打順の部分を修正助区顔にする
-		foreach(MemberData member in CopyList)
+		foreach(MemberData member in MiddleCopyList)
 		{
 			// Stats 0 and 1 are scaled by the member's MiddleGroup aptitude from DbData for the
 			// cleanup spots.
@@ -347,19 +347,19 @@ public class AutoSortMembers
 			member.StatusList[1] = gdc.CalculateAptitude(member.StatusList[1],SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).MiddleGroup);
 		}
 		//一回並び替え
-		for (int i = 0; i < CopyList.Count - 1; i++)
+		for (int i = 0; i < MiddleCopyList.Count - 1; i++)
 		{
-		    for (int j = i + 1; j < CopyList.Count; j++)
+		    for (int j = i + 1; j < MiddleCopyList.Count; j++)
 		    {
 		    	// Batting score is stat0 + 3 × stat1. For example, 50 and 40 give 50 + 120 = 170.
-		    	int aPow = CopyList[i].StatusList[0]+CopyList[i].StatusList[1]*3;
-		        int bPow = CopyList[j].StatusList[0]+CopyList[j].StatusList[1]*3;
+		    	int aPow = MiddleCopyList[i].StatusList[0]+MiddleCopyList[i].StatusList[1]*3;
+		        int bPow = MiddleCopyList[j].StatusList[0]+MiddleCopyList[j].StatusList[1]*3;
 		        if (aPow < bPow )
 		        {
-		        	MemberData a = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(CopyList)[i];
-					MemberData b = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(CopyList)[j];
-        			CopyList[i] = b;
-        			CopyList[j] = a;
+		        	MemberData a = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(MiddleCopyList)[i];
+					MemberData b = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(MiddleCopyList)[j];
+        			MiddleCopyList[i] = b;
+        			MiddleCopyList[j] = a;
 		        }
 			}
 		}
@@ -368,94 +368,94 @@ public class AutoSortMembers
 		Dictionary<int,MemberData> BattingOrderList = new Dictionary<int,MemberData>();
 		List<int> chekcList = new List<int>();
 		// The top three go to 4th, 3rd and 5th in that order.
-		BattingOrderList.Add(4,CopyList[0]);//４番
-		chekcList.Add(CopyList[0].SerialId);
+		BattingOrderList.Add(4,MiddleCopyList[0]);//４番
+		chekcList.Add(MiddleCopyList[0].SerialId);
 		
-		BattingOrderList.Add(3,CopyList[1]);//３番
-		chekcList.Add(CopyList[1].SerialId);
+		BattingOrderList.Add(3,MiddleCopyList[1]);//３番
+		chekcList.Add(MiddleCopyList[1].SerialId);
 		
-		BattingOrderList.Add(5,CopyList[2]);//５番
-		chekcList.Add(CopyList[2].SerialId);
+		BattingOrderList.Add(5,MiddleCopyList[2]);//５番
+		chekcList.Add(MiddleCopyList[2].SerialId);
 		
 		//1-2番で２人決める
-		List<MemberData> CopyList2 = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(fielderMemberList);
+		List<MemberData> TopCopyList = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(fielderMemberList);
 		//check済みの人はリストから消しておく
 		foreach(int id in chekcList)
 		{
-			for(int i=0;i<CopyList2.Count;i++)
+			for(int i=0;i<TopCopyList.Count;i++)
 			{
-				if(id==CopyList2[i].SerialId){
-					CopyList2.Remove(CopyList2[i]);
+				if(id==TopCopyList[i].SerialId){
+					TopCopyList.Remove(TopCopyList[i]);
 				}
 			}
 		}
 		// The remaining members are rescored with TopGroup aptitude. The best two bat 1st and 2nd.
-		foreach(MemberData member in CopyList2)
+		foreach(MemberData member in TopCopyList)
 		{
 			member.StatusList[0] = gdc.CalculateAptitude(member.StatusList[0],SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).TopGroup);
 			member.StatusList[1] = gdc.CalculateAptitude(member.StatusList[1],SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).TopGroup);
 		}
 		//一回並び替え
-		for (int i = 0; i < CopyList2.Count - 1; i++)
+		for (int i = 0; i < TopCopyList.Count - 1; i++)
 		{
-		    for (int j = i + 1; j < CopyList2.Count; j++)
+		    for (int j = i + 1; j < TopCopyList.Count; j++)
 		    {
-		    	int aPow = CopyList2[i].StatusList[0]+CopyList2[i].StatusList[1]*3;
-		        int bPow = CopyList2[j].StatusList[0]+CopyList2[j].StatusList[1]*3;
+		    	int aPow = TopCopyList[i].StatusList[0]+TopCopyList[i].StatusList[1]*3;
+		        int bPow = TopCopyList[j].StatusList[0]+TopCopyList[j].StatusList[1]*3;
 		        if (aPow < bPow )
 		        {
-		        	MemberData a = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(CopyList2)[i];
-					MemberData b = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(CopyList2)[j];
-        			CopyList2[i] = b;
-        			CopyList2[j] = a;
+		        	MemberData a = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(TopCopyList)[i];
+					MemberData b = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(TopCopyList)[j];
+        			TopCopyList[i] = b;
+        			TopCopyList[j] = a;
 		        }
 			}
 		}
 		
 		for(int i=0;i<2;i++)
 		{
-			BattingOrderList.Add(i+1,CopyList2[i]);
-			chekcList.Add(CopyList2[i].SerialId);
+			BattingOrderList.Add(i+1,TopCopyList[i]);
+			chekcList.Add(TopCopyList[i].SerialId);
 		}
 		
 		//6-9順で4人決める
-		List<MemberData> CopyList3 = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(fielderMemberList);
+		List<MemberData> LastCopyList = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(fielderMemberList);
 		foreach(int id in chekcList)
 		{
-			for(int i=0;i<CopyList3.Count;i++)
+			for(int i=0;i<LastCopyList.Count;i++)
 			{
-				if(id==CopyList3[i].SerialId){
-					CopyList3.Remove(CopyList3[i]);
+				if(id==LastCopyList[i].SerialId){
+					LastCopyList.Remove(LastCopyList[i]);
 				}
 			}
 		}
 		
-		foreach(MemberData member in CopyList3)
+		foreach(MemberData member in LastCopyList)
 		{
 			member.StatusList[0] = gdc.CalculateAptitude(member.StatusList[0],SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).LastGroup);
 			member.StatusList[1] = gdc.CalculateAptitude(member.StatusList[1],SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId).LastGroup);
 		}
 		//一回並び替え
-		for (int i = 0; i < CopyList3.Count - 1; i++)
+		for (int i = 0; i < LastCopyList.Count - 1; i++)
 		{
-		    for (int j = i + 1; j < CopyList3.Count; j++)
+		    for (int j = i + 1; j < LastCopyList.Count; j++)
 		    {
-		    	int aPow = CopyList3[i].StatusList[0]+CopyList3[i].StatusList[1]*3;
-		        int bPow = CopyList3[j].StatusList[0]+CopyList3[j].StatusList[1]*3;
+		    	int aPow = LastCopyList[i].StatusList[0]+LastCopyList[i].StatusList[1]*3;
+		        int bPow = LastCopyList[j].StatusList[0]+LastCopyList[j].StatusList[1]*3;
 		        if (aPow < bPow )
 		        {
-		        	MemberData a = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(CopyList3)[i];
-					MemberData b = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(CopyList3)[j];
-        			CopyList3[i] = b;
-        			CopyList3[j] = a;
+		        	MemberData a = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(LastCopyList)[i];
+					MemberData b = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(LastCopyList)[j];
+        			LastCopyList[i] = b;
+        			LastCopyList[j] = a;
 		        }
 			}
 		}
 		
 		for(int i=0;i<4;i++)
 		{
-			BattingOrderList.Add(i+6,CopyList3[i]);
-			chekcList.Add(CopyList3[i].SerialId);
+			BattingOrderList.Add(i+6,LastCopyList[i]);
+			chekcList.Add(LastCopyList[i].SerialId);
 		}
 		
 		//並び替え
