@@ -1064,7 +1064,7 @@ public class DeleteMemberController : MonoBehaviour
 
                 // This placeholder is always replaced. Every type and row pair reads an entry from
                 // index-1 of its list.
-                MemberData md = new MemberData();
+                MemberData memberData = new MemberData();
                 switch (deleteType)
                 {
                     case 0:
@@ -1072,20 +1072,20 @@ public class DeleteMemberController : MonoBehaviour
                         {
                             //野手
                             case 0:
-                                md = SingletonMonoBehaviour<GameData>.Instance.FielderList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.FielderList[index - 1];
                                 break;
                             //投手
                             case 1:
-                                md = SingletonMonoBehaviour<GameData>.Instance.PitcherList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.PitcherList[index - 1];
                                 break;
                             //サブ行
                             case 2:
-                                md = SingletonMonoBehaviour<GameData>.Instance.SubMember1List[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.SubMember1List[index - 1];
                                 break;
 
                             //サブ行
                             case 3:
-                                md = SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[index - 1];
                                 break;
                         }
                         break;
@@ -1094,20 +1094,20 @@ public class DeleteMemberController : MonoBehaviour
                         {
                             //野手
                             case 0:
-                                md = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList[index - 1];
                                 break;
                             //投手
                             case 1:
-                                md = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList[index - 1];
                                 break;
                             //サブ行
                             case 2:
-                                md = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List[index - 1];
                                 break;
 
                             //サブ行
                             case 3:
-                                md = SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[index - 1];
                                 break;
                         }
                         break;
@@ -1121,12 +1121,12 @@ public class DeleteMemberController : MonoBehaviour
                 Image bgimage = BackImage.GetComponent<Image>();
 
                 //背景とメンバーの画像を表示
-                MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(md.SerialId);
+                MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(memberData.SerialId);
                 name.text = memberEntity.Name;
                 // Grade is not written in type 1, so the text keeps whatever it showed before.
                 if(deleteType != 1)
                 {
-                    grade.text = md.Grade + "年生";
+                    grade.text = memberData.Grade + "年生";
                 }
                 image.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + memberEntity.PictureId);
 
@@ -1147,7 +1147,7 @@ public class DeleteMemberController : MonoBehaviour
                 //移籍用には表示させない
                 if(deleteType != 1)
                 {
-                    switch (md.Rot)//ドキドキナイトランド
+                    switch (memberData.Rot)//ドキドキナイトランド
                     {
                         //画像表示なし
                         case 0:
