@@ -75,7 +75,7 @@ public class DefaultMemberElection {
 		List<MemberEntity> starMemberList = new List<MemberEntity>();
 		// This needs at least 9 distinct star MemberIds. With fewer, Random.Range(0, 0) returns 0
 		// and the index throws.
-		for(int i=0;i<9;i++){
+		for(int i=0;i<ConstValue.STAR_MEMBER_COUNT;i++){
 			var rand = Random.Range(0, wk_star_elect_member_list.Count);
 			starMemberList.Add(wk_star_elect_member_list[rand]);
 			wk_star_elect_member_list.Remove(wk_star_elect_member_list[rand]);
@@ -214,15 +214,15 @@ public class DefaultMemberElection {
 			switch(i){
 			// 野手：主力
 			case 0:
-				maxCount = 9;
+				maxCount = ConstValue.FIELDER_COUNT;
 				break;
 			// 投手：主力
 			case 1:
-				maxCount = 3;
+				maxCount = ConstValue.PITCHER_COUNT;
 				break;
 			// 攻守兼サブ
 			case 2:
-				maxCount = 5;
+				maxCount = ConstValue.SUB_COUNT;
 				break;
 			}
 			for(int j=0; j < maxCount; j++){

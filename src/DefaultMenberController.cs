@@ -39,7 +39,7 @@ public class DefaultMenberController : MonoBehaviour {
 
 
 	private GameDataDisplay disp;
-	private DefaultMemberElection df;
+	private DefaultMemberElection memberElection;
 
 	private int index;
 	private int type;
@@ -57,11 +57,11 @@ public class DefaultMenberController : MonoBehaviour {
 		SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = (int)GameData.SCENES_LIST.DEFAULT_MEMBER_SCENE;
 		SingletonMonoBehaviour<GameData>.Instance.Save ();
 		
-		df = new DefaultMemberElection();
+		memberElection = new DefaultMemberElection();
 
 		// 初回のみ選手決定する
 		if (!SingletonMonoBehaviour<GameData>.Instance.IsSetDefaultMemberData) {
-			df.StartMemberDecision();
+			memberElection.StartMemberDecision();
 			SingletonMonoBehaviour<GameData>.Instance.IsSetDefaultMemberData = true;
 			SingletonMonoBehaviour<GameData>.Instance.Save();
 		}
@@ -97,7 +97,7 @@ public class DefaultMenberController : MonoBehaviour {
 		// Highlights are cleared before redrawing, while the list counts still match the rows on
 		// screen.
 		ResetMemberSelect ();
-		df.StartMemberDecision();
+		memberElection.StartMemberDecision();
 		disp.SetMember (SingletonMonoBehaviour<GameData>.Instance.DisplayType, 0);
 		// ポジションの時を除き、並べ替えてスクロール位置を戻す
 		if(SingletonMonoBehaviour<GameData>.Instance.DisplayPattern == 0){
@@ -437,7 +437,7 @@ public class DefaultMenberController : MonoBehaviour {
 					rightTopFrame.color = new Color (rightTopFrame.color.r, rightTopFrame.color.g, rightTopFrame.color.b, 255);
 					
 					GameObject imageObject = GameObject.Find ("Canvas/RightInfoField/Member/BackImage/MemberImage");
-					Image imageImage = imageObject.GetComponent<Image> ();
+					Image memberImage = imageObject.GetComponent<Image> ();
 					
 					MemberData memberData = new MemberData ();
 					
@@ -456,12 +456,10 @@ public class DefaultMenberController : MonoBehaviour {
 						break;
 					}
 					
-					int serialId = memberData.SerialId;
-					
-					MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember (serialId);
+					MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember (memberData.SerialId);
 
-					imageImage.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + memberEntity.PictureId);
-					imageImage.color = new Color (imageImage.color.r, imageImage.color.g, imageImage.color.b, 255);
+					memberImage.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + memberEntity.PictureId);
+					memberImage.color = new Color (memberImage.color.r, memberImage.color.g, memberImage.color.b, 255);
 					
 					GameObject nameObject = GameObject.Find ("Canvas/RightInfoField/Member/Name");
 					Text nameText = nameObject.GetComponent<Text> ();
@@ -560,11 +558,11 @@ public class DefaultMenberController : MonoBehaviour {
 		if(SingletonMonoBehaviour<AdGenerationManager>.Instance.IsBottomVisible){
 			SingletonMonoBehaviour<AdGenerationManager>.Instance.HideADG(AdGenerationManager.ADGType.Bottom);
 		}
-		SceneUtil.SceneChange(TutorialScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(TutorialScenesName, CommonConstants.FADE_TIME, Color.black);
 	}
 	public void OnClick_TutorialNo(){
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE ("se_cancel", 0);
-		SceneUtil.SceneChange(MainScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(MainScenesName, CommonConstants.FADE_TIME, Color.black);
 	}
 
 }

@@ -42,8 +42,8 @@ public class DeleteMemberController : MonoBehaviour
 
     private List<MemberData> subAndDeleteMemberList;
 
-    private int deleteIndex; //クリックされたメンバーのインデックス
-    private int deleteIndex2; //クリックされたインデックスのフィールドの位置
+    private int deleteRowType; //クリックされたメンバーのインデックス
+    private int deleteSlot; //クリックされたインデックスのフィールドの位置
 
     private int deleteType; //0:自分のチームを編成　1:戦力外を編成
 
@@ -83,7 +83,7 @@ public class DeleteMemberController : MonoBehaviour
         // Scene id 14 switches the screen to type 1, which uses the MyTeam lists. Any other scene
         // id uses type 0 and the regular lists. Only type 0 builds the rotation markers; type 1
         // hides them.
-        if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId != 14)
+        if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId != SceneNumber.DRAFT_NO)
         {
             //メンバー情報取得
             deleteType = 0;
@@ -179,21 +179,21 @@ public class DeleteMemberController : MonoBehaviour
         // Type 1 shows no rotation marks, so every marker slot is hidden. The loop counts 9, 3, 5
         // and 11 match the row sizes used in SetMember and must stay in step with the scene
         // hierarchy.
-        for (int index = 0; index < 9; index++)
+        for (int index = 0; index < ConstValue.FIELDER_COUNT; index++)
         {
             //選手タッチボタンを見えない様にする
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (index + 1) + "/Rot");
             rot.SetActive(false);
         }
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
         {
             //選手タッチボタンを見えない様にする
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1) + "/Rot");
             rot.SetActive(false);
         }
 
-        for (int j = 0; j < 5; j++)
+        for (int j = 0; j < ConstValue.SUB_COUNT; j++)
         {
             //選手タッチボタンを見えない様にする
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (j + 1) + "/Rot");
@@ -217,7 +217,7 @@ public class DeleteMemberController : MonoBehaviour
     {
         // Stores the marker objects in slot order, so list index n refers to slot n+1 in the
         // scene. SetRotImage depends on this order to pair markers with members.
-        for (int index = 0; index < 9; index++)
+        for (int index = 0; index < ConstValue.FIELDER_COUNT; index++)
         {
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (index + 1) + "/Rot");
 
@@ -231,7 +231,7 @@ public class DeleteMemberController : MonoBehaviour
             }
         }
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
         {
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1) + "/Rot");
 
@@ -245,7 +245,7 @@ public class DeleteMemberController : MonoBehaviour
             }
         }
 
-        for (int j = 0; j < 5; j++)
+        for (int j = 0; j < ConstValue.SUB_COUNT; j++)
         {
             GameObject rot = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (j + 1) + "/Rot");
 
@@ -283,7 +283,7 @@ public class DeleteMemberController : MonoBehaviour
         for (int lineNumber = 0; lineNumber < 4; lineNumber++)
         {
             //表示行での枚数
-            int jTotalMaxNumber = 0;
+            int memberIndex = 0;
 
             //表示行での回転リスト
             List<GameObject> gameObjectList = new List<GameObject>();
@@ -324,13 +324,13 @@ public class DeleteMemberController : MonoBehaviour
                 gameObject.SetActive(true);
 
                 //表示行のオブジェクトを取得
-                Image kottopan = gameObject.GetComponent<Image>();
+                Image rotImage = gameObject.GetComponent<Image>();
 
                 //メンバーリストが最大表示枚数に満たない場合空白を格納しているので、空白で無かったら
-                if (jTotalMaxNumber < memberDataList.Count && memberDataList[jTotalMaxNumber] != null)
+                if (memberIndex < memberDataList.Count && memberDataList[memberIndex] != null)
                 {
                     //データにセットされている回転データ全て回す(当番、休養）
-                    switch (memberDataList[jTotalMaxNumber].Rot)
+                    switch (memberDataList[memberIndex].Rot)
                     {
                         //画像表示なし
                         case 0:
@@ -338,11 +338,11 @@ public class DeleteMemberController : MonoBehaviour
                             break;
                         //青画像表示
                         case 1:
-                            kottopan.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_1");
+                            rotImage.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_1");
                             break;
                         //赤画像表示
                         case 2:
-                            kottopan.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_2");
+                            rotImage.sprite = Resources.Load<Sprite>("Sprites/Common/Infomation/icon_rot_2");
                             break;
                         default: break;
                     }
@@ -354,7 +354,7 @@ public class DeleteMemberController : MonoBehaviour
 
                 // This counter is the member index for the current marker. It advances for every
                 // slot, including empty ones, so markers and members stay aligned.
-                jTotalMaxNumber++;
+                memberIndex++;
             }
         }
     }
@@ -393,46 +393,46 @@ public class DeleteMemberController : MonoBehaviour
                 break;
         }
 
-        // deleteIndex is the row type (0 fielder, 1 pitcher, 2 sub, 3 waiting) and deleteIndex2 is
+        // deleteRowType is the row type (0 fielder, 1 pitcher, 2 sub, 3 waiting) and deleteSlot is
         // the 1-based slot, both set by SetLabelColor. Rows 0 to 2 swap the cut member in. Row 3
         // releases the chosen waiting member.
-        switch (this.deleteIndex)
+        switch (this.deleteRowType)
         {
             //野手【はい】ボタン押下
             case 0:
                 // The slot's position is read before it is overwritten. The incoming member then
                 // takes over the position of the member it replaces, not its own.
-                position = listFielderStatus[deleteIndex2 - 1].Position;
+                position = listFielderStatus[deleteSlot - 1].Position;
 
                 // The whole waiting list is deep-copied and its last element, the cut member
                 // appended at the end, is taken, so the roster gets its own object rather than one
                 // shared with the waiting list.
-                listFielderStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
+                listFielderStatus[deleteSlot - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
 
 
-                listFielderStatus[deleteIndex2 - 1].Position = position;
+                listFielderStatus[deleteSlot - 1].Position = position;
 
                 //戦力外選手を消す
                 SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1]);
                 break;
             //投手【はい】ボタン押下
             case 1:
-                position = listPitcherStatus[deleteIndex2 - 1].Position;
+                position = listPitcherStatus[deleteSlot - 1].Position;
 
-                listPitcherStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
+                listPitcherStatus[deleteSlot - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
 
-                listPitcherStatus[deleteIndex2 - 1].Position = position;
+                listPitcherStatus[deleteSlot - 1].Position = position;
 
                 //戦力外選手を消す
                 SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1]);
                 break;
             //サブ【はい】ボタン押下
             case 2:
-                position = listSubStatus[deleteIndex2 - 1].Position;
+                position = listSubStatus[deleteSlot - 1].Position;
 
-                listSubStatus[deleteIndex2 - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
+                listSubStatus[deleteSlot - 1] = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList)[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1];
 
-                listSubStatus[deleteIndex2 - 1].Position = position;
+                listSubStatus[deleteSlot - 1].Position = position;
 
                 //戦力外選手を消す
                 SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Count - 1]);
@@ -441,7 +441,7 @@ public class DeleteMemberController : MonoBehaviour
             //待機【はい】ボタン押下  
             case 3:
                 //戦力外選手を消す
-                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[this.deleteIndex2 - 1]);
+                SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList.Remove(SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[this.deleteSlot - 1]);
 
                 //リストに格納(手動反映対応)
                 if (deleteType == 0)
@@ -469,7 +469,7 @@ public class DeleteMemberController : MonoBehaviour
         if(0 < SingletonMonoBehaviour<GameData>.Instance.DeleteMemberList.Count)
         {
             //次の戦力外を作る
-            SceneUtil.SceneChange(this.deleteMemberScenesName, 0.2f, Color.black);
+            SceneUtil.SceneChange(this.deleteMemberScenesName, CommonConstants.FADE_TIME, Color.black);
         }
         else
         {
@@ -477,7 +477,7 @@ public class DeleteMemberController : MonoBehaviour
             {
                 case 0:
                     //イベント前のターンならイベントへ
-                    int turn = (int)SingletonMonoBehaviour<GameData>.Instance.Turn;
+                    int turn = SingletonMonoBehaviour<GameData>.Instance.Turn;
                     // On this turn, type 0 goes to the event scene instead of the main screen, and
                     // also sets its BGM.
                     int eventTurn = 116;
@@ -485,11 +485,11 @@ public class DeleteMemberController : MonoBehaviour
                     if (turn == eventTurn)
                     {
                         //イベント前に遷移する
-                        SceneUtil.SceneChange(this.eventScenesName,this.eventScenesBgm, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.eventScenesName,this.eventScenesBgm, CommonConstants.FADE_TIME, Color.black);
                     }
                     else
                     {
-                        SceneUtil.SceneChange(this.mainScenesName, 0.2f, Color.black);
+                        SceneUtil.SceneChange(this.mainScenesName, CommonConstants.FADE_TIME, Color.black);
                     }
                     break;
 
@@ -575,15 +575,15 @@ public class DeleteMemberController : MonoBehaviour
             {
                 //野手
                 case 0:
-                    maxMember = 9;
+                    maxMember = ConstValue.FIELDER_COUNT;
                     break;
                 //投手
                 case 1:
-                    maxMember = 3;
+                    maxMember = ConstValue.PITCHER_COUNT;
                     break;
                 //サブ
                 case 2:
-                    maxMember = 5;
+                    maxMember = ConstValue.SUB_COUNT;
                     break;
                 //待機
                 case 3:
@@ -1025,46 +1025,46 @@ public class DeleteMemberController : MonoBehaviour
 
     private void SetLabelColor(int type, int index, bool selected)
     {
-        GameObject frame = null;
+        GameObject frameObject = null;
 
         //削除リストの場合
         switch (type)
         {
             //野手
             case 0:
-                frame = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + index + "/Frame");
+                frameObject = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + index + "/Frame");
                 break;
             case 1:
-                frame = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + index + "/Frame");
+                frameObject = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + index + "/Frame");
                 break;
             //サブ行
             case 2:
-                frame = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + index + "/Frame");
+                frameObject = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + index + "/Frame");
                 break;
             //サブ行(待機)
             case 3:
-                frame = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + index + "/Frame");
+                frameObject = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + index + "/Frame");
                 break;
         }
 
         //選手名のテキストオブジェクトが存在する時
-        if (frame != null)
+        if (frameObject != null)
         {
 
-            Image frameObject = frame.GetComponent<Image>();
+            Image frame = frameObject.GetComponent<Image>();
 
             //選択された場合
             if (selected)
             {
-                frameObject.sprite = this.SelectedFrame;
+                frame.sprite = this.SelectedFrame;
                 // An alpha at or above 1 is treated as fully opaque, so the selected frame shows
                 // in full.
-                frameObject.color = new Color(frameObject.color.r, frameObject.color.g, frameObject.color.b, 255f);
+                frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 255f);
                 (SingletonMonoBehaviour<SoundManager>.Instance).PlaySE("se_click", 0f);
 
                 // This placeholder is always replaced. Every type and row pair reads an entry from
                 // index-1 of its list.
-                MemberData md = new MemberData();
+                MemberData memberData = new MemberData();
                 switch (deleteType)
                 {
                     case 0:
@@ -1072,20 +1072,20 @@ public class DeleteMemberController : MonoBehaviour
                         {
                             //野手
                             case 0:
-                                md = SingletonMonoBehaviour<GameData>.Instance.FielderList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.FielderList[index - 1];
                                 break;
                             //投手
                             case 1:
-                                md = SingletonMonoBehaviour<GameData>.Instance.PitcherList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.PitcherList[index - 1];
                                 break;
                             //サブ行
                             case 2:
-                                md = SingletonMonoBehaviour<GameData>.Instance.SubMember1List[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.SubMember1List[index - 1];
                                 break;
 
                             //サブ行
                             case 3:
-                                md = SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[index - 1];
                                 break;
                         }
                         break;
@@ -1094,20 +1094,20 @@ public class DeleteMemberController : MonoBehaviour
                         {
                             //野手
                             case 0:
-                                md = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList[index - 1];
                                 break;
                             //投手
                             case 1:
-                                md = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList[index - 1];
                                 break;
                             //サブ行
                             case 2:
-                                md = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List[index - 1];
                                 break;
 
                             //サブ行
                             case 3:
-                                md = SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[index - 1];
+                                memberData = SingletonMonoBehaviour<GameData>.Instance.subAndDeleteMemberList[index - 1];
                                 break;
                         }
                         break;
@@ -1121,14 +1121,14 @@ public class DeleteMemberController : MonoBehaviour
                 Image bgimage = BackImage.GetComponent<Image>();
 
                 //背景とメンバーの画像を表示
-                MemberEntity md2 = SingletonMonoBehaviour<DbData>.Instance.getMember(md.SerialId);
-                name.text = md2.Name;
+                MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(memberData.SerialId);
+                name.text = memberEntity.Name;
                 // Grade is not written in type 1, so the text keeps whatever it showed before.
                 if(deleteType != 1)
                 {
-                    grade.text = md.Grade + "年生";
+                    grade.text = memberData.Grade + "年生";
                 }
-                image.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + md2.PictureId);
+                image.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + memberEntity.PictureId);
 
                 //投手、野手の利き腕表示
                 GameObject dominantArmObject = GameObject.Find("Canvas/RightInfoField/Member/DominantArm");
@@ -1136,7 +1136,7 @@ public class DeleteMemberController : MonoBehaviour
                 // The first matching arm id wins. If none matches, the previous text stays.
                 foreach (DominantArmEntity DominantArmData in (SingletonMonoBehaviour<DbData>.Instance).DominantArmList)
                 {
-                    if (DominantArmData.DominantArmId == md2.DominantArm)
+                    if (DominantArmData.DominantArmId == memberEntity.DominantArm)
                     {
                         dominantArmText.text = DominantArmData.DominantArm;
                         break;
@@ -1147,7 +1147,7 @@ public class DeleteMemberController : MonoBehaviour
                 //移籍用には表示させない
                 if(deleteType != 1)
                 {
-                    switch (md.Rot)//ドキドキナイトランド
+                    switch (memberData.Rot)//ドキドキナイトランド
                     {
                         //画像表示なし
                         case 0:
@@ -1190,8 +1190,8 @@ public class DeleteMemberController : MonoBehaviour
 
                 // The selection is kept for OnClick_YesButton, which reads it to know which slot
                 // to replace or release.
-                deleteIndex = type;
-                deleteIndex2 = index;
+                deleteRowType = type;
+                deleteSlot = index;
 
                 // The confirm dialog opens only after a valid row has been selected.
                 this.Confirm.SetActive(true);
@@ -1202,8 +1202,8 @@ public class DeleteMemberController : MonoBehaviour
             {
                 // Deselecting makes the frame transparent and drops its sprite. Its size and
                 // position stay the same.
-                frameObject.color = new Color(frameObject.color.r, frameObject.color.g, frameObject.color.b, 0f);
-                frameObject.sprite = null;
+                frame.color = new Color(frame.color.r, frame.color.g, frame.color.b, 0f);
+                frame.sprite = null;
             }
         }
 

@@ -61,10 +61,10 @@ public class EnemyTeamController : MonoBehaviour {
         this.SetMemberData();
 
         // 野手フィールドの長さを調整する
-        GameObject target2 = GameObject.Find("Canvas/MemberField/Member");
-        RectTransform r = target2.GetComponent<RectTransform>();
+        GameObject memberField = GameObject.Find("Canvas/MemberField/Member");
+        RectTransform memberFieldRect = memberField.GetComponent<RectTransform>();
         // The member field is given a fixed height of 800 so every row fits in the scroll area.
-        r.sizeDelta = new Vector2(0f, 800f);
+        memberFieldRect.sizeDelta = new Vector2(0f, 800f);
 
         /***** アドジェネ関連 *****/
         // アドジェネの表示
@@ -162,7 +162,7 @@ public class EnemyTeamController : MonoBehaviour {
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
         SingletonMonoBehaviour<GameData>.Instance.EnemyTeamSceneDisplayPattern = 0;
         SingletonMonoBehaviour<GameData>.Instance.EnemyTeamSceneDisplayType = 0;
-        SceneUtil.SceneChange(this.matchScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(this.matchScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
 
@@ -173,24 +173,24 @@ public class EnemyTeamController : MonoBehaviour {
         // then caps them at its fixed row counts.
         for (int i = 0; i < 4; i++) {
 
-            int targetIndex;
+            int targetCount;
             switch (i) {
                 case 0:
-                    targetIndex = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count;
+                    targetCount = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count;
                     break;
                 case 1:
-                    targetIndex = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
+                    targetCount = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
                     break;
                 case 2:
-                    targetIndex = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
+                    targetCount = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
                     break;
                 default:
-                    targetIndex = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count;
+                    targetCount = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count;
                     break;
             }
 
             // Rows are numbered from 1, which matches the object names under each status node.
-            for (int j = 1; j < targetIndex + 1; j++) {
+            for (int j = 1; j < targetCount + 1; j++) {
                 this.SetLabelColor(i, j, false);
             }
         }
@@ -254,13 +254,13 @@ public class EnemyTeamController : MonoBehaviour {
         int maxCount = 0;
         switch (type) {
             case 0:
-                maxCount = 9;
+                maxCount = ConstValue.FIELDER_COUNT;
                 break;
             case 1:
-                maxCount = 3;
+                maxCount = ConstValue.PITCHER_COUNT;
                 break;
             case 2:
-                maxCount = 5;
+                maxCount = ConstValue.SUB_COUNT;
                 break;
             case 3:
                 maxCount = 0;
@@ -269,32 +269,32 @@ public class EnemyTeamController : MonoBehaviour {
 
         if (index <= maxCount) {
 
-            GameObject targetV = null;
+            GameObject targetFrameObject = null;
 
             switch (type) {
                 case 0:
-                    targetV = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + index + "/Frame");
+                    targetFrameObject = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + index + "/Frame");
                     break;
                 case 1:
-                    targetV = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + index + "/Frame");
+                    targetFrameObject = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + index + "/Frame");
                     break;
                 case 2:
-                    targetV = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + index + "/Frame");
+                    targetFrameObject = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + index + "/Frame");
                     break;
                 case 3:
-                    targetV = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + index + "/Frame");
+                    targetFrameObject = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + index + "/Frame");
                     break;
             }
 
             // If no frame object is found at the path, the call does nothing.
-            if (targetV != null) {
-                Image targetCV = targetV.GetComponent<Image>();
+            if (targetFrameObject != null) {
+                Image targetFrame = targetFrameObject.GetComponent<Image>();
 
                 if (selected) {
-                    targetCV.sprite = SelectedFrame;
+                    targetFrame.sprite = SelectedFrame;
                     // Color takes values from 0 to 1, and Unity clamps 255f to 1 when drawing, so
                     // this shows the image fully opaque.
-                    targetCV.color = new Color(targetCV.color.r, targetCV.color.g, targetCV.color.b, 255f);
+                    targetFrame.color = new Color(targetFrame.color.r, targetFrame.color.g, targetFrame.color.b, 255f);
 
                     // 右側への表示
                     GameObject targetObject = GameObject.Find("Canvas/RightInfoField/Member/BackImage");
@@ -351,8 +351,8 @@ public class EnemyTeamController : MonoBehaviour {
                 }
                 else {
                     // Deselecting makes the frame fully transparent and removes its sprite.
-                    targetCV.color = new Color(targetCV.color.r, targetCV.color.g, targetCV.color.b, 0 / 255f);
-                    targetCV.sprite = null;
+                    targetFrame.color = new Color(targetFrame.color.r, targetFrame.color.g, targetFrame.color.b, 0 / 255f);
+                    targetFrame.sprite = null;
                 }
             }
 

@@ -184,13 +184,13 @@ public class GameDataDisplay {
 			int displayCount = 0;
 			switch (i) {
 			case 0:
-				displayCount = 9;
+				displayCount = ConstValue.FIELDER_COUNT;
 				break;
 			case 1:
-				displayCount = 3;
+				displayCount = ConstValue.PITCHER_COUNT;
 				break;
 			case 2:
-				displayCount = 5;
+				displayCount = ConstValue.SUB_COUNT;
 				break;
 			case 3:
 				displayCount = 11;
@@ -267,7 +267,7 @@ public class GameDataDisplay {
 			case 3:
 				// Scene 14 uses the own-team copy of the lists. Both branches use
 				// subAndDeleteMemberList as the bench.
-				if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId != 14) {
+				if (SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId != SceneNumber.DRAFT_NO) {
 					fMenberCount = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count;
 					pMenberCount = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count;
 					sMenberCount = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count;
@@ -427,13 +427,13 @@ public class GameDataDisplay {
                 }
 
                 // Reset for each row, so a cleared row starts blanking at Data1.
-                int displayDataCount2 = 0;
+                int lastDataIndex = 0;
                 GameObject dataObj = null;
 
                 //空白箇所は空欄を表示
                 if (nameObj != null) {
                     for (int k = 1; k < displayDataCount + 1; k++) {
-                        displayDataCount2 = k;
+                        lastDataIndex = k;
                         switch (i) {
                             case 0:
                                 dataObj = GameObject.Find ("Canvas/MemberField/Member/Fielder/FielderStatus/" + (j + 1) + "/Data" + k);
@@ -458,7 +458,7 @@ public class GameDataDisplay {
                 // Blanks the columns after the last one filled, up to Data9 (the widest layout,
                 // pitcher). This removes leftovers from a previous display type. Data objects that
                 // don't exist are skipped.
-                for (int k = displayDataCount2 + 1; k < (9 + 1); k++) {
+                for (int k = lastDataIndex + 1; k < (9 + 1); k++) {
                     switch (i) {
                         case 0:
                             dataObj = GameObject.Find ("Canvas/MemberField/Member/Fielder/FielderStatus/" + (j + 1) + "/Data" + k);
@@ -500,7 +500,7 @@ public class GameDataDisplay {
 
 		switch (this.displayType) {
 		//野手
-		case 0:
+		case (int)DisplayTipe.Fielder:
 			switch (index) {
 			case 1:
 				objText = obj.GetComponent<Text> ();
@@ -530,7 +530,7 @@ public class GameDataDisplay {
 			break;
 
 		//投手
-		case 1:
+		case (int)DisplayTipe.Pitcher:
 			switch (index) {
 			case 1:
 				objText = obj.GetComponent<Text> ();
@@ -572,7 +572,7 @@ public class GameDataDisplay {
 			break;
 
 		//守備
-		case 2:
+		case (int)DisplayTipe.Defence:
 			switch (index) {
 			case 1:
 				objText = obj.GetComponent<Text> ();
@@ -606,7 +606,7 @@ public class GameDataDisplay {
 			break;
 
 		//打順
-		case 3:
+		case (int)DisplayTipe.BattingOrder:
 			switch (index) {
 			case 1:
 				objText = obj.GetComponent<Text> ();
@@ -666,13 +666,13 @@ public class GameDataDisplay {
 			}
 		}
 
-		GameObject obj2 = GameObject.Find ("Canvas/RightInfoField/Staff/Manager/ManagerImage");
-        Image image2 = obj2.GetComponent<Image> ();
+		GameObject managerObj = GameObject.Find ("Canvas/RightInfoField/Staff/Manager/ManagerImage");
+        Image managerImage = managerObj.GetComponent<Image> ();
 		int managerId = SingletonMonoBehaviour<GameData> .Instance.Manager;
 		foreach (ManagerEntity entity in SingletonMonoBehaviour <DbData> .Instance.ManagerList) {
 			if (entity.SerialId == managerId) {
-				image2.sprite = Resources.Load<Sprite> ("Sprites/Common/Manager/" + entity.PictureId);
-				image2.color = new Color (image2.color.r, image2.color.g, image2.color.b, 255);
+				managerImage.sprite = Resources.Load<Sprite> ("Sprites/Common/Manager/" + entity.PictureId);
+				managerImage.color = new Color (managerImage.color.r, managerImage.color.g, managerImage.color.b, 255);
 			}
 		}
 	}

@@ -97,7 +97,7 @@ public class Main2Controller : MonoBehaviour {
 
 		// Every previous scene except id 12 is recorded as the match scene and saved. From here
 		// on, PreviousScenesId is either 12 or the match id.
-		if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 12){
+		if(SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != AppData.SCENES_ID_EXPERIENCE){
 			SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = AppData.SCENES_ID_MATCH;
 			SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = AppData.SCENES_ID_MATCH;
 			SingletonMonoBehaviour<GameData>.Instance.Save();
@@ -199,8 +199,7 @@ public class Main2Controller : MonoBehaviour {
 		//wait for 1sec and enable info button
 		if(!wait){
 			if(InfomationPanel.activeInHierarchy){
-				var nextGetTime = System.DateTime.Now;
-				var timeSpan = nextGetTime - preGetTime;
+				var timeSpan = System.DateTime.Now - preGetTime;
 				if(1d < timeSpan.TotalSeconds) {
 					wait = true;
 					InfomationButton.interactable = true;
@@ -385,7 +384,7 @@ public class Main2Controller : MonoBehaviour {
 		CoachButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(CoachSelectScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(CoachSelectScenesName, CommonConstants.FADE_TIME, Color.black);
 
 	}
 	//査定ボタンを押した時
@@ -399,7 +398,7 @@ public class Main2Controller : MonoBehaviour {
 		ManagerButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(ManagerScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(ManagerScenesName, CommonConstants.FADE_TIME, Color.black);
 
 	}
 	//ボタンを押した時
@@ -433,7 +432,7 @@ public class Main2Controller : MonoBehaviour {
 		ScoutButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(ScoutScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(ScoutScenesName, CommonConstants.FADE_TIME, Color.black);
 
 
 	}
@@ -461,7 +460,7 @@ public class Main2Controller : MonoBehaviour {
 		ContributeButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(ContributeScenesName,0.2f,Color.black);
+		SceneUtil.SceneChange(ContributeScenesName,CommonConstants.FADE_TIME,Color.black);
 	}
 	//その他ボタンを押した時
 	public void OnClick_OthersButton(){
@@ -474,13 +473,13 @@ public class Main2Controller : MonoBehaviour {
 		OthersButton.interactable = false;
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
-		SceneUtil.SceneChange(OthersScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(OthersScenesName, CommonConstants.FADE_TIME, Color.black);
 	}
 	//戻るボタンを押した時
 	public void OnClick_BackButton(){
 		SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess = false;
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CANCEL);
-		SceneUtil.SceneChange(MatchScenesName, 0.2f, Color.black);
+		SceneUtil.SceneChange(MatchScenesName, CommonConstants.FADE_TIME, Color.black);
 	}
 	public void OnClick_BattingOrderChangeButton(){
 		SingletonMonoBehaviour<SoundManager>.Instance.PlaySE(SoundData.SE_CLICK);
@@ -860,9 +859,7 @@ public class Main2Controller : MonoBehaviour {
 						break;
 				}
 
-				int serialId = member.SerialId;
-
-				MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(serialId);
+				MemberEntity memberEntity = SingletonMonoBehaviour<DbData>.Instance.getMember(member.SerialId);
 
 
 				memberImage.sprite = Resources.Load<Sprite> (AppData.MEMBER_PICTURE_FILE_ROOT + memberEntity.PictureId);

@@ -70,9 +70,9 @@ public class MainController : MonoBehaviour
     private List<GameObject> rotImageObjectsSubList;
     private List<GameObject> rotImageObjectsBenchList;
     private bool dragFlg = false;
-    private Vector3 vc3;
-    private float positionY1;
-    private float positionY2;
+    private Vector3 dragPanelPosition;
+    private float pointerY;
+    private float lastPointerY;
     private Vector3 defaultPosition;
     private float memberFieldSizeY;
     private float memberSizeY;
@@ -99,10 +99,10 @@ public class MainController : MonoBehaviour
 
         // Scene id 12 is kept as the previous scene; any other arrival is stored as 4 and saved,
         // which the checks on 4 below then depend on.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 12)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != SceneNumber.MATCH_NO)
         {
-            SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = 4;
-            SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = 4;
+            SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId = SceneNumber.MAIN_NO;
+            SingletonMonoBehaviour<GameData>.Instance.CurrentScenesId = SceneNumber.MAIN_NO;
             SingletonMonoBehaviour<GameData>.Instance.Save();
         }
 
@@ -131,7 +131,7 @@ public class MainController : MonoBehaviour
             InfomationPanel.SetActive(false);
             // The highlight runs now only when no panel is open; otherwise it waits for the panel
             // to close in OnClick_RotInfomationButton.
-            if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4 && SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess)
+            if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MAIN_NO && SingletonMonoBehaviour<GameData>.Instance.TrainingSuccess)
             {
                 SetEffect();
             }
@@ -141,7 +141,7 @@ public class MainController : MonoBehaviour
         }
 
         //お知らせを表示
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 4)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MAIN_NO)
         {
             Notice.SetActive(true);
             BottomBackButton.SetActive(false);
@@ -161,7 +161,7 @@ public class MainController : MonoBehaviour
 
         // Arriving from scene 12 hides the bottom menu and notice and locks the second exchange
         // button until a row is selected.
-        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == 12)
+        if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId == SceneNumber.MATCH_NO)
         {
             ExpExchangeButton2.interactable = false;
             BottomMenu.SetActive(false);
@@ -259,11 +259,11 @@ public class MainController : MonoBehaviour
             }
             else
             {
-                positionY1 = Input.mousePosition.y;
+                pointerY = Input.mousePosition.y;
                 // The offset is the pointer movement since the last step, added to the position
-                // saved in Drag, and positionY2 is updated afterwards for the next step.
-                Member.transform.localPosition = new Vector3(vc3.x, vc3.y + positionY1 - positionY2, vc3.z);
-                positionY2 = Input.mousePosition.y;
+                // saved in Drag, and lastPointerY is updated afterwards for the next step.
+                Member.transform.localPosition = new Vector3(dragPanelPosition.x, dragPanelPosition.y + pointerY - lastPointerY, dragPanelPosition.z);
+                lastPointerY = Input.mousePosition.y;
             }
         }
         // After release, a panel pushed past an end snaps back to that end.
@@ -296,8 +296,8 @@ public class MainController : MonoBehaviour
     public void Drag()
     {
         dragFlg = true;
-        positionY2 = Input.mousePosition.y;
-        vc3 = Member.transform.localPosition;
+        lastPointerY = Input.mousePosition.y;
+        dragPanelPosition = Member.transform.localPosition;
     }
 
     public void PointerUp()
@@ -310,22 +310,22 @@ public class MainController : MonoBehaviour
     {
         // The row counts are fixed here and throughout: 9 fielders, 3 pitchers, 5 subs, 10 bench,
         // with rows named from 1.
-        for (int num = 0; num < 9; num++)
+        for (int num = 0; num < ConstValue.FIELDER_COUNT; num++)
         {
             GameObject result = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (num + 1) + "/Rot");
             rotImageObjectsFielderList.Add(result);
         }
-        for (int num = 0; num < 3; num++)
+        for (int num = 0; num < ConstValue.PITCHER_COUNT; num++)
         {
             GameObject result = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (num + 1) + "/Rot");
             rotImageObjectsPitcherList.Add(result);
         }
-        for (int num = 0; num < 5; num++)
+        for (int num = 0; num < ConstValue.SUB_COUNT; num++)
         {
             GameObject result = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (num + 1) + "/Rot");
             rotImageObjectsSubList.Add(result);
         }
-        for (int num = 0; num < 10; num++)
+        for (int num = 0; num < ConstValue.BENCH_COUNT; num++)
         {
             GameObject result = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (num + 1) + "/Rot");
             rotImageObjectsBenchList.Add(result);
@@ -398,25 +398,25 @@ public class MainController : MonoBehaviour
     {
         // Only the empty rows past each list's Count are touched; rows holding a player keep their
         // current interactable state.
-        for (int num = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; num < 9; num++)
+        for (int num = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; num < ConstValue.FIELDER_COUNT; num++)
         {
             GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (num + 1));
             Button fielderRowObjectsParentButton = fielderRowObjectsParent.GetComponent<Button>();
             fielderRowObjectsParentButton.interactable = flg;
         }
-        for (int num = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; num < 3; num++)
+        for (int num = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; num < ConstValue.PITCHER_COUNT; num++)
         {
             GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (num + 1));
             Button pitcherRowObjectsParentButton = pitcherRowObjectsParent.GetComponent<Button>();
             pitcherRowObjectsParentButton.interactable = flg;
         }
-        for (int num = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; num < 5; num++)
+        for (int num = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; num < ConstValue.SUB_COUNT; num++)
         {
             GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (num + 1));
             Button subMember1RowObjectsParentButton = subMember1RowObjectsParent.GetComponent<Button>();
             subMember1RowObjectsParentButton.interactable = flg;
         }
-        for (int num = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; num < 10; num++)
+        for (int num = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; num < ConstValue.BENCH_COUNT; num++)
         {
             GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (num + 1));
             Button subMember2RowObjectsParentButton = subMember2RowObjectsParent.GetComponent<Button>();
@@ -459,7 +459,7 @@ public class MainController : MonoBehaviour
         }
 
         //野手候補
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < 9; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.FielderList.Count; i < ConstValue.FIELDER_COUNT; i++)
         {
             GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1));
             EventTrigger trigger = fielderRowObjectsParent.GetComponent<EventTrigger>();
@@ -512,7 +512,7 @@ public class MainController : MonoBehaviour
         }
 
         //先発投手候補
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < 3; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.PitcherList.Count; i < ConstValue.PITCHER_COUNT; i++)
         {
             GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1));
             EventTrigger trigger = pitcherRowObjectsParent.GetComponent<EventTrigger>();
@@ -565,7 +565,7 @@ public class MainController : MonoBehaviour
         }
 
         //サブメンバー候補
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < 5; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember1List.Count; i < ConstValue.SUB_COUNT; i++)
         {
             GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1));
             EventTrigger trigger = subMember1RowObjectsParent.GetComponent<EventTrigger>();
@@ -618,7 +618,7 @@ public class MainController : MonoBehaviour
         }
 
         //控え候補
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < 10; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.SubMember2List.Count; i < ConstValue.BENCH_COUNT; i++)
         {
             GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1));
             EventTrigger trigger = subMember2RowObjectsParent.GetComponent<EventTrigger>();
@@ -646,7 +646,7 @@ public class MainController : MonoBehaviour
     private void DeleteAllEventTriggers()
     {
         //野手
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < ConstValue.FIELDER_COUNT; i++)
         {
             GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1));
             EventTrigger trigger = fielderRowObjectsParent.GetComponent<EventTrigger>();
@@ -666,7 +666,7 @@ public class MainController : MonoBehaviour
         }
 
         //投手
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
         {
             GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1));
             EventTrigger trigger = pitcherRowObjectsParent.GetComponent<EventTrigger>();
@@ -682,7 +682,7 @@ public class MainController : MonoBehaviour
         }
 
         //スタメン
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < ConstValue.SUB_COUNT; i++)
         {
             GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1));
             EventTrigger trigger = subMember1RowObjectsParent.GetComponent<EventTrigger>();
@@ -698,7 +698,7 @@ public class MainController : MonoBehaviour
         }
 
         //控え
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < ConstValue.BENCH_COUNT; i++)
         {
             GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1));
             EventTrigger trigger = subMember2RowObjectsParent.GetComponent<EventTrigger>();
@@ -754,7 +754,7 @@ public class MainController : MonoBehaviour
             else
             {
                 //野手候補
-                for (int i = 0; i < 9; i++)
+                for (int i = 0; i < ConstValue.FIELDER_COUNT; i++)
                 {
                     GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1));
                     EventTrigger trigger = fielderRowObjectsParent.GetComponent<EventTrigger>();
@@ -814,7 +814,7 @@ public class MainController : MonoBehaviour
             else
             {
                 //投手候補
-                for (int i = 0; i < 3; i++)
+                for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
                 {
                     GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1));
                     EventTrigger trigger = pitcherRowObjectsParent.GetComponent<EventTrigger>();
@@ -874,7 +874,7 @@ public class MainController : MonoBehaviour
             else
             {
                 //スタメン候補
-                for (int i = 0; i < 5; i++)
+                for (int i = 0; i < ConstValue.SUB_COUNT; i++)
                 {
                     GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1));
                     EventTrigger trigger = subMember1RowObjectsParent.GetComponent<EventTrigger>();
@@ -934,7 +934,7 @@ public class MainController : MonoBehaviour
             else
             {
                 //控え候補
-                for (int i = 0; i < 10; i++)
+                for (int i = 0; i < ConstValue.BENCH_COUNT; i++)
                 {
                     GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1));
                     EventTrigger trigger = subMember2RowObjectsParent.GetComponent<EventTrigger>();
@@ -1055,7 +1055,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(CoachSelectScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(CoachSelectScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //メインボタン(監督)イベント
@@ -1072,7 +1072,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(ManagerScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(ManagerScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //メインボタン(コーチ確認)イベント
@@ -1116,7 +1116,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(ScoutScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(ScoutScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //メインボタン(特訓)イベント
@@ -1150,7 +1150,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(ContributeScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(ContributeScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //メインボタン(その他)イベント
@@ -1167,7 +1167,7 @@ public class MainController : MonoBehaviour
         //選択音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
 
-        SceneUtil.SceneChange(OthersScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(OthersScenesName, CommonConstants.FADE_TIME, Color.black);
     }    
     
     //下部バックボタンイベント
@@ -1181,7 +1181,7 @@ public class MainController : MonoBehaviour
         //キャンセル音
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_cancel");
 
-        SceneUtil.SceneChange(MatchScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(MatchScenesName, CommonConstants.FADE_TIME, Color.black);
     }
 
     //入れ替えボタンイベント
@@ -1193,9 +1193,9 @@ public class MainController : MonoBehaviour
         ResetMemberSelect();
         changeMember = new int[2, 2];
         changeCount = 0;
-        Image tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
+        Image buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
         //最初の状態だったら、入れ替えモードにする。もう一回タップしたら、もとに戻す。
-        if (tmpImg.sprite.Equals(BattingOrderChangeImage0))
+        if (buttonImage.sprite.Equals(BattingOrderChangeImage0))
         {
             HowToUseText.text = "入れ替えたい選手２名をタップしてください。打順のほか、投手→野手、控え→野手なども自由に入れ替えができます。";
             //守備入れ替えモードだったら、守備入れ替えモードを解除する。
@@ -1213,14 +1213,14 @@ public class MainController : MonoBehaviour
             // Both toggle buttons are set back to idle before this one's active sprite is applied,
             // so only one shows as active.
             ResetChangeDispImage();
-            tmpImg.sprite = BattingOrderChangeImage1;
+            buttonImage.sprite = BattingOrderChangeImage1;
         }
         else
         {
             HowToUseText.text = string.Empty;
             battingOrderChangeFlg = false;
             defenceChangeFlg = false;
-            tmpImg.sprite = BattingOrderChangeImage0;
+            buttonImage.sprite = BattingOrderChangeImage0;
             SetButtonInteractable(false);
             DeleteAllEventTriggers();
             AttachEventTriggers();
@@ -1248,22 +1248,22 @@ public class MainController : MonoBehaviour
         ResetMemberSelect();
         changeMember = new int[2, 2];
         changeCount = 0;
-        Image tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
+        Image buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
         //最初の状態だったら、入れ替えモードにする。もう一回タップしたら、もとに戻す。
-        if (tmpImg.sprite.Equals(DefenceChangeImage0))
+        if (buttonImage.sprite.Equals(DefenceChangeImage0))
         {
             HowToUseText.text = "野手９人の中でポジション入れ替えたい選手２名をタップしてください。";
             defenceChangeFlg = true;
             battingOrderChangeFlg = false;
             ResetChangeDispImage();
-            tmpImg.sprite = DefenceChangeImage1;
+            buttonImage.sprite = DefenceChangeImage1;
         }
         else
         {
             HowToUseText.text = string.Empty;
             defenceChangeFlg = false;
             battingOrderChangeFlg = false;
-            tmpImg.sprite = DefenceChangeImage0;
+            buttonImage.sprite = DefenceChangeImage0;
             Setinteractable(1, true);
             Setinteractable(2, true);
             Setinteractable(3, true);
@@ -1315,7 +1315,7 @@ public class MainController : MonoBehaviour
         if (index == 0 || index == 4)
         {
             //野手
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < ConstValue.FIELDER_COUNT; i++)
             {
                 GameObject fielderRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1));
                 Button fielderRowObjectsParentButton = fielderRowObjectsParent.GetComponent<Button>();
@@ -1325,7 +1325,7 @@ public class MainController : MonoBehaviour
         else if (index == 1 || index == 4)
         {
             //投手
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
             {
                 GameObject pitcherRowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1));
                 Button pitcherRowObjectsParentButton = pitcherRowObjectsParent.GetComponent<Button>();
@@ -1335,7 +1335,7 @@ public class MainController : MonoBehaviour
         else if (index == 2 || index == 4)
         {
             //スタメン
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < ConstValue.SUB_COUNT; i++)
             {
                 GameObject subMember1RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1));
                 Button subMember1RowObjectsParentButton = subMember1RowObjectsParent.GetComponent<Button>();
@@ -1345,7 +1345,7 @@ public class MainController : MonoBehaviour
         else if (index == 3 || index == 4)
         {
             //控え
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < ConstValue.BENCH_COUNT; i++)
             {
                 GameObject subMember2RowObjectsParent = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1));
                 Button subMember2RowObjectsParentButton = subMember2RowObjectsParent.GetComponent<Button>();
@@ -1356,10 +1356,10 @@ public class MainController : MonoBehaviour
 
     private void ResetChangeDispImage()
     {
-        Image tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
-        tmpImg.sprite = BattingOrderChangeImage0;
-        tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
-        tmpImg.sprite = DefenceChangeImage0;
+        Image buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
+        buttonImage.sprite = BattingOrderChangeImage0;
+        buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
+        buttonImage.sprite = DefenceChangeImage0;
     }
 
     //メンバー行タップイベント
@@ -1389,36 +1389,36 @@ public class MainController : MonoBehaviour
             // so the next tap starts a new pair.
             if (2 <= changeCount)
             {
-                List<MemberData> tmpMemberDatas = new List<MemberData>();
+                List<MemberData> changeMemberData = new List<MemberData>();
                 for (int i = 0; i < 2; i++)
                 {
                     switch (changeMember[i, 0])
                     {
                         case 0:
-                            tmpMemberDatas.Add(SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[i, 1] - 1]);
+                            changeMemberData.Add(SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[i, 1] - 1]);
                             break;
                         case 1:
-                            tmpMemberDatas.Add(SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[i, 1] - 1]);
+                            changeMemberData.Add(SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[i, 1] - 1]);
                             break;
                         case 2:
-                            tmpMemberDatas.Add(SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[i, 1] - 1]);
+                            changeMemberData.Add(SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[i, 1] - 1]);
                             break;
                         case 3:
-                            tmpMemberDatas.Add(SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[i, 1] - 1]);
+                            changeMemberData.Add(SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[i, 1] - 1]);
                             break;
                     }
                 }
                 // Positions are read before either list is written, because the first assignment
-                // below replaces the slot that tmpMemberDatas[0] was read from.
-                int temp_position0 = tmpMemberDatas[0].Position;
-                int temp_position1 = tmpMemberDatas[1].Position;
+                // below replaces the slot that changeMemberData[0] was read from.
+                int temp_position0 = changeMemberData[0].Position;
+                int temp_position1 = changeMemberData[1].Position;
 
                 // The second player goes into the first slot and the first player into the second;
                 // the two switch blocks must both run or one player is lost from the lists.
                 switch (changeMember[0, 0])
                 {
                     case 0:
-                        SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[0, 1] - 1] = tmpMemberDatas[1];
+                        SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[0, 1] - 1] = changeMemberData[1];
                         // Both picks being fielders means a pure batting-order swap, so each
                         // player keeps the Position they already carry; otherwise the slot's old
                         // Position is written onto the incoming player.
@@ -1428,21 +1428,21 @@ public class MainController : MonoBehaviour
                         }
                         break;
                     case 1:
-                        SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[0, 1] - 1] = tmpMemberDatas[1];
+                        SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[0, 1] - 1] = changeMemberData[1];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[0, 1] - 1].Position = temp_position0;
                         }
                         break;
                     case 2:
-                        SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[0, 1] - 1] = tmpMemberDatas[1];
+                        SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[0, 1] - 1] = changeMemberData[1];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[0, 1] - 1].Position = temp_position0;
                         }
                         break;
                     case 3:
-                        SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[0, 1] - 1] = tmpMemberDatas[1];
+                        SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[0, 1] - 1] = changeMemberData[1];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[0, 1] - 1].Position = temp_position0;
@@ -1452,28 +1452,28 @@ public class MainController : MonoBehaviour
                 switch (changeMember[1, 0])
                 {
                     case 0:
-                        SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1] = tmpMemberDatas[0];
+                        SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1] = changeMemberData[0];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1].Position = temp_position1;
                         }
                         break;
                     case 1:
-                        SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[1, 1] - 1] = tmpMemberDatas[0];
+                        SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[1, 1] - 1] = changeMemberData[0];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.PitcherList[changeMember[1, 1] - 1].Position = temp_position1;
                         }
                         break;
                     case 2:
-                        SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[1, 1] - 1] = tmpMemberDatas[0];
+                        SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[1, 1] - 1] = changeMemberData[0];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.SubMember1List[changeMember[1, 1] - 1].Position = temp_position1;
                         }
                         break;
                     case 3:
-                        SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[1, 1] - 1] = tmpMemberDatas[0];
+                        SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[1, 1] - 1] = changeMemberData[0];
                         if (!(changeMember[0, 0] == 0 && changeMember[1, 0] == 0))
                         {
                             SingletonMonoBehaviour<GameData>.Instance.SubMember2List[changeMember[1, 1] - 1].Position = temp_position1;
@@ -1506,22 +1506,22 @@ public class MainController : MonoBehaviour
             }
             if (2 <= changeCount)
             {
-                List<MemberData> tmp = new List<MemberData>();
-                List<MemberData> tmpMemberDatas = new List<MemberData>();
+                List<MemberData> fielderListCopy = new List<MemberData>();
+                List<MemberData> changeMemberData = new List<MemberData>();
                 for (int i = 0; i < 2; i++)
                 {
                     // Only FielderList is indexed here, whatever memberType was picked, so this
                     // mode relies on only fielder rows being clickable while it is active.
-                    tmp = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.FielderList);
+                    fielderListCopy = SingletonMonoBehaviour<GameData>.Instance.MemberDataDeepCopy(SingletonMonoBehaviour<GameData>.Instance.FielderList);
                     // Positions are taken from a deep copy so that the first write below does not
                     // change the value the second write reads. Example: positions 3 and 6 become 6
                     // and 3, not 6 and 6.
-                    tmpMemberDatas.Add(tmp[changeMember[i, 1] - 1]);
+                    changeMemberData.Add(fielderListCopy[changeMember[i, 1] - 1]);
                 }
                 // Only Position is exchanged; list order, and so the batting order, stays as it
                 // is.
-                SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[0, 1] - 1].Position = tmpMemberDatas[1].Position;
-                SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1].Position = tmpMemberDatas[0].Position;
+                SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[0, 1] - 1].Position = changeMemberData[1].Position;
+                SingletonMonoBehaviour<GameData>.Instance.FielderList[changeMember[1, 1] - 1].Position = changeMemberData[0].Position;
                 SingletonMonoBehaviour<GameData>.Instance.Save();
                 disp.SetMember(SingletonMonoBehaviour<GameData>.Instance.DisplayType, 0);
                 if (SingletonMonoBehaviour<GameData>.Instance.DisplayPattern == 0)
@@ -1551,16 +1551,16 @@ public class MainController : MonoBehaviour
             switch (i)
             {
                 case 0:
-                    max = 9;
+                    max = ConstValue.FIELDER_COUNT;
                     break;
                 case 1:
-                    max = 3;
+                    max = ConstValue.PITCHER_COUNT;
                     break;
                 case 2:
-                    max = 5;
+                    max = ConstValue.SUB_COUNT;
                     break;
                 default:
-                    max = 10;
+                    max = ConstValue.BENCH_COUNT;
                     break;
             }
             for (int j = 1; j < max + 1; j++)
@@ -1699,7 +1699,7 @@ public class MainController : MonoBehaviour
                 }
 
                 //右部能力値ボタンタップ制御
-                if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != 12)
+                if (SingletonMonoBehaviour<GameData>.Instance.PreviousScenesId != SceneNumber.MATCH_NO)
                 {
                     expExchangButton.interactable = true;
                 }
@@ -1759,22 +1759,22 @@ public class MainController : MonoBehaviour
     public void OnClick_AutoSortInfomationYes()
     {
         AutoSortInfomationPanel.SetActive(false);
-        Image tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
+        Image buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/BattingOrderChangeButton");
         // Each mode is closed only when its sprite and its flag agree, so a sprite left out of
         // step with the flag is not reset here.
-        if (tmpImg.sprite == BattingOrderChangeImage1 && battingOrderChangeFlg)
+        if (buttonImage.sprite == BattingOrderChangeImage1 && battingOrderChangeFlg)
         {
             HowToUseText.text = string.Empty;
-            tmpImg.sprite = BattingOrderChangeImage0;
+            buttonImage.sprite = BattingOrderChangeImage0;
             battingOrderChangeFlg = false;
             defenceChangeFlg = false;
             SetButtonInteractable(false);
         }
-        tmpImg = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
-        if (tmpImg.sprite == DefenceChangeImage1 && defenceChangeFlg)
+        buttonImage = GameObjectUtil.GetImageComponent("Canvas/RightButtons/DefenceChangeButton");
+        if (buttonImage.sprite == DefenceChangeImage1 && defenceChangeFlg)
         {
             HowToUseText.text = string.Empty;
-            tmpImg.sprite = DefenceChangeImage0;
+            buttonImage.sprite = DefenceChangeImage0;
             defenceChangeFlg = false;
             battingOrderChangeFlg = false;
         }

@@ -72,10 +72,10 @@ public class MyTeamController : MonoBehaviour {
 
         // 画面展開情報初期化
         disp = new GameDataDisplay();
-        GameObject disObj = GameObject.Find("Canvas/MemberField/Member");
-        RectTransform disRect = disObj.GetComponent<RectTransform>();
+        GameObject memberField = GameObject.Find("Canvas/MemberField/Member");
+        RectTransform memberFieldRect = memberField.GetComponent<RectTransform>();
         // The member area is given a fixed height of 800 so every group fits in the scroll area.
-        disRect.sizeDelta = new Vector2(0, 800f);
+        memberFieldRect.sizeDelta = new Vector2(0, 800f);
         // チーム全体の能力値表示
         disp.SetTeamPower(1);
         // 人選手の能力値表示（表示タイプ指定）
@@ -176,10 +176,10 @@ public class MyTeamController : MonoBehaviour {
             switch (i)
             {
 
-                case 0: max = 9; break;
-                case 1: max = 3; break;
-                case 2: max = 5; break;
-                default: max = 10; break;
+                case 0: max = ConstValue.FIELDER_COUNT; break;
+                case 1: max = ConstValue.PITCHER_COUNT; break;
+                case 2: max = ConstValue.SUB_COUNT; break;
+                default: max = ConstValue.BENCH_COUNT; break;
 
             }
 
@@ -318,7 +318,7 @@ public class MyTeamController : MonoBehaviour {
         if (index == 0 || index == 4)
         {
 
-            for (int i = 0; i < 9; i++)
+            for (int i = 0; i < ConstValue.FIELDER_COUNT; i++)
             {
                 GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1).ToString());
                 Button button = memberObj.GetComponent<Button>();
@@ -330,7 +330,7 @@ public class MyTeamController : MonoBehaviour {
         else if (index == 1 || index == 4)
         {
 
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < ConstValue.PITCHER_COUNT; i++)
             {
                 GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1).ToString());
                 Button button = memberObj.GetComponent<Button>();
@@ -342,7 +342,7 @@ public class MyTeamController : MonoBehaviour {
         else if (index == 2 || index == 4)
         {
 
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < ConstValue.SUB_COUNT; i++)
             {
                 GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1).ToString());
                 Button button = memberObj.GetComponent<Button>();
@@ -354,7 +354,7 @@ public class MyTeamController : MonoBehaviour {
         else if (index == 3 || index == 4)
         {
 
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < ConstValue.BENCH_COUNT; i++)
             {
                 GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1).ToString());
                 Button button = memberObj.GetComponent<Button>();
@@ -382,7 +382,7 @@ public class MyTeamController : MonoBehaviour {
         SingletonMonoBehaviour<GameData>.Instance.MyTeamSceneDisplayPattern = 0;
 
         // The title scene loads with a 0.2 second black fade.
-        SceneUtil.SceneChange(titleScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(titleScenesName, CommonConstants.FADE_TIME, Color.black);
 
     }
 
@@ -392,7 +392,7 @@ public class MyTeamController : MonoBehaviour {
 
         SingletonMonoBehaviour<SoundManager>.Instance.PlaySE("se_click");
         // TargetMemberPosition was already set by the last label click.
-        SceneUtil.SceneChange(myTeamDetailsScenesName, 0.2f, Color.black);
+        SceneUtil.SceneChange(myTeamDetailsScenesName, CommonConstants.FADE_TIME, Color.black);
         return;
 
     }
@@ -403,25 +403,25 @@ public class MyTeamController : MonoBehaviour {
 
         // Only slots past the end of each list are touched, which are the empty rows. For example,
         // with 7 fielders, only fielder slots 8 and 9 are set.
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList.Count; i < 9; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList.Count; i < ConstValue.FIELDER_COUNT; i++)
         {
             GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (i + 1).ToString());
             Button button = memberObj.GetComponent<Button>();
             button.interactable = flg;
         }
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList.Count; i < 3; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList.Count; i < ConstValue.PITCHER_COUNT; i++)
         {
             GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (i + 1).ToString());
             Button button = memberObj.GetComponent<Button>();
             button.interactable = flg;
         }
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List.Count; i < 5; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List.Count; i < ConstValue.SUB_COUNT; i++)
         {
             GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (i + 1).ToString());
             Button button = memberObj.GetComponent<Button>();
             button.interactable = flg;
         }
-        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count; i < 10; i++)
+        for (int i = SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List.Count; i < ConstValue.BENCH_COUNT; i++)
         {
             GameObject memberObj = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (i + 1).ToString());
             Button button = memberObj.GetComponent<Button>();
@@ -738,8 +738,7 @@ public class MyTeamController : MonoBehaviour {
 
                 }
 
-                int serial = data.SerialId;
-                MemberEntity member = SingletonMonoBehaviour<DbData>.Instance.getMember(serial);
+                MemberEntity member = SingletonMonoBehaviour<DbData>.Instance.getMember(data.SerialId);
 
                 memberImage.sprite = Resources.Load<Sprite>("Sprites/Common/Member/" + member.PictureId);
                 memberImage.color = new Color(memberImage.color.r, memberImage.color.g, memberImage.color.b, 255);
@@ -783,7 +782,7 @@ public class MyTeamController : MonoBehaviour {
     {
 
         // メンバー情報を表示するための準備
-        int Count = 1;
+        int displayType = 1;
 
         // 表示する項目の種類でループ
         for (int i = 0; i < 4; i++)
@@ -794,9 +793,9 @@ public class MyTeamController : MonoBehaviour {
             switch (i)
             {
 
-                case 0: memberCount = 9; break;
-                case 1: memberCount = 3; break;
-                case 2: memberCount = 5; break;
+                case 0: memberCount = ConstValue.FIELDER_COUNT; break;
+                case 1: memberCount = ConstValue.PITCHER_COUNT; break;
+                case 2: memberCount = ConstValue.SUB_COUNT; break;
                 // The bench row count here is 11, while other methods use 10.
                 default: memberCount = 11; break;
 
@@ -867,7 +866,7 @@ public class MyTeamController : MonoBehaviour {
                 // 項目の表示数を取得
                 int dataMax = 0;
 
-                switch (Count)
+                switch (displayType)
                 {
 
                     case 0: dataMax = 6; break;
@@ -877,10 +876,10 @@ public class MyTeamController : MonoBehaviour {
 
                 }
 
-                // tmp records the last Data field filled, so the loop below clears only the rest.
-                // For example, a filled row sets tmp to 9, which leaves nothing to clear, while an
-                // empty row keeps tmp at 0 and clears Data1 to Data9.
-                int tmp = 0;
+                // lastDataIndex records the last Data field filled, so the loop below clears only the rest.
+                // For example, a filled row sets lastDataIndex to 9, which leaves nothing to clear, while an
+                // empty row keeps lastDataIndex at 0 and clears Data1 to Data9.
+                int lastDataIndex = 0;
 
                 // 一人あたりの表示数分ループ
                 if (memberObj != null)
@@ -889,21 +888,21 @@ public class MyTeamController : MonoBehaviour {
                     for (int k = 1; k < dataMax + 1; k++)
                     {
 
-                        tmp = k;
+                        lastDataIndex = k;
                         switch (i)
                         {
 
                             case 0: memberObj = GameObject.Find("Canvas/MemberField/Member/Fielder/FielderStatus/" + (j + 1).ToString() + "/Data" + k.ToString());
-                                disp.SetMemberData(Count, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList[j]);
+                                disp.SetMemberData(displayType, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamFielderList[j]);
                                 break;
                             case 1: memberObj = GameObject.Find("Canvas/MemberField/Member/Pitcher/PitcherStatus/" + (j + 1).ToString() + "/Data" + k.ToString());
-                                disp.SetMemberData(Count, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList[j]);
+                                disp.SetMemberData(displayType, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamPitcherList[j]);
                                 break;
                             case 2: memberObj = GameObject.Find("Canvas/MemberField/Member/Sub/SubStatus/" + (j + 1).ToString() + "/Data" + k.ToString());
-                                disp.SetMemberData(Count, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List[j]);
+                                disp.SetMemberData(displayType, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember1List[j]);
                                 break;
                             case 3: memberObj = GameObject.Find("Canvas/MemberField/Member/Bench/BenchStatus/" + (j + 1).ToString() + "/Data" + k.ToString());
-                                disp.SetMemberData(Count, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List[j]);
+                                disp.SetMemberData(displayType, 1, k, memberObj, SingletonMonoBehaviour<GameData>.Instance.MyTeamSubMember2List[j]);
                                 break;
 
                         }
@@ -914,7 +913,7 @@ public class MyTeamController : MonoBehaviour {
 
                 // Fields that no longer apply are blanked so values from an earlier display do not
                 // remain.
-                for (int k = tmp + 1; k < 10; k++)
+                for (int k = lastDataIndex + 1; k < 10; k++)
                 {
 
                     switch (i)
